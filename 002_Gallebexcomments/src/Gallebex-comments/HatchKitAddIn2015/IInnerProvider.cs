@@ -1,0 +1,4 @@
+internal interface IInnerProvider
+{
+    IStateHolder GetInner();
+}

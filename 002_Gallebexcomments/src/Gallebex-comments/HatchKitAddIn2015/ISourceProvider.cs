@@ -1,0 +1,4 @@
+internal interface ISourceProvider<T> : IInnerProvider
+{
+    new IValueSlot<T> GetInner();
+}

@@ -1,0 +1,8 @@
+internal interface IStateHolder
+{
+    bool IsReady();
+
+    object GetCurrent();
+
+    void Reset();
+}

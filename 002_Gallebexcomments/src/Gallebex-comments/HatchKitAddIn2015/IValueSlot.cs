@@ -1,0 +1,4 @@
+internal interface IValueSlot<T> : IStateHolder, IRefreshable
+{
+    new T GetCurrent();
+}

@@ -1,0 +1,236 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Linq;
+
+using Autodesk.Revit;
+using Autodesk.Revit.UI;
+using Autodesk.Revit.UI.Selection;
+using Autodesk.Revit.Attributes;
+using Autodesk.Revit.DB;
+
+using System.Windows;
+using System.Windows.Media.Imaging;
+using System.Windows.Resources;
+
+using System.Windows.Forms;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.Management;
+using System.Net.Sockets;
+
+using View = Autodesk.Revit.DB.View;
+using Parameter = Autodesk.Revit.DB.Parameter;
+using MessageBox = System.Windows.MessageBox;
+
+
+namespace SOLLELIX
+{
+  using System;
+using System.IO;
+using System.Reflection;
+using System.Linq;
+
+using Autodesk.Revit;
+using Autodesk.Revit.UI;
+using Autodesk.Revit.UI.Selection;
+using Autodesk.Revit.Attributes;
+using Autodesk.Revit.DB;
+
+using System.Windows;
+using System.Windows.Media.Imaging;
+using System.Windows.Resources;
+
+using System.Windows.Forms;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.Management;
+using System.Net.Sockets;
+
+using View = Autodesk.Revit.DB.View;
+using Parameter = Autodesk.Revit.DB.Parameter;
+using MessageBox = System.Windows.MessageBox;
+  [TransactionAttribute(TransactionMode.Manual)]
+  [RegenerationAttribute(RegenerationOption.Manual)]
+  [JournalingAttribute(JournalingMode.UsingCommandData)]
+  public class App : IExternalApplication
+  {
+    internal static MainForm PreviewWindow;
+    internal static string AssemblyPath = typeof(App).Assembly.Location;
+    internal static string AssemblyDirectory = Path.GetDirectoryName(AssemblyPath);
+    internal static string ResourceRoot = @"https://hatchkit.example";
+    internal static string IconRoot = ResourceRoot + Resources2.ResolveString(1965919834);
+    internal static string LargeIconRoot = IconRoot + Resources2.ResolveString(1965919807);
+    internal static string HelpRoot = ResourceRoot + Resources2.ResolveString(1965919785);
+    internal static bool IsActive = true;
+    internal static UIDocument ActiveUiDocument;
+    internal static Document CurrentDocument = null;
+    internal static string RevitVersion;
+    internal static bool UseCache;
+    internal static FillPatternHostOrientation HostOrientation;
+    internal static FillPatternTarget PatternTarget;
+    internal static string PatternName;
+    internal static string PatternFilePath;
+    internal static string PatternDescription;
+    internal static bool HasPattern;
+    internal static string ProjectFolder;
+    internal static string HelpAddress = Resources2.ResolveString(1965919758);
+    internal static int ProjectCount;
+    internal static ProjectInfo ProjectInformation;
+    internal static string ProjectName;
+    internal static string ProjectNumber;
+    internal static bool IsRibbonReady;
+    internal static bool IsPreviewOpen;
+    internal static bool IsLineStyleReady;
+    internal static bool IsCommandEnabled;
+    internal static int ButtonIndex;
+    internal static string HelpFolder;
+    internal static string TooltipText;
+    internal static string IconName;
+    internal static double DefaultScale;
+    internal static bool IsDefaultEnabled;
+    internal static PushButton PreviewButton;
+    internal void OnDocumentClosing(object sender,
+Autodesk.Revit.DB.Events.DocumentClosingEventArgs args)
+    {
+      if (PreviewWindow != null && PreviewWindow.Visible == true)
+      {
+        PreviewWindow.Hide();
+        PreviewWindow.Close();
+      }
+    }
+    public Result OnStartup(Autodesk.Revit.UI.UIControlledApplication application)
+    {
+      AddRibbon(application);
+      PreviewWindow = null;
+      return Result.Succeeded;
+    }
+    public Result OnShutdown(
+      Autodesk.Revit.UI.UIControlledApplication application)
+    {
+      if (App.PreviewWindow != null && App.PreviewWindow.Visible == true) { App.PreviewWindow.Close(); }
+
+      return Result.Succeeded;
+    }
+    private void AddRibbon(UIControlledApplication a)
+    {
+      // create ribbon panel
+      RibbonPanel dcPanel = a.CreateRibbonPanel("Add Hatches");
+
+      string SchemaFolder=
+        @"https://hatchkit.example";
+
+      String rscLargeImageHK = SchemaFolder + @"/pb_large.png";
+      String rscSmallImage = SchemaFolder +@"/pb_small.png";
+
+      //== Button data and properties
+      //=== SplitButton
+      ContextualHelp contextHelp = new ContextualHelp(ContextualHelpType.Url, ResourceRoot);
+
+      SplitButtonData splitButtonHatchFromFile =
+        new SplitButtonData("cmdHatchKit", "Hatch From File");
+      splitButtonHatchFromFile.SetContextualHelp(contextHelp);
+
+      SplitButton splitButton = dcPanel.AddItem(splitButtonHatchFromFile)
+        as SplitButton;
+      splitButton.IsSynchronizedWithCurrentItem = false;
+
+      splitButton.ItemText = "Hatch From File";
+      splitButton.Enabled = true;
+
+      splitButton.LargeImage = new BitmapImage(
+        new Uri(rscLargeImageHK, UriKind.Relative));
+      splitButton.Image = new BitmapImage(
+        new Uri(rscSmallImage, UriKind.Relative));
+
+      splitButton.ToolTip =
+        "Allows hatching and line styling from hk2010 xml files.";
+
+      splitButton.ToolTipImage = new BitmapImage(
+        new Uri(SchemaFolder + "/rsc/pb_schematics.png", UriKind.Relative)
+      );
+      splitButton.SetContextualHelp(contextHelp);
+
+      PushButtonData pbTextureStandards = new PushButtonData(
+          Resources2.ResolveString(1965920243),
+          "Add Detail Tools",
+          AssemblyPath,
+          "SOLLELIX.Command0");
+      PushButton pbOffline = splitButton.AddPushButton(pbTextureStandards);
+
+
+      pbOffline.LargeImage = new BitmapImage(
+        new Uri(rscLargeImageHK, UriKind.Relative));
+      pbOffline.Image = new BitmapImage(
+        new Uri(rscSmallImage, UriKind.Relative));
+      pbOffline.ToolTip =
+        "Allows hatching and line styling from hk2010 xml files.";
+
+      pbOffline.ToolTipImage = new BitmapImage(
+        new Uri(SchemaFolder + "/rsc/pb_schematics.png", UriKind.Relative)
+      );
+      pbOffline.SetContextualHelp(contextHelp);
+
+      PushButtonData pbTexturesSchema = new PushButtonData(
+        Resources2.ResolveString(1965920197),
+        "Add Surface Pattern Standards",
+        AssemblyPath,
+        "SOLLELIX.Command1");
+      PushButton pbOnline = splitButton.AddPushButton(pbTexturesSchema);
+
+      pbOnline.LargeImage = new BitmapImage(
+        new Uri(rscLargeImageHK, UriKind.Relative));
+      pbOnline.Image = new BitmapImage(
+        new Uri(rscSmallImage, UriKind.Relative));
+      pbOnline.ToolTip =
+        "Opens the Surface Pattern Standard explaining all fields.";
+      pbOnline.SetContextualHelp(contextHelp);
+
+      PushButtonData pbRefreshData = new PushButtonData(
+        Resources2.ResolveString(1965919330),
+        "Add Line Pattern Standards",
+        AssemblyPath,
+        "SOLLELIX.Command2");
+      PushButton pbReset = splitButton.AddPushButton(pbRefreshData);
+
+      pbReset.LargeImage = new BitmapImage(
+        new Uri(rscLargeImageHK, UriKind.Relative));
+      pbReset.Image = new BitmapImage(
+        new Uri(rscSmallImage, UriKind.Relative));
+      pbReset.ToolTip =
+        "Opens the Line Pattern Standard explaining all fields.";
+      pbReset.SetContextualHelp(contextHelp);
+
+      splitButtonHatchFromFile.SetContextualHelp(contextHelp);
+      PushButtonData pbCommand0 = new PushButtonData(
+        Resources2.ResolveString(1965919441),
+        Resources2.ResolveString(1965919441),
+        AssemblyPath,
+        "SOLLELIX.Command3");
+      pbCommand0.SetContextualHelp(contextHelp);
+      PreviewButton = dcPanel.AddItem(pbCommand0)
+        as PushButton;
+      PreviewButton.ItemText = "Hatch From \nStandards File";
+      PreviewButton.Enabled = true;
+      PreviewButton.LargeImage = new BitmapImage(
+        new Uri(SchemaFolder+"/rsc/pb_standards.png", UriKind.Relative));
+      PreviewButton.Image = new BitmapImage(
+        new Uri(SchemaFolder + @"/rsc/small_standards.png", UriKind.Relative));
+
+
+      PreviewButton.ToolTip =
+        "Quickly hatch surfaces from Hatch Kit Patterns Standards File.";
+
+      PreviewButton.ToolTipImage = new BitmapImage(
+        new Uri(SchemaFolder + "/rsc/pb_schematics.png", UriKind.Relative)
+      );
+      PreviewButton.SetContextualHelp(contextHelp);
+      PreviewButton.Visible = false;
+
+      a.ControlledApplication.DocumentClosing +=
+new
+      EventHandler<Autodesk.Revit.DB.Events.DocumentClosingEventArgs>(
+      OnDocumentClosing);
+    }
+  }
+}

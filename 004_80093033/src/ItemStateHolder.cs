@@ -1,0 +1,16 @@
+using System.Threading;
+
+internal sealed class ItemStateHolder
+{
+	private int state;
+
+	internal ItemState TakeState()
+	{
+		return (ItemState)Interlocked.Exchange(ref state, 0);
+	}
+
+	internal void SetState(ItemState value)
+	{
+		Interlocked.Exchange(ref state, (int)value);
+	}
+}

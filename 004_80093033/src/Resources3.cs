@@ -1,0 +1,38 @@
+using System.CodeDom.Compiler;
+using System.Diagnostics;
+using System.Globalization;
+using System.Resources;
+
+[GeneratedCode("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
+[DebuggerNonUserCode]
+internal sealed class Resources3
+{
+	private static ResourceManager resourceManager;
+
+	private static CultureInfo resourceCulture;
+
+	internal Resources3()
+	{
+	}
+
+	internal static ResourceManager GetResourceManager()
+	{
+		ResourceManager ResourceManager = resourceManager;
+		if (ResourceManager == null)
+		{
+			ResourceManager ResourceManager2 = (resourceManager = new ResourceManager(Resources2.ResolveString(1965931275), typeof(Resources3).Assembly));
+			ResourceManager = ResourceManager2;
+		}
+		return ResourceManager;
+	}
+
+	internal static CultureInfo GetResourceCulture()
+	{
+		return resourceCulture;
+	}
+
+	internal static void SetResourceCulture(CultureInfo culture)
+	{
+		resourceCulture = culture;
+	}
+}

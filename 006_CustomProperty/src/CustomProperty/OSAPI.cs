@@ -1,0 +1,4 @@
+internal interface IProvider<T0> : IReaderFactory
+{
+	ITypedReader<T0> GetReader();
+}

@@ -1,0 +1,8 @@
+internal interface IValueReader
+{
+	bool MoveNext();
+
+	object Current();
+
+	void Reset();
+}

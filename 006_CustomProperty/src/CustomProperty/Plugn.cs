@@ -1,0 +1,4 @@
+internal interface IReaderFactory
+{
+	IValueReader GetReader();
+}
