@@ -11,7 +11,7 @@ internal interface IStateProvider
 	IStateHolder GetState();
 }
 
-internal interface IStateHolder
+internal partial interface IStateHolder
 {
 	bool IsReady();
 	object GetValue();

@@ -108,7 +108,7 @@ using MessageBox = System.Windows.MessageBox;
           .MainWindowHandle;
         App.ActiveUiDocument = uiapp.ActiveUIDocument;
         App.CurrentDocument = uiapp.ActiveUIDocument.Document;
-        App.PreviewWindow.Show(new JtWindowHandle(handle));
+        App.PreviewWindow.Show(handle == IntPtr.Zero ? null : new JtWindowHandle(handle));
       }
       else
       {

@@ -61,4 +61,44 @@ using MessageBox = System.Windows.MessageBox;
       }
     }
   }
+  [Transaction(Autodesk.Revit.Attributes.TransactionMode.Manual)]
+  [Regeneration(Autodesk.Revit.Attributes.RegenerationOption.Manual)]
+  public class Command1 : IExternalCommand
+  {
+    public Result Execute(
+      ExternalCommandData commandData, ref string message,
+      ElementSet elements)
+    {
+      try
+      {
+        Process.Start("https://hatchkit.example/surface-pattern-standard");
+        return Result.Succeeded;
+      }
+      catch (Exception ex)
+      {
+        message = ex.Message;
+        return Result.Failed;
+      }
+    }
+  }
+  [Transaction(Autodesk.Revit.Attributes.TransactionMode.Manual)]
+  [Regeneration(Autodesk.Revit.Attributes.RegenerationOption.Manual)]
+  public class Command2 : IExternalCommand
+  {
+    public Result Execute(
+      ExternalCommandData commandData, ref string message,
+      ElementSet elements)
+    {
+      try
+      {
+        Process.Start("https://hatchkit.example/line-pattern-standard");
+        return Result.Succeeded;
+      }
+      catch (Exception ex)
+      {
+        message = ex.Message;
+        return Result.Failed;
+      }
+    }
+  }
 }

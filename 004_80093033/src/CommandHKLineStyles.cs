@@ -53,7 +53,7 @@ using MessageBox = System.Windows.MessageBox;
     void addHLS(Document doc, int wch, Autodesk.Revit.DB.Color col)
     {
       string[] names =
-new string[] { "Red", "Magenta", "Black", "Green", "Gold" };
+new string[] { "Magenta", "Gold", "Red", "Black", "Green" };
       string name = names[wch];
       Boolean bExists;
       Autodesk.Revit.DB.Color c = col;

@@ -124,6 +124,8 @@ internal static class Resources2
 				{
 					return result;
 				}
+				result = ResourceStrings.GetResourceManager().GetString(num.ToString(), ResourceStrings.GetResourceCulture());
+				if (result != null) return result;
 				int key;
 				if (reader == null)
 				{
@@ -200,7 +202,7 @@ internal static class Resources2
 					int mixed = (key + 147312151) ^ -1415608105;
 					GeneratedSequences.SequenceIterator sequence = new GeneratedSequences.SequenceIterator(-2);
 					sequence.SourceSeed = mixed;
-					IValueHolder<int> values = ((IWrapper<int>)sequence).Unwrap();
+					IValueHolder<int> values = ((IWrapper<int>)sequence).GetResource();
 					try
 					{
 						while (values.IsActive())

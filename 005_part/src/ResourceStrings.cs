@@ -18,7 +18,7 @@ internal sealed class ResourceStrings
     {
         if (resourceManager == null)
         {
-            resourceManager = new ResourceManager("RESOURCES_BASE_NAME", typeof(ResourceStrings).Assembly);
+            resourceManager = new ResourceManager("ResourceStrings", typeof(ResourceStrings).Assembly);
         }
         return resourceManager;
     }

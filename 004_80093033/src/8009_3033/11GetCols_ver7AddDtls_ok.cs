@@ -139,15 +139,15 @@ Autodesk.Revit.DB.Events.DocumentClosingEventArgs args)
       splitButton.Enabled = true;
 
       splitButton.LargeImage = new BitmapImage(
-        new Uri(rscLargeImageHK, UriKind.Relative));
+        new Uri(rscLargeImageHK, UriKind.Absolute));
       splitButton.Image = new BitmapImage(
-        new Uri(rscSmallImage, UriKind.Relative));
+        new Uri(rscSmallImage, UriKind.Absolute));
 
       splitButton.ToolTip =
         "Allows hatching and line styling from hk2010 xml files.";
 
       splitButton.ToolTipImage = new BitmapImage(
-        new Uri(SchemaFolder + "/rsc/pb_schematics.png", UriKind.Relative)
+        new Uri(SchemaFolder + "/rsc/pb_schematics.png", UriKind.Absolute)
       );
       splitButton.SetContextualHelp(contextHelp);
 
@@ -160,14 +160,14 @@ Autodesk.Revit.DB.Events.DocumentClosingEventArgs args)
 
 
       pbOffline.LargeImage = new BitmapImage(
-        new Uri(rscLargeImageHK, UriKind.Relative));
+        new Uri(rscLargeImageHK, UriKind.Absolute));
       pbOffline.Image = new BitmapImage(
-        new Uri(rscSmallImage, UriKind.Relative));
+        new Uri(rscSmallImage, UriKind.Absolute));
       pbOffline.ToolTip =
         "Allows hatching and line styling from hk2010 xml files.";
 
       pbOffline.ToolTipImage = new BitmapImage(
-        new Uri(SchemaFolder + "/rsc/pb_schematics.png", UriKind.Relative)
+        new Uri(SchemaFolder + "/rsc/pb_schematics.png", UriKind.Absolute)
       );
       pbOffline.SetContextualHelp(contextHelp);
 
@@ -179,9 +179,9 @@ Autodesk.Revit.DB.Events.DocumentClosingEventArgs args)
       PushButton pbOnline = splitButton.AddPushButton(pbTexturesSchema);
 
       pbOnline.LargeImage = new BitmapImage(
-        new Uri(rscLargeImageHK, UriKind.Relative));
+        new Uri(rscLargeImageHK, UriKind.Absolute));
       pbOnline.Image = new BitmapImage(
-        new Uri(rscSmallImage, UriKind.Relative));
+        new Uri(rscSmallImage, UriKind.Absolute));
       pbOnline.ToolTip =
         "Opens the Surface Pattern Standard explaining all fields.";
       pbOnline.SetContextualHelp(contextHelp);
@@ -194,9 +194,9 @@ Autodesk.Revit.DB.Events.DocumentClosingEventArgs args)
       PushButton pbReset = splitButton.AddPushButton(pbRefreshData);
 
       pbReset.LargeImage = new BitmapImage(
-        new Uri(rscLargeImageHK, UriKind.Relative));
+        new Uri(rscLargeImageHK, UriKind.Absolute));
       pbReset.Image = new BitmapImage(
-        new Uri(rscSmallImage, UriKind.Relative));
+        new Uri(rscSmallImage, UriKind.Absolute));
       pbReset.ToolTip =
         "Opens the Line Pattern Standard explaining all fields.";
       pbReset.SetContextualHelp(contextHelp);
@@ -213,16 +213,16 @@ Autodesk.Revit.DB.Events.DocumentClosingEventArgs args)
       PreviewButton.ItemText = "Hatch From \nStandards File";
       PreviewButton.Enabled = true;
       PreviewButton.LargeImage = new BitmapImage(
-        new Uri(SchemaFolder+"/rsc/pb_standards.png", UriKind.Relative));
+        new Uri(SchemaFolder+"/rsc/pb_standards.png", UriKind.Absolute));
       PreviewButton.Image = new BitmapImage(
-        new Uri(SchemaFolder + @"/rsc/small_standards.png", UriKind.Relative));
+        new Uri(SchemaFolder + @"/rsc/small_standards.png", UriKind.Absolute));
 
 
       PreviewButton.ToolTip =
         "Quickly hatch surfaces from Hatch Kit Patterns Standards File.";
 
       PreviewButton.ToolTipImage = new BitmapImage(
-        new Uri(SchemaFolder + "/rsc/pb_schematics.png", UriKind.Relative)
+        new Uri(SchemaFolder + "/rsc/pb_schematics.png", UriKind.Absolute)
       );
       PreviewButton.SetContextualHelp(contextHelp);
       PreviewButton.Visible = false;

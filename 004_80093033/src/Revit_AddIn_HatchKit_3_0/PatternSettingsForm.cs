@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 using Autodesk.Revit.DB;
 using SOLLELIX;
+using Color = System.Drawing.Color;
 
 internal sealed class PatternSettingsForm : Form
 {

@@ -136,10 +136,10 @@ internal sealed class FillPatternImportForm : System.Windows.Forms.Form
 
     private bool FindOutputFile()
     {
-        this.outputFilePath = MainForm.ReadRegistryValue(MainForm.selectedInstall.wo(), Resources2.ResolveString(1965917802));
+        this.outputFilePath = MainForm.ReadRegistryValue(MainForm.selectedInstall.GetProfile(), Resources2.ResolveString(1965917802));
         if (this.outputFilePath == string.Empty || this.outputFilePath == null)
         {
-            this.outputFilePath = MainForm.ReadRegistryValue(MainForm.selectedInstall.wo(), Resources2.ResolveString(1965917792));
+            this.outputFilePath = MainForm.ReadRegistryValue(MainForm.selectedInstall.GetProfile(), Resources2.ResolveString(1965917792));
             if (this.outputFilePath == string.Empty || this.outputFilePath == null)
             {
                 return false;
@@ -183,24 +183,24 @@ internal sealed class FillPatternImportForm : System.Windows.Forms.Form
         switch (currentMode)
         {
             case 8:
-                this.RunConverter(MainForm.selectedInstall.wi(), string.Empty, string.Empty, true, true);
+                this.RunConverter(MainForm.selectedInstall.GetExecutablePath(), string.Empty, string.Empty, true, true);
                 this.ImportOutput();
                 break;
             case 24:
-                this.RunConverter(MainForm.selectedInstall.wi(), string.Empty, Resources2.ResolveString(1965917945), true, true);
+                this.RunConverter(MainForm.selectedInstall.GetExecutablePath(), string.Empty, Resources2.ResolveString(1965917945), true, true);
                 this.ImportOutput();
                 break;
             case 25:
                 if (this.ExportSelectedCurves(MainForm.workFolder))
                 {
-                    this.RunConverter(MainForm.selectedInstall.wi(), MainForm.workFolder, Resources2.ResolveString(1965917936), true, !SOLLELIX.App.IsRibbonReady);
+                    this.RunConverter(MainForm.selectedInstall.GetExecutablePath(), MainForm.workFolder, Resources2.ResolveString(1965917936), true, !SOLLELIX.App.IsRibbonReady);
                     this.ImportOutput();
                 }
                 break;
             case 23:
                 if (this.ExportSelectedCurves(MainForm.workFolder))
                 {
-                    this.RunConverter(MainForm.selectedInstall.wi(), MainForm.workFolder, Resources2.ResolveString(1965917927), true, !SOLLELIX.App.IsRibbonReady);
+                    this.RunConverter(MainForm.selectedInstall.GetExecutablePath(), MainForm.workFolder, Resources2.ResolveString(1965917927), true, !SOLLELIX.App.IsRibbonReady);
                     this.ImportOutput();
                 }
                 break;
@@ -208,7 +208,7 @@ internal sealed class FillPatternImportForm : System.Windows.Forms.Form
                 MainForm.workFolder = MainForm.appDataFolder + Resources2.ResolveString(1965917918);
                 if (this.ExportPattern(MainForm.workFolder, MainForm.pattern, SOLLELIX.App.UseCache))
                 {
-                    this.RunConverter(MainForm.selectedInstall.wi(), MainForm.workFolder, Resources2.ResolveString(1965917936), true, true);
+                    this.RunConverter(MainForm.selectedInstall.GetExecutablePath(), MainForm.workFolder, Resources2.ResolveString(1965917936), true, true);
                     this.ImportOutput();
                 }
                 break;
@@ -403,7 +403,7 @@ internal sealed class FillPatternImportForm : System.Windows.Forms.Form
             }
         }
         pattern.SetFillGrids(grids);
-        return false;
+        return true;
     }
 
     private bool AddPattern(string name, string description, Autodesk.Revit.DB.FillPatternTarget target, string units, System.Collections.Generic.List<string> gridLines, int index, int layoutCheck)
@@ -677,6 +677,7 @@ internal sealed class FillPatternImportForm : System.Windows.Forms.Form
                             segments[segmentIndex] = scale * segments[segmentIndex];
                         }
                         grid.SetSegments(segments);
+                        pattern.SetFillGrid(gridIndex, grid);
                     }
                 }
                 this.maxScale = FillPatternImportForm.GetMaxScale(pattern.Target.ToString());

@@ -1,4 +1,3 @@
-internal interface IRefreshable
+internal partial interface IRefreshable
 {
-    void Refresh();
 }

@@ -1,8 +1,4 @@
-internal interface IStateHolder
+internal partial interface IStateHolder
 {
-    bool IsReady();
-
     object GetCurrent();
-
-    void Reset();
 }

@@ -11,6 +11,10 @@ using Autodesk.Revit.UI;
 using SOLLELIX.SOLLELIX;
 
 using Color = System.Drawing.Color;
+using CommandDialog = FillPatternImportForm;
+using CommandKind = ItemState;
+using CommandSelector = ItemStateHolder;
+using ProgressDialog = ProgressForm;
 using Point = System.Drawing.Point;
 
 namespace SOLLELIX
@@ -1255,9 +1259,9 @@ namespace SOLLELIX
             if (used == string.Empty)
             {
                 // special case - built-in solid fill
-                if (fp.IsSolidFill && logit)
+                if (fp.IsSolidFill)
                 {
-                    TaskDialog.Show("Solid Reserved Hatch", "Revit Reserves a <Solid> item for solid fills (built-in for Revit). Deletion causes deleting all Autodesk dependencies.");
+                    if (logit) TaskDialog.Show("Solid Reserved Hatch", "Revit Reserves a <Solid> item for solid fills (built-in for Revit). Deletion causes deleting all Autodesk dependencies.");
                     return;
                 }
 

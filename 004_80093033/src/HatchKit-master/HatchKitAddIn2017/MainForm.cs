@@ -374,7 +374,7 @@ internal sealed class MainForm : Form
 
     internal void RaiseRequest(ItemState request)
     {
-        requestHandler.GetCommandSelector().nu(request);
+        requestHandler.GetCommandSelector().SetState(request);
         externalEvent.Raise();
         DisableControls();
     }
@@ -1109,7 +1109,7 @@ internal sealed class MainForm : Form
         logWriter.Close();
 
         DetectInstalls();
-        App.PreviewButton.Visible = !nothingInstalled;
+        App.PreviewButton?.Visible = !nothingInstalled;
 
         if (!nothingInstalled)
         {

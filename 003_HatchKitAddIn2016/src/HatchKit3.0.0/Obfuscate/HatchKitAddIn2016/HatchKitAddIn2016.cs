@@ -11,7 +11,7 @@ internal interface IEntrySource<T> : IRefreshable, IStatefulItem
     T ReadValue();
 }
 
-internal interface IRefreshable
+internal partial interface IRefreshable
 {
     void Refresh();
 }

@@ -1,0 +1,68 @@
+// Stand-in of the Revit API for running the add-in outside Revit (see README).
+// Autodesk.Revit.ApplicationServices and Autodesk.Revit.DB.Events: the application and its document events.
+using System;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.DB.Events;
+
+namespace Autodesk.Revit.ApplicationServices
+{
+    public class Application
+    {
+        internal EventHandler<DocumentClosingEventArgs> DocumentClosingHandlers;
+
+        // The Revit release the add-in was built for and checks (Command3).
+        public string VersionNumber
+        {
+            get { return "2012"; }
+        }
+
+        internal void RaiseDocumentClosing(Document document)
+        {
+            DocumentClosingHandlers?.Invoke(this, new DocumentClosingEventArgs(document));
+        }
+    }
+
+    // The application as an IExternalApplication sees it at startup.
+    public class ControlledApplication
+    {
+        private readonly Application application;
+
+        internal ControlledApplication(Application application)
+        {
+            this.application = application;
+        }
+
+        public string VersionNumber
+        {
+            get { return application.VersionNumber; }
+        }
+
+        public event EventHandler<DocumentClosingEventArgs> DocumentClosing
+        {
+            add { application.DocumentClosingHandlers += value; }
+            remove { application.DocumentClosingHandlers -= value; }
+        }
+    }
+}
+
+namespace Autodesk.Revit.DB.Events
+{
+    public class DocumentClosingEventArgs : EventArgs
+    {
+        internal DocumentClosingEventArgs(Document document)
+        {
+            Document = document;
+        }
+
+        public Document Document { get; }
+    }
+}
+
+// Imported by the add-in (Clase_Hatch.cs), which uses none of its types; a namespace exists
+// in an assembly only through a type, hence this one.
+namespace Autodesk.Revit.DB.Architecture
+{
+    internal static class NamespaceMarker
+    {
+    }
+}

@@ -1,0 +1,56 @@
+// Stand-in of the Revit API for running the add-in outside Revit (see README).
+// Autodesk.Revit.Attributes: how Revit runs a command or application.
+using System;
+
+namespace Autodesk.Revit.Attributes
+{
+    public enum TransactionMode
+    {
+        Manual,
+        ReadOnly
+    }
+
+    public enum RegenerationOption
+    {
+        Manual
+    }
+
+    public enum JournalingMode
+    {
+        NoCommandData,
+        UsingCommandData
+    }
+
+    [AttributeUsage(AttributeTargets.Class)]
+    public class TransactionAttribute : Attribute
+    {
+        public TransactionAttribute(TransactionMode mode)
+        {
+            Mode = mode;
+        }
+
+        public TransactionMode Mode { get; }
+    }
+
+    [AttributeUsage(AttributeTargets.Class)]
+    public class RegenerationAttribute : Attribute
+    {
+        public RegenerationAttribute(RegenerationOption option)
+        {
+            Option = option;
+        }
+
+        public RegenerationOption Option { get; }
+    }
+
+    [AttributeUsage(AttributeTargets.Class)]
+    public class JournalingAttribute : Attribute
+    {
+        public JournalingAttribute(JournalingMode mode)
+        {
+            Mode = mode;
+        }
+
+        public JournalingMode Mode { get; }
+    }
+}
