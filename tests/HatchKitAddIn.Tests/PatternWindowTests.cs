@@ -1,5 +1,8 @@
+using System;
 using System.Linq;
+using System.Windows.Forms;
 using Autodesk.Revit.DB;
+using Autodesk.Revit.UI;
 using SOLLELIX;
 using Xunit;
 
@@ -11,8 +14,7 @@ public class PatternWindowTests
         Document document = AddIn.NewDocument();
         FillPatternElement diagonal = AddIn.AddPattern("Diagonal", FillPatternTarget.Drafting, AddIn.Grid(45, 0.1));
         AddIn.AddPattern("Brick", FillPatternTarget.Model, AddIn.Grid(0, 0.25), AddIn.Grid(90, 0.5, 0.25, 0.25));
-        var region = new FilledRegionType("Hatched") { FillPatternId = diagonal.Id };
-        document.AddElement(region);
+        document.AddElement(new FilledRegionType("Hatched") { FillPatternId = diagonal.Id });
 
         MainForm window = AddIn.OpenWindow();
 
@@ -22,5 +24,206 @@ public class PatternWindowTests
         Assert.Equal(2, AddIn.Row("Brick").Cells["Grids"].Value);
         Assert.Equal("Filled Region Type = Hatched", AddIn.Row("Diagonal").Cells["Used By"].Value);
         Assert.Equal(0, AddIn.Row("<Solid fill>").Cells["Grids"].Value);
+    }
+
+    [Fact]
+    public void NewCreatesThePatternOfTheDialog()
+    {
+        AddIn.NewDocument();
+        MainForm window = AddIn.OpenWindow();
+        AddIn.WhenShown<FillPatternForm>(dialog =>
+        {
+            AddIn.Field<TextBox>(dialog, "nameBox").Text = "Cross";
+            AddIn.Click(dialog, "createButton");
+        });
+
+        AddIn.Click(window, "newButton");
+        AddIn.Run();
+
+        FillPattern created = AddIn.Find("Cross").GetFillPattern();
+        Assert.Equal(1, created.GridCount);
+        Assert.Equal(Math.PI / 4, created.GetFillGrid(0).Angle, 6);
+        Assert.NotNull(AddIn.Row("Cross"));
+    }
+
+    [Fact]
+    public void EditWritesTheRotatedPatternBack()
+    {
+        AddIn.NewDocument();
+        AddIn.AddPattern("Lines", FillPatternTarget.Drafting, AddIn.Grid(0, 0.1));
+        MainForm window = AddIn.OpenWindow();
+        window.patternGrid.CurrentCell = AddIn.Row("Lines").Cells["Name"];
+        MainForm.selectedRowIndex = AddIn.Row("Lines").Index;
+        AddIn.WhenShown<FillPatternForm>(dialog =>
+        {
+            AddIn.Field<TextBox>(dialog, "rotationBox").Text = "90";
+            AddIn.Click(dialog, "modifyButton");
+        });
+
+        AddIn.Click(window, "editButton");
+        AddIn.Run();
+
+        Assert.Equal(Math.PI / 2, AddIn.Find("Lines").GetFillPattern().GetFillGrid(0).Angle, 6);
+    }
+
+    [Fact]
+    public void DuplicateMergesTheSelectedPatternsIntoANewOne()
+    {
+        AddIn.NewDocument();
+        AddIn.AddPattern("Horizontal", FillPatternTarget.Drafting, AddIn.Grid(0, 0.1));
+        AddIn.AddPattern("Vertical", FillPatternTarget.Drafting, AddIn.Grid(90, 0.1));
+        MainForm window = AddIn.OpenWindow();
+        AddIn.Row("Horizontal").Selected = true;
+        AddIn.Row("Vertical").Selected = true;
+        AddIn.WhenShown<FillPatternForm>(dialog =>
+        {
+            AddIn.Field<TextBox>(dialog, "nameBox").Text = "Grid";
+            AddIn.Click(dialog, "createButton");
+        });
+
+        AddIn.Click(window, "duplicateButton");
+        AddIn.Run();
+
+        Assert.Equal(2, AddIn.Find("Grid").GetFillPattern().GridCount);
+        Assert.Equal(1, AddIn.Find("Horizontal").GetFillPattern().GridCount);
+    }
+
+    [Fact]
+    public void RenamingInTheGridRenamesThePatternAndAnEmptyNameIsRefused()
+    {
+        AddIn.NewDocument();
+        AddIn.AddPattern("Old", FillPatternTarget.Drafting, AddIn.Grid(0, 0.1));
+        MainForm window = AddIn.OpenWindow();
+        string refusal = null;
+        TaskDialog.Answer = d => { refusal = d.Title; return TaskDialogResult.Ok; };
+
+        EditCell(window, AddIn.Row("Old").Cells["Name"], string.Empty);
+        Assert.NotNull(refusal);
+        window.patternGrid.CancelEdit();
+        EditCell(window, AddIn.Row("Old").Cells["Name"], "New");
+        AddIn.Run();
+
+        Assert.Null(AddIn.Find("Old"));
+        Assert.NotNull(AddIn.Find("New"));
+    }
+
+    [Fact]
+    public void ChoosingATargetOrOrientationInTheGridChangesThePattern()
+    {
+        AddIn.NewDocument();
+        AddIn.AddPattern("Tiles", FillPatternTarget.Drafting, AddIn.Grid(0, 0.1));
+        MainForm window = AddIn.OpenWindow();
+
+        ChooseInCell(window, AddIn.Row("Tiles").Cells["Orientation"], "AsText");
+        Assert.Equal(FillPatternHostOrientation.AsText, AddIn.Find("Tiles").GetFillPattern().HostOrientation);
+        ChooseInCell(window, AddIn.Row("Tiles").Cells["Target"], "Model");
+        Assert.NotNull(AddIn.Find("Tiles", FillPatternTarget.Model));
+    }
+
+    [Fact]
+    public void DeleteInTheEditDialogAsksThenDeletesThePattern()
+    {
+        AddIn.NewDocument();
+        AddIn.AddPattern("Unused", FillPatternTarget.Drafting, AddIn.Grid(0, 0.1));
+        MainForm window = AddIn.OpenWindow();
+        window.patternGrid.CurrentCell = AddIn.Row("Unused").Cells["Name"];
+        MainForm.selectedRowIndex = AddIn.Row("Unused").Index;
+        string question = null;
+        TaskDialog.Answer = d => { question = d.MainInstruction; return TaskDialogResult.Ok; };
+        AddIn.WhenShown<FillPatternForm>(dialog => AddIn.Click(dialog, "applyButton"));
+
+        AddIn.Click(window, "editButton");
+        AddIn.Run();
+
+        Assert.Contains("Hatch = Unused", question);
+        Assert.Null(AddIn.Find("Unused"));
+    }
+
+    [Fact]
+    public void DeleteUnusedKeepsThePatternsInUseAndTheSolidFill()
+    {
+        Document document = AddIn.NewDocument();
+        AddIn.AddPattern("Unused", FillPatternTarget.Drafting, AddIn.Grid(0, 0.1));
+        FillPatternElement used = AddIn.AddPattern("Used", FillPatternTarget.Model, AddIn.Grid(0, 0.1));
+        document.AddElement(new Material("Concrete") { SurfacePatternId = used.Id });
+        MainForm window = AddIn.OpenWindow();
+        TaskDialog.Answer = d => TaskDialogResult.Ok;
+
+        AddIn.Click(window, "standardButton");
+        AddIn.Run();
+
+        Assert.Equal(new[] { "<Solid fill>", "Used" }, AddIn.PatternNames());
+        Assert.Equal(2, window.patternGrid.Rows.Count);
+    }
+
+    [Fact]
+    public void SettingsAreSavedReadBackAndTheirNameFilterNarrowsTheList()
+    {
+        AddIn.NewDocument();
+        AddIn.AddPattern("Brick", FillPatternTarget.Drafting, AddIn.Grid(0, 0.1));
+        AddIn.AddPattern("Block", FillPatternTarget.Drafting, AddIn.Grid(0, 0.1));
+        AddIn.AddPattern("Stone", FillPatternTarget.Drafting, AddIn.Grid(0, 0.1));
+        MainForm window = AddIn.OpenWindow();
+        AddIn.WhenShown<PatternSettingsForm>(settings =>
+        {
+            AddIn.Field<CheckBox>(settings, "hasPatternCheckBox").Checked = true;
+            AddIn.Field<TextBox>(settings, "descriptionTextBox").Text = "b*";
+            settings.ModelTargetRadio.PerformClick();
+            AddIn.Click(settings, "okButton");
+        });
+
+        AddIn.Click(window, "settingsButton");
+        AddIn.Run();
+
+        Assert.Equal(2, window.patternGrid.Rows.Count);
+        App.PatternDescription = null;
+        App.PatternTarget = FillPatternTarget.Model;
+        MainForm.LoadSettings();
+        Assert.Equal("b*", App.PatternDescription);
+        Assert.Equal(FillPatternTarget.Drafting, App.PatternTarget);
+    }
+
+    [Fact]
+    public void ReloadShowsWhatChangedInTheDocument()
+    {
+        AddIn.NewDocument();
+        MainForm window = AddIn.OpenWindow();
+        AddIn.AddPattern("Later", FillPatternTarget.Drafting, AddIn.Grid(0, 0.1));
+
+        AddIn.Click(window, "reloadButton");
+        AddIn.Run();
+
+        Assert.NotNull(AddIn.Row("Later"));
+    }
+
+    [Fact]
+    public void CloseAndClosingTheDocumentCloseTheWindow()
+    {
+        AddIn.NewDocument();
+        MainForm window = AddIn.OpenWindow();
+        AddIn.Click(window, "abort");
+        Assert.True(window.IsDisposed);
+
+        window = AddIn.OpenWindow();
+        new App().OnDocumentClosing(null, null);
+        Assert.False(window.Visible);
+    }
+
+    private static void EditCell(MainForm window, DataGridViewCell cell, string text)
+    {
+        window.patternGrid.CurrentCell = cell;
+        window.patternGrid.BeginEdit(true);
+        window.patternGrid.EditingControl.Text = text;
+        window.patternGrid.EndEdit();
+    }
+
+    private static void ChooseInCell(MainForm window, DataGridViewCell cell, string text)
+    {
+        window.patternGrid.CurrentCell = cell;
+        window.patternGrid.BeginEdit(true);
+        var combo = (ComboBox)window.patternGrid.EditingControl;
+        combo.SelectedIndex = combo.FindStringExact(text);
+        AddIn.Run();
+        AddIn.Run();
     }
 }

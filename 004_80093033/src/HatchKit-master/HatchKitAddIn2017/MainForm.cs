@@ -738,7 +738,7 @@ internal sealed class MainForm : Form
 
             App.PreviewWindow.patternGrid.ClearSelection();
 
-            RequestHandler.SelectedRowIndex = patternGrid.FirstDisplayedCell.RowIndex;
+            RequestHandler.SelectedRowIndex = patternGrid.FirstDisplayedScrollingRowIndex;
 
             if (patternDialog.GetChosenAction().Equals(ItemState.New))
             {
