@@ -10,11 +10,8 @@ namespace Autodesk.Revit.ApplicationServices
     {
         internal EventHandler<DocumentClosingEventArgs> DocumentClosingHandlers;
 
-        // The Revit release the add-in was built for and checks (Command3).
-        public string VersionNumber
-        {
-            get { return "2012"; }
-        }
+        // The Revit release the add-in was built for and checks (Command3); another release for a test.
+        public string VersionNumber { get; set; } = "2012";
 
         internal void RaiseDocumentClosing(Document document)
         {

@@ -27,6 +27,18 @@ public class PatternWindowTests
     }
 
     [Fact]
+    public void Command3RefusesAnotherRevitVersion()
+    {
+        AddIn.NewDocument();
+        AddIn.UiApp.Application.VersionNumber = "2013";
+        string message = string.Empty;
+
+        Assert.Equal(Autodesk.Revit.UI.Result.Failed, new Command3().Execute(new ExternalCommandData(AddIn.UiApp), ref message, new ElementSet()));
+        Assert.Contains("do not match", message);
+        Assert.Null(App.PreviewWindow);
+    }
+
+    [Fact]
     public void NewCreatesThePatternOfTheDialog()
     {
         AddIn.NewDocument();
