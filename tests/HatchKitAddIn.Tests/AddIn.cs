@@ -112,4 +112,10 @@ internal static class AddIn
     {
         Field<Button>(form, button).PerformClick();
     }
+
+    // a grid event of one of the add-in's forms, as a double-click on a cell or leaving it raises it
+    internal static void Raise(object form, string handler, object sender, System.EventArgs e)
+    {
+        form.GetType().GetMethod(handler, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(form, new[] { sender, e });
+    }
 }

@@ -45,6 +45,16 @@ public class PatternWindowTests
         MainForm window = AddIn.OpenWindow();
         AddIn.WhenShown<FillPatternForm>(dialog =>
         {
+            // the angle through the point dialog that a double-click on its cell opens
+            var grid = AddIn.Field<DataGridView>(dialog, "gridView");
+            AddIn.WhenShown<PointEntryForm>(entry =>
+            {
+                AddIn.Field<TextBox>(entry, "tbxA").Text = "30";
+                AddIn.Click(entry, "btnOK");
+            });
+            var angleCell = new DataGridViewCellEventArgs(grid.Columns["Angle"].Index, 0);
+            AddIn.Raise(dialog, "gridView_CellContentDoubleClick", grid, angleCell);
+            AddIn.Raise(dialog, "gridView_CellValidated", grid, angleCell);
             AddIn.Field<TextBox>(dialog, "nameBox").Text = "Cross";
             AddIn.Click(dialog, "createButton");
         });
@@ -54,7 +64,7 @@ public class PatternWindowTests
 
         FillPattern created = AddIn.Find("Cross").GetFillPattern();
         Assert.Equal(1, created.GridCount);
-        Assert.Equal(Math.PI / 4, created.GetFillGrid(0).Angle, 6);
+        Assert.Equal(Math.PI / 6, created.GetFillGrid(0).Angle, 6);
         Assert.NotNull(AddIn.Row("Cross"));
     }
 
