@@ -113,9 +113,21 @@ internal static class AddIn
         Field<Button>(form, button).PerformClick();
     }
 
-    // a grid event of one of the add-in's forms, as a double-click on a cell or leaving it raises it
-    internal static void Raise(object form, string handler, object sender, System.EventArgs e)
+    // a private method of the add-in's forms: the work after a file dialog, or a handler of a grid
+    // event that a double-click on a cell or leaving it raises
+    internal static object Call(object target, string method, params object[] args)
     {
-        form.GetType().GetMethod(handler, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(form, new[] { sender, e });
+        return target.GetType().GetMethod(method, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(target, args);
+    }
+
+    // the checkout's root folder
+    internal static string Root()
+    {
+        string root = System.AppDomain.CurrentDomain.BaseDirectory;
+        while (!System.IO.File.Exists(System.IO.Path.Combine(root, "HatchKit.slnx")))
+        {
+            root = System.IO.Path.GetDirectoryName(root);
+        }
+        return root;
     }
 }

@@ -53,8 +53,8 @@ public class PatternWindowTests
                 AddIn.Click(entry, "btnOK");
             });
             var angleCell = new DataGridViewCellEventArgs(grid.Columns["Angle"].Index, 0);
-            AddIn.Raise(dialog, "gridView_CellContentDoubleClick", grid, angleCell);
-            AddIn.Raise(dialog, "gridView_CellValidated", grid, angleCell);
+            AddIn.Call(dialog, "gridView_CellContentDoubleClick", grid, angleCell);
+            AddIn.Call(dialog, "gridView_CellValidated", grid, angleCell);
             AddIn.Field<TextBox>(dialog, "nameBox").Text = "Cross";
             AddIn.Click(dialog, "createButton");
         });

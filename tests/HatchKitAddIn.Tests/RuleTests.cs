@@ -104,11 +104,7 @@ public class RuleTests
     [Fact]
     public void EveryStringIdOfTheSourcesResolvesFromTheTable()
     {
-        string root = AppDomain.CurrentDomain.BaseDirectory;
-        while (!File.Exists(Path.Combine(root, "HatchKitAddIn.csproj")))
-        {
-            root = Path.GetDirectoryName(root);
-        }
+        string root = AddIn.Root();
         var ids = Directory.GetFiles(root, "*.cs", SearchOption.AllDirectories)
             .Where(f => f.Substring(root.Length + 1).StartsWith("00"))
             .SelectMany(f => Regex.Matches(File.ReadAllText(f), @"ResolveString\((\d+)\)").Cast<Match>())

@@ -1404,6 +1404,7 @@ internal sealed class FillPatternImportForm : System.Windows.Forms.Form
             lineCount = -1;
             Autodesk.Revit.UI.TaskDialog.Show(Resources2.ResolveString(1965923421), Resources2.ResolveString(1965923387) + System.Environment.NewLine + Resources2.ResolveString(1965923577));
             this.Close();
+            return lineCount;
         }
         else if (lineCount > 1)
         {
