@@ -20,7 +20,7 @@ namespace HatchKit
         // Registry value the add-in reads for the output file (id 1965917802).
         private const string OutputFileValue = "OutputFile";
 
-        // Overrides ProfileKey (tests and the host set it to the profile of MainForm.selectedInstall).
+        // Overrides ProfileKey (tests set it to the profile they give MainForm.selectedInstall).
         private const string ProfileVariable = "HATCHKIT_PROFILE";
 
         private static readonly CultureInfo Invariant = CultureInfo.InvariantCulture;
