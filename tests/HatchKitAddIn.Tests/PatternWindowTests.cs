@@ -45,16 +45,22 @@ public class PatternWindowTests
         MainForm window = AddIn.OpenWindow();
         AddIn.WhenShown<FillPatternForm>(dialog =>
         {
-            // the angle through the point dialog that a double-click on its cell opens
+            // the origin through the point dialog that a double-click on its cell opens
             var grid = AddIn.Field<DataGridView>(dialog, "gridView");
             AddIn.WhenShown<PointEntryForm>(entry =>
             {
-                AddIn.Field<TextBox>(entry, "tbxA").Text = "30";
+                AddIn.Field<TextBox>(entry, "tbxX").Text = "2";
                 AddIn.Click(entry, "btnOK");
             });
-            var angleCell = new DataGridViewCellEventArgs(grid.Columns["Angle"].Index, 0);
-            AddIn.Call(dialog, "gridView_CellContentDoubleClick", grid, angleCell);
-            AddIn.Call(dialog, "gridView_CellValidated", grid, angleCell);
+            AddIn.Call(dialog, "gridView_CellContentDoubleClick", grid, new DataGridViewCellEventArgs(grid.Columns["Origin X"].Index, 0));
+            // the angle and the spacing typed in their cells, each left for the next
+            grid.CurrentCell = grid.Rows[0].Cells["Angle"];
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = "30";
+            grid.CurrentCell = grid.Rows[0].Cells["Spacing"];
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = "0.25";
+            grid.CurrentCell = grid.Rows[0].Cells["Origin X"];
             AddIn.Field<TextBox>(dialog, "nameBox").Text = "Cross";
             AddIn.Click(dialog, "createButton");
         });
@@ -65,6 +71,8 @@ public class PatternWindowTests
         FillPattern created = AddIn.Find("Cross").GetFillPattern();
         Assert.Equal(1, created.GridCount);
         Assert.Equal(Math.PI / 6, created.GetFillGrid(0).Angle, 6);
+        Assert.Equal(0.25 / 12, created.GetFillGrid(0).Offset, 6);
+        Assert.Equal(2.0 / 12, created.GetFillGrid(0).Origin.U, 6);
         Assert.NotNull(AddIn.Row("Cross"));
     }
 
@@ -76,8 +84,14 @@ public class PatternWindowTests
         MainForm window = AddIn.OpenWindow();
         window.patternGrid.CurrentCell = AddIn.Row("Lines").Cells["Name"];
         MainForm.selectedRowIndex = AddIn.Row("Lines").Index;
+        bool writesOtherTarget = false;
         AddIn.WhenShown<FillPatternForm>(dialog =>
         {
+            // another target picked in its list offers to write the pattern with it
+            var target = AddIn.Field<ComboBox>(dialog, "targetCombo");
+            target.SelectedIndex = target.FindStringExact("Model");
+            writesOtherTarget = AddIn.Field<Button>(dialog, "createButton").Visible;
+            target.SelectedIndex = target.FindStringExact("Drafting");
             AddIn.Field<TextBox>(dialog, "rotationBox").Text = "90";
             AddIn.Click(dialog, "modifyButton");
         });
@@ -85,6 +99,7 @@ public class PatternWindowTests
         AddIn.Click(window, "editButton");
         AddIn.Run();
 
+        Assert.True(writesOtherTarget);
         Assert.Equal(Math.PI / 2, AddIn.Find("Lines").GetFillPattern().GetFillGrid(0).Angle, 6);
     }
 

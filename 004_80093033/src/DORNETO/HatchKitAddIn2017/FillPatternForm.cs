@@ -417,6 +417,8 @@ internal sealed class FillPatternForm : Form
 		rotationBox.TextChanged += rotationBox_TextChanged;
 		orientationCombo.TextChanged += orientationCombo_TextChanged;
 		targetCombo.TextChanged += targetCombo_TextChanged;
+		orientationCombo.SelectedIndexChanged += orientationCombo_TextChanged;
+		targetCombo.SelectedIndexChanged += targetCombo_TextChanged;
 		nameBox.TextChanged += nameBox_TextChanged;
 		previewOption = styleRadio1.Checked;
 		useMetric = App.UseCache;
@@ -1306,6 +1308,7 @@ internal sealed class FillPatternForm : Form
 		toolTip.SetToolTip(gridView, Resources2.ResolveString(1965929827));
 		gridView.CellContentDoubleClick += gridView_CellContentDoubleClick;
 		gridView.CellValidated += gridView_CellValidated;
+		gridView.CellEndEdit += gridView_CellValidated;
 		gridView.CellValidating += gridView_CellValidating;
 		gridView.DefaultValuesNeeded += gridView_DefaultValuesNeeded;
 		gridView.RowsAdded += gridView_RowsAdded;
