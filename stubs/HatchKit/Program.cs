@@ -27,26 +27,8 @@ namespace HatchKit
 
         private static int Main(string[] args)
         {
-            string input = null;
-            foreach (string arg in args)
-            {
-                if (IsOption(arg))
-                {
-                    string option = arg.Substring(1).ToLowerInvariant();
-                    if (option != "n" && option != "e" && option != "c" && option != "r")
-                    {
-                        return Fail(2, "unknown option " + arg + Usage());
-                    }
-                }
-                else if (input == null)
-                {
-                    input = arg;
-                }
-                else
-                {
-                    return Fail(2, "more than one input file" + Usage());
-                }
-            }
+            // The input file comes first; the options after it (/n, /e, /c, /r) change nothing here.
+            string input = args.Length > 0 ? args[0] : null;
             if (string.IsNullOrWhiteSpace(input))
             {
                 return 0;
@@ -57,29 +39,13 @@ namespace HatchKit
                 string output = OutputPath(input);
                 WritePatterns(output, patterns);
                 RecordOutput(output);
-                Console.WriteLine(output);
                 return 0;
             }
             catch (Exception ex)
             {
-                return Fail(1, ex.Message);
+                Console.Error.WriteLine("Hatch Kit: " + ex.Message);
+                return 1;
             }
-        }
-
-        private static bool IsOption(string arg)
-        {
-            return arg.Length == 2 && (arg[0] == '/' || arg[0] == '-') && char.IsLetter(arg[1]);
-        }
-
-        private static string Usage()
-        {
-            return Environment.NewLine + "usage: HatchKit \"<input file>\" [/n | /e | /c] [/r]";
-        }
-
-        private static int Fail(int code, string message)
-        {
-            Console.Error.WriteLine("Hatch Kit: " + message);
-            return code;
         }
 
         private static List<Pattern> ReadInput(string path)

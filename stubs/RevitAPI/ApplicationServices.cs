@@ -1,7 +1,6 @@
 // Stand-in of the Revit API for running the add-in outside Revit (see README).
 // Autodesk.Revit.ApplicationServices and Autodesk.Revit.DB.Events: the application and its document events.
 using System;
-using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Events;
 
 namespace Autodesk.Revit.ApplicationServices
@@ -13,9 +12,9 @@ namespace Autodesk.Revit.ApplicationServices
         // The Revit release the add-in was built for and checks (Command3); another release for a test.
         public string VersionNumber { get; set; } = "2012";
 
-        internal void RaiseDocumentClosing(Document document)
+        internal void RaiseDocumentClosing()
         {
-            DocumentClosingHandlers?.Invoke(this, new DocumentClosingEventArgs(document));
+            DocumentClosingHandlers?.Invoke(this, new DocumentClosingEventArgs());
         }
     }
 
@@ -27,11 +26,6 @@ namespace Autodesk.Revit.ApplicationServices
         internal ControlledApplication(Application application)
         {
             this.application = application;
-        }
-
-        public string VersionNumber
-        {
-            get { return application.VersionNumber; }
         }
 
         public event EventHandler<DocumentClosingEventArgs> DocumentClosing
@@ -46,12 +40,9 @@ namespace Autodesk.Revit.DB.Events
 {
     public class DocumentClosingEventArgs : EventArgs
     {
-        internal DocumentClosingEventArgs(Document document)
+        internal DocumentClosingEventArgs()
         {
-            Document = document;
         }
-
-        public Document Document { get; }
     }
 }
 

@@ -6,8 +6,7 @@ namespace Autodesk.Revit.Attributes
 {
     public enum TransactionMode
     {
-        Manual,
-        ReadOnly
+        Manual
     }
 
     public enum RegenerationOption
@@ -17,7 +16,6 @@ namespace Autodesk.Revit.Attributes
 
     public enum JournalingMode
     {
-        NoCommandData,
         UsingCommandData
     }
 
@@ -26,10 +24,7 @@ namespace Autodesk.Revit.Attributes
     {
         public TransactionAttribute(TransactionMode mode)
         {
-            Mode = mode;
         }
-
-        public TransactionMode Mode { get; }
     }
 
     [AttributeUsage(AttributeTargets.Class)]
@@ -37,10 +32,7 @@ namespace Autodesk.Revit.Attributes
     {
         public RegenerationAttribute(RegenerationOption option)
         {
-            Option = option;
         }
-
-        public RegenerationOption Option { get; }
     }
 
     [AttributeUsage(AttributeTargets.Class)]
@@ -48,9 +40,6 @@ namespace Autodesk.Revit.Attributes
     {
         public JournalingAttribute(JournalingMode mode)
         {
-            Mode = mode;
         }
-
-        public JournalingMode Mode { get; }
     }
 }

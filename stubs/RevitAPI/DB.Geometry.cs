@@ -65,11 +65,6 @@ namespace Autodesk.Revit.DB
             return new XYZ(a.X * value, a.Y * value, a.Z * value);
         }
 
-        public static XYZ operator *(XYZ a, double value)
-        {
-            return value * a;
-        }
-
         public XYZ Divide(double value)
         {
             return new XYZ(X / value, Y / value, Z / value);
@@ -151,9 +146,6 @@ namespace Autodesk.Revit.DB
 
     public abstract class Curve
     {
-        // Chord tolerance of Tessellate: a fixed length, so a larger curve gets more points.
-        internal const double TessellationTolerance = 1.0 / 192.0;
-
         public abstract double Length { get; }
 
         public abstract XYZ GetEndPoint(int index);
@@ -214,189 +206,30 @@ namespace Autodesk.Revit.DB
         }
     }
 
-    // The part of an ellipse (a circle when both radii are equal) from parameter t0 to t1:
-    // center + cos(t) * xRadius * xAxis + sin(t) * yRadius * yAxis.
-    internal sealed class Conic
+    // The add-in casts curves to Arc and Ellipse and reads their Center; the stand-in makes neither.
+    public abstract class Arc : Curve
     {
-        internal readonly XYZ Center;
-        private readonly XYZ xAxis;
-        private readonly XYZ yAxis;
-        private readonly double xRadius;
-        private readonly double yRadius;
-        private readonly double t0;
-        private readonly double t1;
-
-        internal Conic(XYZ center, XYZ xAxis, XYZ yAxis, double xRadius, double yRadius, double t0, double t1)
-        {
-            if (xRadius <= 0.0 || yRadius <= 0.0 || t1 <= t0)
-            {
-                throw new ArgumentException("The radii must be positive and the end parameter greater than the start.");
-            }
-            Center = center;
-            this.xAxis = xAxis.Normalize();
-            this.yAxis = yAxis.Normalize();
-            this.xRadius = xRadius;
-            this.yRadius = yRadius;
-            this.t0 = t0;
-            this.t1 = t1;
-        }
-
-        internal XYZ PointAt(double t)
-        {
-            return Center + (Math.Cos(t) * xRadius) * xAxis + (Math.Sin(t) * yRadius) * yAxis;
-        }
-
-        internal XYZ EndPoint(int index)
-        {
-            switch (index)
-            {
-                case 0: return PointAt(t0);
-                case 1: return PointAt(t1);
-                default: throw new ArgumentOutOfRangeException(nameof(index));
-            }
-        }
-
-        internal IList<XYZ> Tessellate()
-        {
-            double radius = Math.Max(xRadius, yRadius);
-            double step = radius > Curve.TessellationTolerance / 2.0
-                ? 2.0 * Math.Acos(1.0 - Curve.TessellationTolerance / radius)
-                : Math.PI / 2.0;
-            int count = (int)Math.Min(10000.0, Math.Max(2.0, Math.Ceiling((t1 - t0) / step)));
-            var points = new List<XYZ>(count + 1);
-            for (int i = 0; i <= count; i++)
-            {
-                points.Add(PointAt(t0 + (t1 - t0) * i / count));
-            }
-            return points;
-        }
-
-        internal double Length()
-        {
-            const int count = 1000;
-            double length = 0.0;
-            XYZ previous = PointAt(t0);
-            for (int i = 1; i <= count; i++)
-            {
-                XYZ next = PointAt(t0 + (t1 - t0) * i / count);
-                length += previous.DistanceTo(next);
-                previous = next;
-            }
-            return length;
-        }
-
-        internal Conic Transformed(Transform transform)
-        {
-            XYZ x = transform.OfVector(xRadius * xAxis);
-            XYZ y = transform.OfVector(yRadius * yAxis);
-            return new Conic(transform.OfPoint(Center), x, y, x.GetLength(), y.GetLength(), t0, t1);
-        }
+        public abstract XYZ Center { get; }
     }
 
-    public class Arc : Curve
+    public abstract class Ellipse : Curve
     {
-        private readonly Conic conic;
-
-        private Arc(Conic conic)
-        {
-            this.conic = conic;
-        }
-
-        public static Arc Create(XYZ center, double radius, double startAngle, double endAngle, XYZ xAxis, XYZ yAxis)
-        {
-            return new Arc(new Conic(center, xAxis, yAxis, radius, radius, startAngle, endAngle));
-        }
-
-        public XYZ Center
-        {
-            get { return conic.Center; }
-        }
-
-        public override double Length
-        {
-            get { return conic.Length(); }
-        }
-
-        public override XYZ GetEndPoint(int index)
-        {
-            return conic.EndPoint(index);
-        }
-
-        public override IList<XYZ> Tessellate()
-        {
-            return conic.Tessellate();
-        }
-
-        public override Curve CreateTransformed(Transform transform)
-        {
-            return new Arc(conic.Transformed(transform));
-        }
-    }
-
-    public class Ellipse : Curve
-    {
-        private readonly Conic conic;
-
-        private Ellipse(Conic conic)
-        {
-            this.conic = conic;
-        }
-
-        public static Ellipse CreateCurve(XYZ center, double xRadius, double yRadius, XYZ xAxis, XYZ yAxis, double startParameter, double endParameter)
-        {
-            return new Ellipse(new Conic(center, xAxis, yAxis, xRadius, yRadius, startParameter, endParameter));
-        }
-
-        public XYZ Center
-        {
-            get { return conic.Center; }
-        }
-
-        public override double Length
-        {
-            get { return conic.Length(); }
-        }
-
-        public override XYZ GetEndPoint(int index)
-        {
-            return conic.EndPoint(index);
-        }
-
-        public override IList<XYZ> Tessellate()
-        {
-            return conic.Tessellate();
-        }
-
-        public override Curve CreateTransformed(Transform transform)
-        {
-            return new Ellipse(conic.Transformed(transform));
-        }
+        public abstract XYZ Center { get; }
     }
 
     // Curve elements: a curve drawn in the document with a line style (a GraphicsStyle of the
     // Lines category or one of its subcategories). Their category is Lines.
     public abstract class CurveElement : Element
     {
-        private Element lineStyle;
-
         internal CurveElement(Curve curve, Element lineStyle) : base(string.Empty)
         {
             GeometryCurve = curve ?? throw new ArgumentNullException(nameof(curve));
-            this.lineStyle = lineStyle ?? throw new ArgumentNullException(nameof(lineStyle));
+            LineStyle = lineStyle ?? throw new ArgumentNullException(nameof(lineStyle));
         }
 
         public Curve GeometryCurve { get; }
 
-        public Element LineStyle
-        {
-            get { return lineStyle; }
-            set
-            {
-                Element old = lineStyle;
-                Changing(() => lineStyle = old);
-                lineStyle = value;
-            }
-        }
+        public Element LineStyle { get; }
 
         public override Category Category
         {
@@ -425,21 +258,21 @@ namespace Autodesk.Revit.DB
         }
     }
 
+    // The curve elements from here on are named by the add-in's type tests only; the stand-in makes none.
     public class DetailArc : DetailCurve
     {
-        public DetailArc(Arc arc, Element lineStyle) : base(arc, lineStyle)
+        internal DetailArc(Curve curve, Element lineStyle) : base(curve, lineStyle)
         {
         }
     }
 
     public class DetailEllipse : DetailCurve
     {
-        public DetailEllipse(Ellipse ellipse, Element lineStyle) : base(ellipse, lineStyle)
+        internal DetailEllipse(Curve curve, Element lineStyle) : base(curve, lineStyle)
         {
         }
     }
 
-    // Spline elements are named by the add-in's type tests only; the stand-in has no spline curves.
     public class DetailNurbSpline : DetailCurve
     {
         internal DetailNurbSpline(Curve curve, Element lineStyle) : base(curve, lineStyle)
@@ -449,21 +282,21 @@ namespace Autodesk.Revit.DB
 
     public class ModelLine : ModelCurve
     {
-        public ModelLine(Line line, Element lineStyle) : base(line, lineStyle)
+        internal ModelLine(Curve curve, Element lineStyle) : base(curve, lineStyle)
         {
         }
     }
 
     public class ModelArc : ModelCurve
     {
-        public ModelArc(Arc arc, Element lineStyle) : base(arc, lineStyle)
+        internal ModelArc(Curve curve, Element lineStyle) : base(curve, lineStyle)
         {
         }
     }
 
     public class ModelEllipse : ModelCurve
     {
-        public ModelEllipse(Ellipse ellipse, Element lineStyle) : base(ellipse, lineStyle)
+        internal ModelEllipse(Curve curve, Element lineStyle) : base(curve, lineStyle)
         {
         }
     }

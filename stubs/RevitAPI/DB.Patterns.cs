@@ -132,12 +132,6 @@ namespace Autodesk.Revit.DB
         public override string Name
         {
             get { return pattern.Name; }
-            set
-            {
-                FillPattern renamed = GetFillPattern();
-                renamed.Name = value;
-                SetFillPattern(renamed);
-            }
         }
 
         public static FillPatternElement Create(Document document, FillPattern fillPattern)

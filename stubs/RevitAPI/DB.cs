@@ -42,11 +42,6 @@ namespace Autodesk.Revit.DB
             return IntegerValue;
         }
 
-        public override string ToString()
-        {
-            return IntegerValue.ToString();
-        }
-
         public static bool operator ==(ElementId a, ElementId b)
         {
             return ReferenceEquals(a, null) ? ReferenceEquals(b, null) : a.Equals(b);
@@ -60,7 +55,7 @@ namespace Autodesk.Revit.DB
 
     public class Element
     {
-        private string name;
+        private readonly string name;
 
         protected Element(string name)
         {
@@ -75,12 +70,6 @@ namespace Autodesk.Revit.DB
         public virtual string Name
         {
             get { return name; }
-            set
-            {
-                string old = name;
-                Changing(() => name = old);
-                name = value;
-            }
         }
 
         public virtual Category Category
@@ -98,53 +87,17 @@ namespace Autodesk.Revit.DB
         }
     }
 
-    public class ElementSet : IEnumerable<Element>
+    public class ElementSet
     {
-        private readonly List<Element> elements = new List<Element>();
-
-        public int Size
-        {
-            get { return elements.Count; }
-        }
-
-        public void Insert(Element element)
-        {
-            if (!elements.Contains(element))
-            {
-                elements.Add(element);
-            }
-        }
-
-        public IEnumerator<Element> GetEnumerator()
-        {
-            return elements.GetEnumerator();
-        }
-
-        IEnumerator IEnumerable.GetEnumerator()
-        {
-            return GetEnumerator();
-        }
     }
 
     public class ProjectInfo : Element
     {
-        private string number;
-
         internal ProjectInfo() : base("Project Name")
         {
-            number = "Project Number";
         }
 
-        public string Number
-        {
-            get { return number; }
-            set
-            {
-                string old = number;
-                Changing(() => number = old);
-                number = value;
-            }
-        }
+        public string Number { get; } = "Project Number";
     }
 
     public class View : Element
@@ -197,11 +150,6 @@ namespace Autodesk.Revit.DB
         public ProjectInfo ProjectInformation { get; }
 
         public View ActiveView { get; }
-
-        public bool IsModifiable
-        {
-            get { return openTransaction != null; }
-        }
 
         internal IEnumerable<Element> Elements
         {
@@ -264,7 +212,7 @@ namespace Autodesk.Revit.DB
         // Closing raises DocumentClosing on the application, as Revit does.
         public bool Close(bool saveModified)
         {
-            Application.RaiseDocumentClosing(this);
+            Application.RaiseDocumentClosing();
             return true;
         }
 
@@ -341,16 +289,6 @@ namespace Autodesk.Revit.DB
         public void SetName(string name)
         {
             this.name = name;
-        }
-
-        public string GetName()
-        {
-            return name;
-        }
-
-        public TransactionStatus GetStatus()
-        {
-            return status;
         }
 
         public TransactionStatus Start()
@@ -470,16 +408,6 @@ namespace Autodesk.Revit.DB
             return this.ToList();
         }
 
-        public ICollection<ElementId> ToElementIds()
-        {
-            return this.Select(e => e.Id).ToList();
-        }
-
-        public Element FirstElement()
-        {
-            return this.FirstOrDefault();
-        }
-
         public IEnumerator<Element> GetEnumerator()
         {
             return document.Elements
@@ -512,8 +440,7 @@ namespace Autodesk.Revit.DB
 
     public enum GraphicsStyleType
     {
-        Projection,
-        Cut
+        Projection
     }
 
     public class Settings
@@ -610,11 +537,6 @@ namespace Autodesk.Revit.DB
     {
         private readonly SortedDictionary<string, Category> map = new SortedDictionary<string, Category>(StringComparer.OrdinalIgnoreCase);
 
-        public int Size
-        {
-            get { return map.Count; }
-        }
-
         public Category this[string name]
         {
             get
@@ -654,9 +576,6 @@ namespace Autodesk.Revit.DB
     {
         internal GraphicsStyle(Category category) : base(category.Name)
         {
-            GraphicsStyleCategory = category;
         }
-
-        public Category GraphicsStyleCategory { get; }
     }
 }

@@ -1,5 +1,5 @@
 // Stand-in of the Revit API for running the add-in outside Revit (see README).
-// Autodesk.Revit.UI: ribbon panels and buttons; each keeps what it is given.
+// Autodesk.Revit.UI: ribbon panels and buttons.
 // Images are WPF ImageSources, kept in fields of type object, so that these types also load
 // where WPF does not (Mono): only a call of an image property needs PresentationCore.
 using System;
@@ -18,19 +18,11 @@ namespace Autodesk.Revit.UI
     {
         public ContextualHelp(ContextualHelpType helpType, string helpPath)
         {
-            HelpType = helpType;
-            HelpPath = helpPath;
         }
-
-        public ContextualHelpType HelpType { get; }
-
-        public string HelpPath { get; }
     }
 
     public abstract class RibbonItemData
     {
-        private ContextualHelp contextualHelp;
-
         protected RibbonItemData(string name, string text)
         {
             Name = name;
@@ -43,12 +35,6 @@ namespace Autodesk.Revit.UI
 
         public void SetContextualHelp(ContextualHelp contextualHelp)
         {
-            this.contextualHelp = contextualHelp;
-        }
-
-        public ContextualHelp GetContextualHelp()
-        {
-            return contextualHelp;
         }
     }
 
@@ -56,13 +42,7 @@ namespace Autodesk.Revit.UI
     {
         public PushButtonData(string name, string text, string assemblyName, string className) : base(name, text)
         {
-            AssemblyName = assemblyName;
-            ClassName = className;
         }
-
-        public string AssemblyName { get; }
-
-        public string ClassName { get; }
     }
 
     public class SplitButtonData : RibbonItemData
@@ -74,14 +54,12 @@ namespace Autodesk.Revit.UI
 
     public abstract class RibbonItem
     {
-        private ContextualHelp contextualHelp;
         private object toolTipImage;
 
         internal RibbonItem(RibbonItemData data)
         {
             Name = data.Name;
             ItemText = data.Text;
-            contextualHelp = data.GetContextualHelp();
         }
 
         public string Name { get; }
@@ -102,12 +80,6 @@ namespace Autodesk.Revit.UI
 
         public void SetContextualHelp(ContextualHelp contextualHelp)
         {
-            this.contextualHelp = contextualHelp;
-        }
-
-        public ContextualHelp GetContextualHelp()
-        {
-            return contextualHelp;
         }
     }
 
@@ -133,24 +105,15 @@ namespace Autodesk.Revit.UI
         }
     }
 
-    // A button that runs the external command ClassName of the assembly AssemblyName.
     public class PushButton : RibbonButton
     {
         internal PushButton(PushButtonData data) : base(data)
         {
-            AssemblyName = data.AssemblyName;
-            ClassName = data.ClassName;
         }
-
-        public string AssemblyName { get; }
-
-        public string ClassName { get; }
     }
 
     public class SplitButton : RibbonButton
     {
-        private readonly List<PushButton> items = new List<PushButton>();
-
         internal SplitButton(SplitButtonData data) : base(data)
         {
         }
@@ -159,14 +122,7 @@ namespace Autodesk.Revit.UI
 
         public PushButton AddPushButton(PushButtonData buttonData)
         {
-            var button = new PushButton(buttonData);
-            items.Add(button);
-            return button;
-        }
-
-        public IList<PushButton> GetItems()
-        {
-            return new List<PushButton>(items);
+            return new PushButton(buttonData);
         }
     }
 
@@ -202,11 +158,6 @@ namespace Autodesk.Revit.UI
             }
             items.Add(item);
             return item;
-        }
-
-        public IList<RibbonItem> GetItems()
-        {
-            return new List<RibbonItem>(items);
         }
     }
 }

@@ -15,8 +15,7 @@ namespace Autodesk.Revit.UI
     public enum Result
     {
         Failed = -1,
-        Succeeded = 0,
-        Cancelled = 1
+        Succeeded = 0
     }
 
     public interface IExternalCommand
@@ -87,11 +86,6 @@ namespace Autodesk.Revit.UI
             var panel = new RibbonPanel(panelName);
             panels.Add(panel);
             return panel;
-        }
-
-        public List<RibbonPanel> GetRibbonPanels()
-        {
-            return new List<RibbonPanel>(panels);
         }
     }
 
@@ -204,7 +198,6 @@ namespace Autodesk.Revit.UI
 
     public enum TaskDialogResult
     {
-        None = 0,
         Ok = 1,
         Cancel = 2,
         Yes = 6,
