@@ -125,7 +125,10 @@ internal static class Resources2
 					return result;
 				}
 				result = ResourceStrings.GetResourceManager().GetString(num.ToString(), ResourceStrings.GetResourceCulture());
-				if (result != null) return result;
+				if (result != null)
+				{
+					return result;
+				}
 				int key;
 				if (reader == null)
 				{

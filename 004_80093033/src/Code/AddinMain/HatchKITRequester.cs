@@ -1261,7 +1261,10 @@ namespace SOLLELIX
                 // special case - built-in solid fill
                 if (fp.IsSolidFill)
                 {
-                    if (logit) TaskDialog.Show("Solid Reserved Hatch", "Revit Reserves a <Solid> item for solid fills (built-in for Revit). Deletion causes deleting all Autodesk dependencies.");
+                    if (logit)
+                    {
+                        TaskDialog.Show("Solid Reserved Hatch", "Revit Reserves a <Solid> item for solid fills (built-in for Revit). Deletion causes deleting all Autodesk dependencies.");
+                    }
                     return;
                 }
 
