@@ -153,6 +153,11 @@ public class PatternWindowTests
 
         ChooseInCell(window, AddIn.Row("Tiles").Cells["Orientation"], "AsText");
         Assert.Equal(FillPatternHostOrientation.AsText, AddIn.Find("Tiles").GetFillPattern().HostOrientation);
+        // another row's list opens at that row's value, not at the last one picked
+        window.patternGrid.CurrentCell = AddIn.Row("<Solid fill>").Cells["Orientation"];
+        window.patternGrid.BeginEdit(true);
+        Assert.Equal("ToView", window.patternGrid.EditingControl.Text);
+        window.patternGrid.EndEdit();
         ChooseInCell(window, AddIn.Row("Tiles").Cells["Target"], "Model");
         Assert.NotNull(AddIn.Find("Tiles", FillPatternTarget.Model));
     }

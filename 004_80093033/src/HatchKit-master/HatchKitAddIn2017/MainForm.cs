@@ -1035,6 +1035,7 @@ internal sealed class MainForm : Form
             editingComboBox = e.Control as ComboBox;
             if (editingComboBox != null)
             {
+                editingComboBox.SelectedIndex = editingComboBox.FindStringExact(patternGrid.CurrentCell.Value.ToString());
                 editingComboBox.SelectedIndexChanged += OnComboSelectionChanged;
             }
             editingCell = this.patternGrid.CurrentCell;
