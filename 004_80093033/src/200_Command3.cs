@@ -102,6 +102,7 @@ using MessageBox = System.Windows.MessageBox;
     {
       if (App.PreviewWindow == null || App.PreviewWindow.Visible == false)
       {
+        App.PreviewWindow?.Close();
         RequestHandler handler = new RequestHandler();
         App.PreviewWindow = new MainForm(ExternalEvent.Create(handler), handler);
         IntPtr handle = System.Diagnostics.Process.GetCurrentProcess()

@@ -48,15 +48,15 @@ internal sealed class PatternPreviewForm : System.Windows.Forms.Form
     {
       try
       {
-        System.Drawing.Bitmap b = new System.Drawing.Bitmap(pnl.Width, pnl.Height);
+        System.Drawing.Bitmap b;
 
         String t = String.Empty;
 
         b = RequestHandler.
           RenderPatternImage(
            fp,
-           b.Width,
-           b.Height,
+           pnl.Width,
+           pnl.Height,
            scale,
            5000,
            true,
@@ -67,6 +67,7 @@ internal sealed class PatternPreviewForm : System.Windows.Forms.Form
 
         this.Text = t;
 
+        pnl.Image?.Dispose();
         pnl.Image = (System.Drawing.Image)b;
       }
       catch { }

@@ -319,6 +319,7 @@ namespace SOLLELIX
             this.TopMost = true;
             this.HelpButtonClicked += new System.ComponentModel.CancelEventHandler((object sender, CancelEventArgs e) => {
                 Process.Start(App.IconRoot + Resources2.ResolveString(1965931018));
+                e.Cancel = true;
                 return;
             } );
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler((object sender, FormClosingEventArgs e) =>

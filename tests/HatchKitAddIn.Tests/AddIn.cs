@@ -92,13 +92,14 @@ internal static class AddIn
         return (T)form.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
     }
 
-    // acts on the next form of that type to open, as a user would in its window (for modal dialogs)
+    // acts on the next form of that type to open, as a user would in its window (for modal dialogs);
+    // of several, on the last opened
     internal static void WhenShown<TForm>(System.Action<TForm> act) where TForm : Form
     {
         System.EventHandler idle = null;
         idle = delegate
         {
-            TForm form = Application.OpenForms.OfType<TForm>().FirstOrDefault(f => f.Visible);
+            TForm form = Application.OpenForms.OfType<TForm>().LastOrDefault(f => f.Visible);
             if (form != null)
             {
                 Application.Idle -= idle;

@@ -49,6 +49,9 @@ public class PatternFileTests
         Assert.Equal("0,0,0,0,6 ; 90,0,0,0,6", Grids(AddIn.Find("Cross", FillPatternTarget.Model).GetFillPattern()));
         Assert.Equal("45,0,0,0,0.25,0,0.125", Grids(AddIn.Find("Dots").GetFillPattern()));
         Assert.True(form.IsDisposed);
+        // in page state Nothing only the file's first pattern is listed
+        MainForm.pageState = PatternState.Nothing;
+        Assert.Equal("Cross 2", AddIn.Field<List<FillPattern>>(Load(RevitInch), "patterns").Select(p => p.Name + " " + p.GridCount).Single());
     }
 
     [Fact]
@@ -126,6 +129,12 @@ public class PatternFileTests
         Assert.Contains(";\n*Brickred,Made with Hatch Kit for Revit\n;\n0,0,0,0,76.2\n90,0,0,0,152.4,76.2,-76.2\n", files[3]);
         Assert.DoesNotContain(";%", files[2] + files[3]);
         Assert.DoesNotContain("Other", string.Concat(files));
+        // with no pattern selected the save dialog still opens (cancelled here)
+        App.PreviewWindow.patternGrid.ClearSelection();
+        string shown = null;
+        AddIn.WhenShown<Form>(dialog => { shown = dialog.Text; dialog.Close(); });
+        new FillPatternImportForm((int)ItemState.Export).ShowDialog();
+        Assert.Equal("Export the selected patterns to a pattern file", shown);
     }
 
     [Fact]
@@ -312,7 +321,8 @@ public class PatternFileTests
     }
 
     // the stand-in Hatch Kit as the selected install (never registered as installed), with a profile
-    // key of its own: Mono keeps a registry key as first read, so a key read before goes stale
+    // key of its own: Mono keeps a registry key as first read while a handle to it is open, and the
+    // tests leave some open
     private static string UseHatchKit()
     {
         Registry.CurrentUser.DeleteSubKeyTree(@"Software\HatchKit\Test", false);

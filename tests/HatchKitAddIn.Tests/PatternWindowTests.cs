@@ -80,7 +80,7 @@ public class PatternWindowTests
     public void EditWritesTheRotatedPatternBack()
     {
         AddIn.NewDocument();
-        AddIn.AddPattern("Lines", FillPatternTarget.Drafting, AddIn.Grid(0, 0.1));
+        AddIn.AddPattern("Lines", FillPatternTarget.Drafting, AddIn.Grid(0, 0.1), AddIn.Grid(60, 0.1));
         MainForm window = AddIn.OpenWindow();
         window.patternGrid.CurrentCell = AddIn.Row("Lines").Cells["Name"];
         MainForm.selectedRowIndex = AddIn.Row("Lines").Index;
@@ -92,6 +92,11 @@ public class PatternWindowTests
             target.SelectedIndex = target.FindStringExact("Model");
             writesOtherTarget = AddIn.Field<Button>(dialog, "createButton").Visible;
             target.SelectedIndex = target.FindStringExact("Drafting");
+            // the line deleted is the row shown first when the grid is sorted by angle
+            var grid = AddIn.Field<DataGridView>(dialog, "gridView");
+            grid.Sort(grid.Columns["Angle"], System.ComponentModel.ListSortDirection.Descending);
+            grid.CurrentCell = grid.Rows[0].Cells["Angle"];
+            AddIn.Call(dialog, "deleteRowLabel_Click", null, EventArgs.Empty);
             AddIn.Field<TextBox>(dialog, "rotationBox").Text = "90";
             AddIn.Click(dialog, "modifyButton");
         });
@@ -100,6 +105,7 @@ public class PatternWindowTests
         AddIn.Run();
 
         Assert.True(writesOtherTarget);
+        Assert.Equal(1, AddIn.Find("Lines").GetFillPattern().GridCount);
         Assert.Equal(Math.PI / 2, AddIn.Find("Lines").GetFillPattern().GetFillGrid(0).Angle, 6);
     }
 
@@ -211,13 +217,23 @@ public class PatternWindowTests
             AddIn.Field<CheckBox>(settings, "hasPatternCheckBox").Checked = true;
             AddIn.Field<TextBox>(settings, "descriptionTextBox").Text = "b*";
             settings.ModelTargetRadio.PerformClick();
+            settings.FixedRotateRadio.Checked = true;
             AddIn.Click(settings, "okButton");
         });
 
         AddIn.Click(window, "settingsButton");
         AddIn.Run();
+        bool fixedRotation = false;
+        AddIn.WhenShown<PatternSettingsForm>(settings =>
+        {
+            fixedRotation = settings.FixedRotateRadio.Checked && !settings.AutoRotateRadio.Checked && !App.IsRibbonReady;
+            AddIn.Click(settings, "okButton");
+        });
+        AddIn.Click(window, "settingsButton");
+        AddIn.Run();
 
         Assert.Equal(2, window.patternGrid.Rows.Count);
+        Assert.True(fixedRotation);
         App.PatternDescription = null;
         App.PatternTarget = FillPatternTarget.Model;
         MainForm.LoadSettings();

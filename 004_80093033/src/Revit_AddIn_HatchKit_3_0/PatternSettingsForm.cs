@@ -220,6 +220,7 @@ internal sealed class PatternSettingsForm : Form
     private void Form_HelpButtonClicked(object sender, CancelEventArgs e)
     {
         Process.Start(App.IconRoot + Resources2.ResolveString(1965919025));
+        e.Cancel = true;
     }
 
     #endregion メソッド
@@ -352,7 +353,7 @@ internal sealed class PatternSettingsForm : Form
         this.AutoRotateRadio.Text = Resources2.ResolveString(1965918251);
         this.toolTip.SetToolTip(this.AutoRotateRadio, Resources2.ResolveString(1965924527));
         this.AutoRotateRadio.UseVisualStyleBackColor = true;
-        this.AutoRotateRadio.CheckedChanged += delegate { App.IsRibbonReady = !this.FixedRotateRadio.Checked; };
+        this.AutoRotateRadio.CheckedChanged += delegate { App.IsRibbonReady = this.AutoRotateRadio.Checked; };
 
         this.rotateLabel.AutoSize = true;
         this.rotateLabel.Font = new Font(Resources2.ResolveString(1965918379), 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
@@ -733,7 +734,7 @@ internal sealed class PatternSettingsForm : Form
         this.ShowInTaskbar = false;
         this.Text = Resources2.ResolveString(1965931878);
         HelpButtonClicked += this.Form_HelpButtonClicked;
-        FormClosed += delegate { this.SaveSettings(); MainForm.UpdateTitle(); App.PreviewWindow.RaiseRequest((ItemState)17); };
+        FormClosed += delegate { if (this.DialogResult != DialogResult.OK) { MainForm.LoadSettings(); } MainForm.UpdateTitle(); App.PreviewWindow.RaiseRequest((ItemState)17); };
 
         Load += delegate
         {

@@ -226,13 +226,17 @@ internal sealed class FillPatternImportForm : System.Windows.Forms.Form
                 {
                     this.Close();
                 }
+                openDialog.Dispose();
                 break;
             case 10:
                 System.Windows.Forms.SaveFileDialog saveDialog = new System.Windows.Forms.SaveFileDialog();
                 saveDialog.Filter = Resources2.ResolveString(1965918075);
                 saveDialog.Title = Resources2.ResolveString(1965918203);
                 saveDialog.FilterIndex = SOLLELIX.App.ProjectCount;
-                saveDialog.FileName = SOLLELIX.App.PreviewWindow.patternGrid.SelectedRows[0].Cells[Resources2.ResolveString(1965918147)].Value.ToString();
+                if (SOLLELIX.App.PreviewWindow.patternGrid.SelectedRows.Count > 0)
+                {
+                    saveDialog.FileName = SOLLELIX.App.PreviewWindow.patternGrid.SelectedRows[0].Cells[Resources2.ResolveString(1965918147)].Value.ToString();
+                }
                 int selectedCount = SOLLELIX.App.PreviewWindow.patternGrid.SelectedRows.Count;
                 if (selectedCount > 1)
                 {
@@ -258,6 +262,7 @@ internal sealed class FillPatternImportForm : System.Windows.Forms.Form
                     }
                     SOLLELIX.App.ProjectCount = saveDialog.FilterIndex;
                 }
+                saveDialog.Dispose();
                 this.Close();
                 break;
         }
@@ -329,6 +334,7 @@ internal sealed class FillPatternImportForm : System.Windows.Forms.Form
             Autodesk.Revit.UI.TaskDialog.Show(Resources2.ResolveString(1965917231), exePath + startInfo.Arguments + Resources2.ResolveString(1965917212) + ex.Message);
             this.Close();
         }
+        process.Dispose();
     }
 
     internal static bool ParsePatternGrids(Autodesk.Revit.DB.FillPattern pattern, string name, string units, System.Collections.Generic.List<string> lines, out double maxLength, out double minLength)
@@ -629,7 +635,11 @@ internal sealed class FillPatternImportForm : System.Windows.Forms.Form
                         }
                     }
                 }
-                this.AddPattern(name, description, target, units, gridLines, patternIndex, typeMarker * longestRun * keySign);
+                // the last pattern, unless the loop stopped at the header of the next one
+                if (line == null)
+                {
+                    this.AddPattern(name, description, target, units, gridLines, patternIndex, typeMarker * longestRun * keySign);
+                }
             }
         }
         catch (System.Exception ex)
@@ -706,11 +716,13 @@ internal sealed class FillPatternImportForm : System.Windows.Forms.Form
                             Autodesk.Revit.DB.FillPatternElement existing = Autodesk.Revit.DB.FillPatternElement.GetFillPatternElementByName(SOLLELIX.App.CurrentDocument, pattern.Target, pattern.Name);
                             if (existing == null)
                             {
-                                Autodesk.Revit.DB.Transaction createTransaction = new Autodesk.Revit.DB.Transaction(SOLLELIX.App.CurrentDocument);
-                                createTransaction.SetName(Resources2.ResolveString(1965916636) + pattern.Name);
-                                createTransaction.Start();
-                                Autodesk.Revit.DB.FillPatternElement.Create(SOLLELIX.App.CurrentDocument, pattern);
-                                createTransaction.Commit();
+                                using (Autodesk.Revit.DB.Transaction createTransaction = new Autodesk.Revit.DB.Transaction(SOLLELIX.App.CurrentDocument))
+                                {
+                                    createTransaction.SetName(Resources2.ResolveString(1965916636) + pattern.Name);
+                                    createTransaction.Start();
+                                    Autodesk.Revit.DB.FillPatternElement.Create(SOLLELIX.App.CurrentDocument, pattern);
+                                    createTransaction.Commit();
+                                }
                                 SOLLELIX.App.HelpFolder = pattern.Name;
                                 SOLLELIX.App.TooltipText = pattern.Target.ToString();
                             }
@@ -720,11 +732,13 @@ internal sealed class FillPatternImportForm : System.Windows.Forms.Form
                                 Autodesk.Revit.UI.TaskDialogResult answer = Autodesk.Revit.UI.TaskDialog.Show(Resources2.ResolveString(1965916559), question, Autodesk.Revit.UI.TaskDialogCommonButtons.Yes | Autodesk.Revit.UI.TaskDialogCommonButtons.No | Autodesk.Revit.UI.TaskDialogCommonButtons.Cancel);
                                 if (answer == Autodesk.Revit.UI.TaskDialogResult.Yes)
                                 {
-                                    Autodesk.Revit.DB.Transaction replaceTransaction = new Autodesk.Revit.DB.Transaction(SOLLELIX.App.CurrentDocument);
-                                    replaceTransaction.SetName(Resources2.ResolveString(1965923953) + pattern.Name);
-                                    replaceTransaction.Start();
-                                    existing.SetFillPattern(pattern);
-                                    replaceTransaction.Commit();
+                                    using (Autodesk.Revit.DB.Transaction replaceTransaction = new Autodesk.Revit.DB.Transaction(SOLLELIX.App.CurrentDocument))
+                                    {
+                                        replaceTransaction.SetName(Resources2.ResolveString(1965923953) + pattern.Name);
+                                        replaceTransaction.Start();
+                                        existing.SetFillPattern(pattern);
+                                        replaceTransaction.Commit();
+                                    }
                                     SOLLELIX.App.HelpFolder = pattern.Name;
                                     SOLLELIX.App.TooltipText = pattern.Target.ToString();
                                 }
@@ -2280,6 +2294,7 @@ internal sealed class FillPatternImportForm : System.Windows.Forms.Form
         this.HelpButtonClicked += new System.ComponentModel.CancelEventHandler(delegate(object sender, System.ComponentModel.CancelEventArgs e)
         {
             System.Diagnostics.Process.Start(SOLLELIX.App.LargeIconRoot);
+            e.Cancel = true;
         });
         this.Load += new System.EventHandler(this.FillPatternImportForm_Load);
         this.Resize += new System.EventHandler(this.Form_Resize);

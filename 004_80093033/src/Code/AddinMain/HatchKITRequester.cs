@@ -490,7 +490,7 @@ namespace SOLLELIX
             double d_space;
             int order;
             int i1;
-            ProgressDialog form;
+            ProgressDialog form = null;
             double width_fct = 0.0;
             double gridUnits, gridStep, gridLabel;
 
@@ -516,6 +516,8 @@ namespace SOLLELIX
                     SolidBrush brush = new SolidBrush(Color.Yellow);
 
                     gr.DrawString("Not Repeating Pattern", font, brush, 20, 30);
+                    font.Dispose();
+                    brush.Dispose();
                 }
                 else if (Segments.Count > mxElem && !showelem)
                 {
@@ -525,6 +527,8 @@ namespace SOLLELIX
                     SolidBrush brush = new SolidBrush(Color.Black);
 
                     gr.DrawString("Display As Collected", font, brush, 20, 30);
+                    font.Dispose();
+                    brush.Dispose();
                 }
                 else
                 {
@@ -699,7 +703,7 @@ namespace SOLLELIX
                                 }
                                 else
                                 {
-                                    cr_o = Color.Yellow;
+                                    pen_O.Color = Color.Yellow;
                                 }
 
                                 pen_O.Width = 3;
@@ -801,16 +805,19 @@ namespace SOLLELIX
                     }
 
                     pen_O.Dispose();
-                    gr.Dispose();
 
                     if (dsply_pgrs)
                     {
                         form.Close();
                     }
+                    form.Dispose();
                 }
+                gr.Dispose();
             }
             catch (Exception e)
             {
+                summary = e.Message;
+                form?.Dispose();
             }
 
             return result;
@@ -830,7 +837,7 @@ namespace SOLLELIX
 
             // vertices for intersection
             int IS = 0;
-            double[] IT = new double[2];
+            double[] IT = new double[4];
 
             double dx = p2.GetX() - p1.GetX();
             double dy = p2.GetY() - p1.GetY();
@@ -884,10 +891,11 @@ namespace SOLLELIX
                 }
             }
 
-            if (IS == 2)
+            if (IS >= 2)
             {
-                lwr = MinOf(IT[0], IT[1]);
-                upr = MaxOf(IT[0], IT[1]);
+                Array.Sort(IT, 0, IS);
+                lwr = IT[0];
+                upr = IT[IS - 1];
 
                 pt1.SetX(p1.GetX() + lwr * dx);
                 pt1.SetY(p1.GetY() + lwr * dy);

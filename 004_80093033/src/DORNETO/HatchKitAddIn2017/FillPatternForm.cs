@@ -606,7 +606,7 @@ internal sealed class FillPatternForm : Form
 
 	private void Finish(ItemState action)
 	{
-		if (BuildResultPattern())
+		if (action == ItemState.None || BuildResultPattern())
 		{
 			DialogResult = DialogResult.OK;
 			SetChosenAction(action);
@@ -666,6 +666,7 @@ internal sealed class FillPatternForm : Form
 			{
 			}
 			Text = text;
+			previewPicture.Image?.Dispose();
 			previewPicture.Image = bitmap;
 			string str = RequestHandler.DescribeUsage(GetResultPattern().Name, GetResultPattern().Target, 50, true);
 			usageBox.Text = str;
@@ -686,7 +687,7 @@ internal sealed class FillPatternForm : Form
 	private void imperialRadio_CheckedChanged(object sender, EventArgs e)
 	{
 		useMetric = metricRadio.Checked;
-		LoadGridTable(false);
+		LoadGridTable(!GridsChanged());
 		RefreshPreview();
 	}
 
@@ -940,7 +941,7 @@ internal sealed class FillPatternForm : Form
 		if (gridView.Rows.Count > 1)
 		{
 			int rowIndex = gridView.CurrentCell.RowIndex;
-			gridTable.Rows[rowIndex].Delete();
+			((DataRowView)gridView.Rows[rowIndex].DataBoundItem).Row.Delete();
 			gridTable.AcceptChanges();
 			ApplyGridTable();
 			RefreshPreview();
@@ -1038,6 +1039,7 @@ internal sealed class FillPatternForm : Form
 	private void FillPatternForm_HelpButtonClicked(object sender, CancelEventArgs e)
 	{
 		Process.Start(App.IconRoot + Resources2.ResolveString(1965931018));
+		e.Cancel = true;
 	}
 
 	private void FillPatternForm_Resize(object sender, EventArgs e)
@@ -1503,6 +1505,7 @@ internal sealed class FillPatternForm : Form
 		orientationCombo.TextChanged += orientationCombo_TextChanged;
 		cancelButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
 		cancelButton.AutoSizeMode = AutoSizeMode.GrowAndShrink;
+		cancelButton.CausesValidation = false;
 		cancelButton.FlatAppearance.BorderSize = 0;
 		cancelButton.FlatAppearance.MouseDownBackColor = Color.FromArgb(128, 128, 255);
 		cancelButton.FlatAppearance.MouseOverBackColor = Color.FromArgb(192, 192, 255);
@@ -1735,6 +1738,7 @@ internal sealed class FillPatternForm : Form
 		buttonPanel.Controls.Add(applyButton);
 		buttonPanel.Controls.Add(alternateButton);
 		buttonPanel.Controls.Add(cancelButton);
+		buttonPanel.CausesValidation = false;
 		buttonPanel.Dock = DockStyle.Fill;
 		buttonPanel.Location = new Point(209, 0);
 		buttonPanel.Name = Resources2.ResolveString(1965936599);

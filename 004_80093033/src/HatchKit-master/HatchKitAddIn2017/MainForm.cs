@@ -238,9 +238,6 @@ internal sealed class MainForm : Form
         colorientation.Width = 54;
         patternGrid.Columns.RemoveAt(3);
         patternGrid.Columns.Insert(3, colorientation);
-        
-        patternGrid.CellEndEdit += patternGrid_CellEndEdit;
-        patternGrid.EditingControlShowing += patternGrid_EditingControlShowing;
 
         RequestHandler.SelectedRowIndex = 0;
         selectedRowIndex = 0;
@@ -269,6 +266,7 @@ internal sealed class MainForm : Form
                 }
             }
             catch (Exception) { }
+            rk.Close();
         }
 
         if (st == null)
@@ -285,6 +283,7 @@ internal sealed class MainForm : Form
                     }
                 }
                 catch (Exception) { }
+                rk2.Close();
             }
         }
 
@@ -362,10 +361,11 @@ internal sealed class MainForm : Form
 
     private void SetControlsEnabled(bool enabled)
     {
-        foreach (var ctl in Controls)
+        foreach (var ctl in sidePanel.Controls)
         {
             ((Control)ctl).Enabled = enabled;
         }
+        patternGrid.Enabled = enabled;
         if (!enabled)
         {
             abort.Enabled = true;
@@ -1080,6 +1080,7 @@ internal sealed class MainForm : Form
     private void OnHelpButtonClicked(object sender, System.ComponentModel.CancelEventArgs e)
     {
         System.Diagnostics.Process.Start(App.LargeIconRoot);
+        e.Cancel = true;
     }
 
     private void OnResize(object sender, EventArgs e)
@@ -1110,7 +1111,10 @@ internal sealed class MainForm : Form
         logWriter.Close();
 
         DetectInstalls();
-        App.PreviewButton?.Visible = !nothingInstalled;
+        if (App.PreviewButton != null)
+        {
+            App.PreviewButton.Visible = !nothingInstalled;
+        }
 
         if (!nothingInstalled)
         {
