@@ -920,26 +920,30 @@ namespace SOLLELIX
             if (FPE == null)
             {
                 // create our transaction
-                Transaction trans = new Transaction(App.CurrentDocument);
-                trans.SetName("Create a FillPattern " + MainForm.pattern.Name);
+                using (Transaction trans = new Transaction(App.CurrentDocument))
+                {
+                    trans.SetName("Create a FillPattern " + MainForm.pattern.Name);
 
-                trans.Start();
+                    trans.Start();
 
-                FPE = FillPatternElement.Create(App.CurrentDocument, MainForm.pattern);
+                    FPE = FillPatternElement.Create(App.CurrentDocument, MainForm.pattern);
 
-                trans.Commit();
+                    trans.Commit();
+                }
                 return;
             }
 
             // create our transaction
-            Transaction trans2 = new Transaction(App.CurrentDocument);
-            trans2.SetName("Modify fillpattern for duplicate item " + MainForm.pattern.Name);
+            using (Transaction trans2 = new Transaction(App.CurrentDocument))
+            {
+                trans2.SetName("Modify fillpattern for duplicate item " + MainForm.pattern.Name);
 
-            trans2.Start();
+                trans2.Start();
 
-            FPE.SetFillPattern(MainForm.pattern);
+                FPE.SetFillPattern(MainForm.pattern);
 
-            trans2.Commit();
+                trans2.Commit();
+            }
         }
 
         // implement ExternalEventHandler
@@ -1026,7 +1030,7 @@ namespace SOLLELIX
                     case CommandKind.fndall:
                         // scroll to selected item
                         App.PreviewWindow.patternGrid.Sort(App.PreviewWindow.patternGrid.Columns["Name"], ListSortDirection.Ascending);
-                        SelectedRowIndex = 1;
+                        SelectedRowIndex = 0;
 
                         foreach (DataGridViewRow row in App.PreviewWindow.patternGrid.Rows)
                         {
@@ -1089,14 +1093,15 @@ namespace SOLLELIX
                 FillPattern fp = FPE.GetFillPattern();
 
                 // create our transaction
-                Transaction trans1 = new Transaction(App.CurrentDocument, "Set re-orientation for ");
+                using (Transaction trans1 = new Transaction(App.CurrentDocument, "Set re-orientation for "))
+                {
+                    trans1.Start();
 
-                trans1.Start();
+                    fp.HostOrientation = MainForm.TextToOrientation(MainForm.editedValue);
+                    FPE.SetFillPattern(fp);
 
-                fp.HostOrientation = MainForm.TextToOrientation(MainForm.editedValue);
-                FPE.SetFillPattern(fp);
-
-                trans1.Commit();
+                    trans1.Commit();
+                }
             }
         }
 
@@ -1109,13 +1114,15 @@ namespace SOLLELIX
                 FillPattern fp = FPE.GetFillPattern();
 
                 // create our transaction
-                Transaction trans2 = new Transaction(App.CurrentDocument, "Set syn for ");
-                trans2.Start();
+                using (Transaction trans2 = new Transaction(App.CurrentDocument, "Set syn for "))
+                {
+                    trans2.Start();
 
-                fp.Name = MainForm.editedValue;
-                FPE.SetFillPattern(fp);
+                    fp.Name = MainForm.editedValue;
+                    FPE.SetFillPattern(fp);
 
-                trans2.Commit();
+                    trans2.Commit();
+                }
             }
         }
 
@@ -1129,13 +1136,15 @@ namespace SOLLELIX
                 FillPattern fp = FPE.GetFillPattern();
 
                 // create our transaction
-                Transaction trans3 = new Transaction(App.CurrentDocument, "Re-map pattern");
-                trans3.Start();
+                using (Transaction trans3 = new Transaction(App.CurrentDocument, "Re-map pattern"))
+                {
+                    trans3.Start();
 
-                fp.Target = MainForm.TextToTarget(MainForm.editedValue);
-                FPE.SetFillPattern(fp);
+                    fp.Target = MainForm.TextToTarget(MainForm.editedValue);
+                    FPE.SetFillPattern(fp);
 
-                trans3.Commit();
+                    trans3.Commit();
+                }
             }
         }
 
@@ -1337,19 +1346,20 @@ namespace SOLLELIX
         static internal void DeleteSelectedPatterns()
         {
             // create our transaction
-            Transaction tx4 = new Transaction(App.CurrentDocument, "Delete selected fill patterns");
-
-            tx4.Start();
-
-            // process the selected rows
-            foreach (DataGridViewRow row in App.PreviewWindow.patternGrid.SelectedRows)
+            using (Transaction tx4 = new Transaction(App.CurrentDocument, "Delete selected fill patterns"))
             {
-                string nm = row.Cells["Name"].Value.ToString();
-                string tg = row.Cells["Target"].Value.ToString();
-                RemovePattern(nm, MainForm.TextToTarget(tg), true);
-            }
+                tx4.Start();
 
-            tx4.Commit();
+                // process the selected rows
+                foreach (DataGridViewRow row in App.PreviewWindow.patternGrid.SelectedRows)
+                {
+                    string nm = row.Cells["Name"].Value.ToString();
+                    string tg = row.Cells["Target"].Value.ToString();
+                    RemovePattern(nm, MainForm.TextToTarget(tg), true);
+                }
+
+                tx4.Commit();
+            }
         }
 
         // delete all unused hatches
@@ -1359,20 +1369,22 @@ namespace SOLLELIX
                 TaskDialog.Show("Delete Confirm", "Are you sure to delete all fill patterns that are not in use?", TaskDialogCommonButtons.Ok | TaskDialogCommonButtons.Cancel) == TaskDialogResult.Ok)
             {
                 // create our transaction
-                Transaction tx1 = new Transaction(App.CurrentDocument, "Delete all unused fill patterns");
-                tx1.Start();
-
-                // process all rows
-                foreach (DataGridViewRow row in App.PreviewWindow.patternGrid.Rows)
+                using (Transaction tx1 = new Transaction(App.CurrentDocument, "Delete all unused fill patterns"))
                 {
-                    string nm = row.Cells["Name"].Value.ToString();
-                    string tg = row.Cells["Target"].Value.ToString();
+                    tx1.Start();
 
-                    // delete without messages
-                    RemovePattern(nm, MainForm.TextToTarget(tg), false);
+                    // process all rows
+                    foreach (DataGridViewRow row in App.PreviewWindow.patternGrid.Rows)
+                    {
+                        string nm = row.Cells["Name"].Value.ToString();
+                        string tg = row.Cells["Target"].Value.ToString();
+
+                        // delete without messages
+                        RemovePattern(nm, MainForm.TextToTarget(tg), false);
+                    }
+
+                    tx1.Commit();
                 }
-
-                tx1.Commit();
             }
         }
 
@@ -1522,7 +1534,7 @@ namespace SOLLELIX
             {
                 FillPattern fp = collect[i1].GetFillPattern();
 
-                if (fp.Name.ToUpper() != "Not Repeating Pattern")
+                if (fp.Name.ToUpper() != "NOT REPEATING PATTERN")
                 {
                     result.Add(fp.Name);
                 }

@@ -893,8 +893,10 @@ internal sealed class MainForm : Form
     private void settingsButton_Click(object sender, EventArgs e)
     {
         SelectCurrentRow();
-        PatternSettingsForm settings = new PatternSettingsForm();
-        settings.ShowDialog(this);
+        using (PatternSettingsForm settings = new PatternSettingsForm())
+        {
+            settings.ShowDialog(this);
+        }
     }
 
     private void helpButton_Click(object sender, EventArgs e)
