@@ -105,8 +105,7 @@ public class RuleTests
     public void EveryStringIdOfTheSourcesResolvesFromTheTable()
     {
         string root = AddIn.Root();
-        var ids = Directory.GetFiles(root, "*.cs", SearchOption.AllDirectories)
-            .Where(f => f.Substring(root.Length + 1).StartsWith("00"))
+        var ids = Directory.GetFiles(root, "*.cs")
             .SelectMany(f => Regex.Matches(File.ReadAllText(f), @"ResolveString\((\d+)\)").Cast<Match>())
             .Select(m => m.Groups[1].Value).Distinct().ToList();
 
