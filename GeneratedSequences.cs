@@ -1,10 +1,11 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
 
-// The compiler-generated iterator that Resources2 mixes its stream key with:
-// IWrapper<T> stands for IEnumerable<T>, IValueHolder<T> for IEnumerator<T>.
+// The compiler-generated iterator that Resources2 mixes its stream key with.
 internal static class GeneratedSequences
 {
-	internal sealed class SequenceIterator : IWrapper<int>, IValueHolder<int>
+	internal sealed class SequenceIterator : IEnumerable<int>, IEnumerator<int>
 	{
 		private int state;
 
@@ -25,7 +26,7 @@ internal static class GeneratedSequences
 		}
 
 		// yields the four bytes of the seed, low byte first
-		bool IResource.IsActive()
+		bool IEnumerator.MoveNext()
 		{
 			if (state == 0)
 			{
@@ -42,27 +43,27 @@ internal static class GeneratedSequences
 			return true;
 		}
 
-		int IValueHolder<int>.Value()
+		int IEnumerator<int>.Current
 		{
-			return current;
+			get { return current; }
 		}
 
-		object IResource.Value()
+		object IEnumerator.Current
 		{
-			return current;
+			get { return current; }
 		}
 
-		void IResource.Release()
+		void IEnumerator.Reset()
 		{
 			throw new NotSupportedException();
 		}
 
-		void IResettable.Reset()
+		void IDisposable.Dispose()
 		{
 			state = -1;
 		}
 
-		IValueHolder<int> IWrapper<int>.GetResource()
+		IEnumerator<int> IEnumerable<int>.GetEnumerator()
 		{
 			SequenceIterator iterator = (state == -2 && initialThreadId == Environment.CurrentManagedThreadId) ? this : new SequenceIterator(0);
 			iterator.state = 0;
@@ -70,9 +71,9 @@ internal static class GeneratedSequences
 			return iterator;
 		}
 
-		IResource IResourceSource.GetResource()
+		IEnumerator IEnumerable.GetEnumerator()
 		{
-			return ((IWrapper<int>)this).GetResource();
+			return ((IEnumerable<int>)this).GetEnumerator();
 		}
 	}
 }

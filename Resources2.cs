@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Reflection;
@@ -205,12 +206,12 @@ internal static class Resources2
 					int mixed = (key + 147312151) ^ -1415608105;
 					GeneratedSequences.SequenceIterator sequence = new GeneratedSequences.SequenceIterator(-2);
 					sequence.SourceSeed = mixed;
-					IValueHolder<int> values = ((IWrapper<int>)sequence).GetResource();
+					IEnumerator<int> values = ((IEnumerable<int>)sequence).GetEnumerator();
 					try
 					{
-						while (values.IsActive())
+						while (values.MoveNext())
 						{
-							int value = values.Value();
+							int value = values.Current;
 							accumulator += mixed >> 1;
 							mixed ^= value + accumulator;
 						}
@@ -219,7 +220,7 @@ internal static class Resources2
 					{
 						if (values != null)
 						{
-							values.Reset();
+							values.Dispose();
 						}
 					}
 					int scrambled = mixed * 5293 % 27741677;

@@ -1,4 +1,0 @@
-internal interface IInnerProvider
-{
-    IStateHolder GetInner();
-}

@@ -1,3 +1,0 @@
-internal partial interface IRefreshable
-{
-}

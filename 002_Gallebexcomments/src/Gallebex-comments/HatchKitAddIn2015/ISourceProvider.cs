@@ -1,4 +1,0 @@
-internal interface ISourceProvider<T> : IInnerProvider
-{
-    new IValueSlot<T> GetInner();
-}

@@ -1,4 +1,0 @@
-internal partial interface IStateHolder
-{
-    object GetCurrent();
-}

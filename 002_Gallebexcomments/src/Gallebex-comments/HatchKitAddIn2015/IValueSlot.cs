@@ -1,4 +1,0 @@
-internal interface IValueSlot<T> : IStateHolder, IRefreshable
-{
-    new T GetCurrent();
-}

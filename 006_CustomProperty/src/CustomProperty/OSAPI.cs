@@ -1,4 +1,0 @@
-internal interface IProvider<T0> : IReaderFactory
-{
-	ITypedReader<T0> GetReader();
-}

@@ -1,4 +1,0 @@
-internal interface IFlushable
-{
-	void Flush();
-}

@@ -1,8 +1,0 @@
-internal interface IValueReader
-{
-	bool MoveNext();
-
-	object Current();
-
-	void Reset();
-}

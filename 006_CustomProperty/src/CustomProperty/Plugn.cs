@@ -1,4 +1,0 @@
-internal interface IReaderFactory
-{
-	IValueReader GetReader();
-}

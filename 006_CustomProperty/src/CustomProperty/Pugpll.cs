@@ -1,7 +1,0 @@
-using System.Runtime.CompilerServices;
-
-internal interface ITypedReader<T0> : IFlushable, IValueReader
-{
-	[SpecialName]
-	T0 Current();
-}
