@@ -201,7 +201,6 @@ Autodesk.Revit.DB.Events.DocumentClosingEventArgs args)
         "Opens the Line Pattern Standard explaining all fields.";
       pbReset.SetContextualHelp(contextHelp);
 
-      splitButtonHatchFromFile.SetContextualHelp(contextHelp);
       PushButtonData pbCommand0 = new PushButtonData(
         Resources2.ResolveString(1965919441),
         Resources2.ResolveString(1965919441),

@@ -56,7 +56,6 @@ using MessageBox = System.Windows.MessageBox;
 new string[] { "Magenta", "Gold", "Red", "Black", "Green" };
       string name = names[wch];
       Boolean bExists;
-      Autodesk.Revit.DB.Color c = col;
       bExists = false;
       foreach (Category cat in doc.Settings.Categories
         [BuiltInCategory.OST_Lines].SubCategories)
@@ -75,7 +74,7 @@ new string[] { "Magenta", "Gold", "Red", "Black", "Green" };
           [BuiltInCategory.OST_Lines];
         Category newCategory = doc.Settings.Categories
           .NewSubcategory(cc, name);
-        newCategory.LineColor = c;
+        newCategory.LineColor = col;
         trans.Commit();
       }
     }

@@ -225,7 +225,6 @@ internal sealed class FillPatternForm : Form
 
 	private bool LoadGridTable(bool resetOriginal)
 	{
-		FillGrid fillGrid;
 		bool result;
 		if (sourcePattern.GridCount == 0)
 		{
@@ -251,7 +250,7 @@ internal sealed class FillPatternForm : Form
 		}
 		for (int i = 0; i < sourcePattern.GridCount; i++)
 		{
-			fillGrid = sourcePattern.GetFillGrid(i);
+			FillGrid fillGrid = sourcePattern.GetFillGrid(i);
 			result = (result && fillGrid.GetSegments().Count == 0);
 			if (!result)
 			{
@@ -333,14 +332,13 @@ internal sealed class FillPatternForm : Form
 		MainForm.editStartTarget = App.PatternTarget;
 		sourcePattern = new FillPattern(string.Empty, App.PatternTarget, App.HostOrientation);
 		int rowIndex = 0;
-		int gridIndex = 0;
 		List<FillGrid> list = new List<FillGrid>();
 		while (rowIndex < selectedRows.Count)
 		{
 			string name = App.PreviewWindow.patternGrid.SelectedRows[rowIndex].Cells[Resources2.ResolveString(1965918147)].Value.ToString();
 			FillPatternTarget target = MainForm.TextToTarget(App.PreviewWindow.patternGrid.SelectedRows[rowIndex].Cells[Resources2.ResolveString(1965917170)].Value.ToString());
 			FillPattern fillPattern = FillPatternElement.GetFillPatternElementByName(App.CurrentDocument, target, name).GetFillPattern();
-			for (gridIndex = 0; gridIndex < fillPattern.GridCount; gridIndex++)
+			for (int gridIndex = 0; gridIndex < fillPattern.GridCount; gridIndex++)
 			{
 				FillGrid item = fillPattern.GetFillGrid(gridIndex);
 				list.Add(item);
@@ -354,12 +352,10 @@ internal sealed class FillPatternForm : Form
 	{
 		isNewPattern = false;
 		InitializeComponent();
-		DataGridViewRow dataGridViewRow = row;
-		MainForm.editStartName = dataGridViewRow.Cells[Resources2.ResolveString(1965918147)].Value.ToString();
-		MainForm.hostOrientation = MainForm.TextToOrientation(dataGridViewRow.Cells[Resources2.ResolveString(1965921038)].Value.ToString());
-		MainForm.editStartTarget = MainForm.TextToTarget(dataGridViewRow.Cells[Resources2.ResolveString(1965917170)].Value.ToString());
-		FillPatternElement fillPatternElementByName = FillPatternElement.GetFillPatternElementByName(App.CurrentDocument, MainForm.editStartTarget, MainForm.editStartName);
-		sourcePattern = fillPatternElementByName.GetFillPattern();
+		MainForm.editStartName = row.Cells[Resources2.ResolveString(1965918147)].Value.ToString();
+		MainForm.hostOrientation = MainForm.TextToOrientation(row.Cells[Resources2.ResolveString(1965921038)].Value.ToString());
+		MainForm.editStartTarget = MainForm.TextToTarget(row.Cells[Resources2.ResolveString(1965917170)].Value.ToString());
+		sourcePattern = FillPatternElement.GetFillPatternElementByName(App.CurrentDocument, MainForm.editStartTarget, MainForm.editStartName).GetFillPattern();
 	}
 
 	private void FillPatternForm_Load(object sender, EventArgs e)
@@ -668,8 +664,7 @@ internal sealed class FillPatternForm : Form
 			Text = text;
 			previewPicture.Image?.Dispose();
 			previewPicture.Image = bitmap;
-			string str = RequestHandler.DescribeUsage(GetResultPattern().Name, GetResultPattern().Target, 50, true);
-			usageBox.Text = str;
+			usageBox.Text = RequestHandler.DescribeUsage(GetResultPattern().Name, GetResultPattern().Target, 50, true);
 		}
 	}
 
@@ -680,7 +675,7 @@ internal sealed class FillPatternForm : Form
 
 	private void zoomTrackBar_ValueChanged(object sender, EventArgs e)
 	{
-		zoom = RequestHandler.Power(2.0, 1.0 - 0.05 * (double)(zoomTrackBar.Value - 40));
+		zoom = RequestHandler.Power(2.0, 1.0 - 0.05 * (zoomTrackBar.Value - 40));
 		RefreshPreview();
 	}
 

@@ -179,32 +179,31 @@ internal sealed class FillPatternImportForm : System.Windows.Forms.Form
             SOLLELIX.App.IsActive = false;
         }
         this.patterns = new System.Collections.Generic.List<Autodesk.Revit.DB.FillPattern>();
-        int currentMode = this.mode;
-        switch (currentMode)
+        switch (this.mode)
         {
-            case 8:
+            case (int)ItemState.Browse:
                 this.RunConverter(MainForm.selectedInstall.GetExecutablePath(), string.Empty, string.Empty, true, true);
                 this.ImportOutput();
                 break;
-            case 24:
+            case (int)ItemState.USchemes:
                 this.RunConverter(MainForm.selectedInstall.GetExecutablePath(), string.Empty, Resources2.ResolveString(1965917945), true, true);
                 this.ImportOutput();
                 break;
-            case 25:
+            case (int)ItemState.RemoveF:
                 if (this.ExportSelectedCurves(MainForm.workFolder))
                 {
                     this.RunConverter(MainForm.selectedInstall.GetExecutablePath(), MainForm.workFolder, Resources2.ResolveString(1965917936), true, !SOLLELIX.App.IsRibbonReady);
                     this.ImportOutput();
                 }
                 break;
-            case 23:
+            case (int)ItemState.Remove:
                 if (this.ExportSelectedCurves(MainForm.workFolder))
                 {
                     this.RunConverter(MainForm.selectedInstall.GetExecutablePath(), MainForm.workFolder, Resources2.ResolveString(1965917927), true, !SOLLELIX.App.IsRibbonReady);
                     this.ImportOutput();
                 }
                 break;
-            case 7:
+            case (int)ItemState.EditModel:
                 MainForm.workFolder = MainForm.appDataFolder + Resources2.ResolveString(1965917918);
                 if (this.ExportPattern(MainForm.workFolder, MainForm.pattern, SOLLELIX.App.UseCache))
                 {
@@ -212,7 +211,7 @@ internal sealed class FillPatternImportForm : System.Windows.Forms.Form
                     this.ImportOutput();
                 }
                 break;
-            case 9:
+            case (int)ItemState.Import:
                 System.Windows.Forms.OpenFileDialog openDialog = new System.Windows.Forms.OpenFileDialog();
                 openDialog.Filter = Resources2.ResolveString(1965917889);
                 openDialog.FilterIndex = 1;
@@ -228,7 +227,7 @@ internal sealed class FillPatternImportForm : System.Windows.Forms.Form
                 }
                 openDialog.Dispose();
                 break;
-            case 10:
+            case (int)ItemState.Export:
                 System.Windows.Forms.SaveFileDialog saveDialog = new System.Windows.Forms.SaveFileDialog();
                 saveDialog.Filter = Resources2.ResolveString(1965918075);
                 saveDialog.Title = Resources2.ResolveString(1965918203);
@@ -266,7 +265,7 @@ internal sealed class FillPatternImportForm : System.Windows.Forms.Form
                 this.Close();
                 break;
         }
-        if (System.Linq.Enumerable.Count<Autodesk.Revit.DB.FillPattern>(this.patterns) > 0)
+        if (this.patterns.Count > 0)
         {
             this.logoPicture.BringToFront();
             this.Form_Resize(this, e);
@@ -414,7 +413,6 @@ internal sealed class FillPatternImportForm : System.Windows.Forms.Form
 
     private bool AddPattern(string name, string description, Autodesk.Revit.DB.FillPatternTarget target, string units, System.Collections.Generic.List<string> gridLines, int index, int layoutCheck)
     {
-        bool added = true;
         if (this.warnOnLayout)
         {
             if (layoutCheck > 1)
@@ -457,7 +455,7 @@ internal sealed class FillPatternImportForm : System.Windows.Forms.Form
         row[Resources2.ResolveString(1965916933)] = (existing != null);
         row[Resources2.ResolveString(1965917170)] = target.ToString();
         row[Resources2.ResolveString(1965917156)] = units;
-        row[Resources2.ResolveString(1965917141)] = System.Linq.Enumerable.Count<string>(gridLines);
+        row[Resources2.ResolveString(1965917141)] = gridLines.Count;
         row[Resources2.ResolveString(1965917126)] = parsed;
         row[Resources2.ResolveString(1965917108)] = maxLength;
         row[Resources2.ResolveString(1965917091)] = minLength;
@@ -486,7 +484,7 @@ internal sealed class FillPatternImportForm : System.Windows.Forms.Form
         gridLines.Clear();
         this.patternTable.Rows.Add(row);
         this.patternTable.AcceptChanges();
-        return added;
+        return true;
     }
 
     private System.Data.DataTable CreatePatternTable()
@@ -822,7 +820,7 @@ internal sealed class FillPatternImportForm : System.Windows.Forms.Form
         {
             return;
         }
-        if (this.patternView.Columns[e.ColumnIndex].Name.ToString() != Resources2.ResolveString(1965917074))
+        if (this.patternView.Columns[e.ColumnIndex].Name != Resources2.ResolveString(1965917074))
         {
             return;
         }
@@ -841,7 +839,7 @@ internal sealed class FillPatternImportForm : System.Windows.Forms.Form
 
     private void PatternView_CellValidating(object sender, System.Windows.Forms.DataGridViewCellValidatingEventArgs e)
     {
-        string columnName = this.patternView.Columns[e.ColumnIndex].Name.ToString();
+        string columnName = this.patternView.Columns[e.ColumnIndex].Name;
         string text = e.FormattedValue.ToString().Trim();
         if (columnName == Resources2.ResolveString(1965917058))
         {
@@ -1332,7 +1330,7 @@ internal sealed class FillPatternImportForm : System.Windows.Forms.Form
         }
         foreach (Autodesk.Revit.DB.CurveElement curveElement in elements)
         {
-            if (!(curveElement == null))
+            if (curveElement != null)
             {
                 string styleName = curveElement.LineStyle.Name;
                 if (styleName == Resources2.ResolveString(1965918754) || styleName == Resources2.ResolveString(1965924320) || styleName.ToLower().Contains(Resources2.ResolveString(1965924295)))
@@ -1403,7 +1401,7 @@ internal sealed class FillPatternImportForm : System.Windows.Forms.Form
                 FillPatternImportForm.distinctLines.Add(line);
             }
         }
-        lineCount = System.Linq.Enumerable.Count<Autodesk.Revit.DB.Line>(FillPatternImportForm.distinctLines);
+        lineCount = FillPatternImportForm.distinctLines.Count;
         if (lineCount == 0)
         {
             this.tileU = new Autodesk.Revit.DB.XYZ(this.maxPoint.GetX() - this.minPoint.GetX(), 0d, 0d);
@@ -1440,7 +1438,7 @@ internal sealed class FillPatternImportForm : System.Windows.Forms.Form
                 System.Drawing.PointF closestPointFirst;
                 System.Drawing.PointF closestPointSecond;
                 this.IntersectSegments(firstStart, firstEnd, secondStart, secondEnd, out linesIntersect, out segmentsIntersect, out intersectionPoint, out closestPointFirst, out closestPointSecond);
-                this.origin = new Autodesk.Revit.DB.XYZ((double)intersectionPoint.X, (double)intersectionPoint.Y, 0d);
+                this.origin = new Autodesk.Revit.DB.XYZ(intersectionPoint.X, intersectionPoint.Y, 0d);
             }
         }
         text.Append(Resources2.ResolveString(1965923511));
@@ -1448,7 +1446,7 @@ internal sealed class FillPatternImportForm : System.Windows.Forms.Form
         text.Append(System.Environment.NewLine);
         foreach (Autodesk.Revit.DB.CurveElement curveElement in elements)
         {
-            if (!(curveElement == null))
+            if (curveElement != null)
             {
                 string styleName = curveElement.LineStyle.Name;
                 if (!(styleName == Resources2.ResolveString(1965918754)) && !(styleName == Resources2.ResolveString(1965924320)) && !styleName.ToLower().Contains(Resources2.ResolveString(1965924295)))
@@ -1675,7 +1673,7 @@ internal sealed class FillPatternImportForm : System.Windows.Forms.Form
         System.Collections.Generic.ICollection<Autodesk.Revit.DB.Element> elements = FillPatternImportForm.GetSelectedCurves();
         if (elements != null)
         {
-            result = System.Linq.Enumerable.Count<Autodesk.Revit.DB.Element>(elements);
+            result = elements.Count;
         }
         return result;
     }
@@ -2209,7 +2207,7 @@ internal sealed class FillPatternImportForm : System.Windows.Forms.Form
         this.patternView.CellValidating += new System.Windows.Forms.DataGridViewCellValidatingEventHandler(this.PatternView_CellValidating);
         this.patternView.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(delegate(object sender, System.Windows.Forms.DataGridViewCellEventArgs e)
         {
-            if (this.patternView.Columns[e.ColumnIndex].Name.ToString() == Resources2.ResolveString(1965918147))
+            if (this.patternView.Columns[e.ColumnIndex].Name == Resources2.ResolveString(1965918147))
             {
                 string text = this.patternView.CurrentCell.EditedFormattedValue.ToString();
                 if (text != string.Empty)
@@ -2223,7 +2221,7 @@ internal sealed class FillPatternImportForm : System.Windows.Forms.Form
         this.patternView.DoubleClick += new System.EventHandler(delegate(object sender, System.EventArgs e)
         {
             System.Windows.Forms.DataGridViewCell currentCell = this.patternView.CurrentCell;
-            if (currentCell.OwningColumn.Name.ToString() == Resources2.ResolveString(1965917074))
+            if (currentCell.OwningColumn.Name == Resources2.ResolveString(1965917074))
             {
                 int patternIndex = (int)currentCell.OwningRow.Cells[Resources2.ResolveString(1965916980)].Value;
                 if (patternIndex > -1 && patternIndex < this.patternView.RowCount)

@@ -13,7 +13,7 @@ internal sealed class FillPatternInfo
 	public FillPatternInfo()
 	{
 		SetPatternName(string.Empty);
-		SetPatternTarget((FillPatternTarget)2);
+		SetPatternTarget(FillPatternTarget.Drafting);
 		Grids = new List<Grid>();
 	}
 
@@ -27,7 +27,7 @@ internal sealed class FillPatternInfo
 	public FillPatternInfo(Selection selection)
 	{
 		SetPatternName(string.Empty);
-		SetPatternTarget((FillPatternTarget)2);
+		SetPatternTarget(FillPatternTarget.Drafting);
 		Grids = new List<Grid>();
 	}
 

@@ -4,7 +4,7 @@ using Autodesk.Revit.UI.Selection;
 
 internal sealed class FillPatternSettings
 {
-    private const FillPatternTarget DefaultTarget = (FillPatternTarget)2;
+    private const FillPatternTarget DefaultTarget = FillPatternTarget.Drafting;
 
     private string patternName;
 

@@ -6,7 +6,7 @@ internal sealed class ItemStateHolder
 
 	internal ItemState TakeState()
 	{
-		return (ItemState)Interlocked.Exchange(ref state, 0);
+		return (ItemState)Interlocked.Exchange(ref state, (int)ItemState.None);
 	}
 
 	internal void SetState(ItemState value)

@@ -9,7 +9,6 @@ using System.Drawing;
 using System.Globalization;
 using System.IO;
 using System.Management;
-using System.Web;
 using System.Windows.Forms;
 using static System.Reflection.Assembly;
 using Button = System.Windows.Forms.Button;
@@ -262,7 +261,7 @@ internal sealed class MainForm : Form
             {
                 if (rk.GetValue(Name) != null)
                 {
-                    st = (rk.GetValue(Name)?.ToString() ?? string.Empty).ToString();
+                    st = rk.GetValue(Name)?.ToString() ?? string.Empty;
                 }
             }
             catch (Exception) { }
@@ -279,7 +278,7 @@ internal sealed class MainForm : Form
                 {
                     if (rk2.GetValue(Name) != null)
                     {
-                        st = (rk2.GetValue(Name)?.ToString() ?? string.Empty).ToString();
+                        st = rk2.GetValue(Name)?.ToString() ?? string.Empty;
                     }
                 }
                 catch (Exception) { }
@@ -307,7 +306,7 @@ internal sealed class MainForm : Form
                         {
                             if ((_rkRevit.GetValue(Resources2.ResolveString(1965920310)) != null) && (_rkRevit.GetValue(Name) != null))
                             {
-                                st = ((_rkRevit.GetValue(Name))?.ToString() ?? string.Empty).ToString();
+                                st = _rkRevit.GetValue(Name)?.ToString() ?? string.Empty;
                             }
                             break;
                         }
@@ -391,10 +390,8 @@ internal sealed class MainForm : Form
 
     internal static string ReadSetting(string Name, string Default)
     {
-        string st = Name;
-
         // Try local machine
-        st = ReadRegistryValue(App.HelpAddress, st);
+        string st = ReadRegistryValue(App.HelpAddress, Name);
 
         // TryDefault
         if (st == null) st = Default;
@@ -966,7 +963,7 @@ internal sealed class MainForm : Form
     {
         if (e.ColumnIndex > -1)
         {
-            string columnName = patternGrid.Columns[e.ColumnIndex].Name.ToString();
+            string columnName = patternGrid.Columns[e.ColumnIndex].Name;
             editedValue = e.FormattedValue.ToString().Trim();
             if (columnName == Resources2.ResolveString(1965918147) && editedValue == string.Empty)
             {
@@ -980,7 +977,7 @@ internal sealed class MainForm : Form
     {
         if (e.Value != null)
         {
-            if (patternGrid.Columns[e.ColumnIndex].Name.ToString() == Resources2.ResolveString(1965917074) && e.RowIndex > -1)
+            if (patternGrid.Columns[e.ColumnIndex].Name == Resources2.ResolveString(1965917074) && e.RowIndex > -1)
             {
                 e.PaintBackground(e.ClipBounds, false);
 
@@ -999,8 +996,8 @@ internal sealed class MainForm : Form
     {
         if (e.ColumnIndex > -1)
         {
-            // Forward column name to application
-            if (patternGrid.Columns[e.ColumnIndex].Name.ToString() == Resources2.ResolveString(1965918147) &&
+            // The name was edited: ask the handler to rename the pattern
+            if (patternGrid.Columns[e.ColumnIndex].Name == Resources2.ResolveString(1965918147) &&
                 patternGrid.CurrentCell.Value.ToString().Trim() != string.Empty)
             {
                 // Change value
@@ -1054,12 +1051,12 @@ internal sealed class MainForm : Form
         {
             if (editingComboBox.SelectedItem is DataRowView)
             {
-                if (this.patternGrid.Columns[editingCell.ColumnIndex].Name.ToString() == Resources2.ResolveString(1965917170))
+                if (this.patternGrid.Columns[editingCell.ColumnIndex].Name == Resources2.ResolveString(1965917170))
                 {
                     editedValue = editingCell.EditedFormattedValue.ToString();
                     RaiseRequest(ItemState.ChTyp);
                 }
-                else if (this.patternGrid.Columns[editingCell.ColumnIndex].Name.ToString() == Resources2.ResolveString(1965921038))
+                else if (this.patternGrid.Columns[editingCell.ColumnIndex].Name == Resources2.ResolveString(1965921038))
                 {
                     editedValue = editingCell.EditedFormattedValue.ToString();
                     RaiseRequest(ItemState.ChOri);

@@ -68,7 +68,7 @@ internal sealed class PatternPreviewForm : System.Windows.Forms.Form
         this.Text = t;
 
         pnl.Image?.Dispose();
-        pnl.Image = (System.Drawing.Image)b;
+        pnl.Image = b;
       }
       catch { }
     }

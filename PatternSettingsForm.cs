@@ -100,16 +100,12 @@ internal sealed class PatternSettingsForm : Form
 
     private void SaveSetting(string name, string value)
     {
-        string valueName = name;
-
-        WriteRegistryValue(App.HelpAddress, valueName, value);
+        WriteRegistryValue(App.HelpAddress, name, value);
     }
 
     private string LoadSetting(string name, string defaultValue)
     {
-        string result = name;
-
-        result = ReadRegistryValue(App.HelpAddress, result);
+        string result = ReadRegistryValue(App.HelpAddress, name);
 
         if (result == null)
         {
@@ -305,7 +301,6 @@ internal sealed class PatternSettingsForm : Form
         this.typeCaseGroup.TabStop = false;
         this.typeCaseGroup.Text = Resources2.ResolveString(1965924417);
         this.toolTip.SetToolTip(this.typeCaseGroup, Resources2.ResolveString(1965924392));
-        this.typeCaseGroup.Enter += delegate { };
 
         this.patternComboBox.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
         this.patternComboBox.FormattingEnabled = true;
@@ -734,7 +729,7 @@ internal sealed class PatternSettingsForm : Form
         this.ShowInTaskbar = false;
         this.Text = Resources2.ResolveString(1965931878);
         HelpButtonClicked += this.Form_HelpButtonClicked;
-        FormClosed += delegate { if (this.DialogResult != DialogResult.OK) { MainForm.LoadSettings(); } MainForm.UpdateTitle(); App.PreviewWindow.RaiseRequest((ItemState)17); };
+        FormClosed += delegate { if (this.DialogResult != DialogResult.OK) { MainForm.LoadSettings(); } MainForm.UpdateTitle(); App.PreviewWindow.RaiseRequest(ItemState.Refresh); };
 
         Load += delegate
         {

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Diagnostics;
-using System.Drawing;
 using System.Globalization;
 using System.Windows.Forms;
 
@@ -169,8 +168,8 @@ namespace SOLLELIX
             // 
             this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.btnCancel.FlatAppearance.BorderSize = 0;
-            this.btnCancel.FlatAppearance.MouseDownBackColor = System.Drawing.Color.FromArgb(((int)(((byte)(128)))), ((int)(((byte)(128)))), ((int)(((byte)(255)))));
-            this.btnCancel.FlatAppearance.MouseOverBackColor = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(192)))), ((int)(((byte)(255)))));
+            this.btnCancel.FlatAppearance.MouseDownBackColor = System.Drawing.Color.FromArgb(128, 128, 255);
+            this.btnCancel.FlatAppearance.MouseOverBackColor = System.Drawing.Color.FromArgb(192, 192, 255);
             this.btnCancel.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btnCancel.Location = new System.Drawing.Point(263, 38);
             this.btnCancel.Name = Resources2.ResolveString(1965919210);
@@ -183,8 +182,8 @@ namespace SOLLELIX
             // 
             this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnOK.FlatAppearance.BorderSize = 0;
-            this.btnOK.FlatAppearance.MouseDownBackColor = System.Drawing.Color.FromArgb(((int)(((byte)(128)))), ((int)(((byte)(128)))), ((int)(((byte)(255)))));
-            this.btnOK.FlatAppearance.MouseOverBackColor = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(192)))), ((int)(((byte)(255)))));
+            this.btnOK.FlatAppearance.MouseDownBackColor = System.Drawing.Color.FromArgb(128, 128, 255);
+            this.btnOK.FlatAppearance.MouseOverBackColor = System.Drawing.Color.FromArgb(192, 192, 255);
             this.btnOK.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btnOK.Location = new System.Drawing.Point(263, 109);
             this.btnOK.Name = Resources2.ResolveString(1965918994);
@@ -320,7 +319,6 @@ namespace SOLLELIX
             this.HelpButtonClicked += new System.ComponentModel.CancelEventHandler((object sender, CancelEventArgs e) => {
                 Process.Start(App.IconRoot + Resources2.ResolveString(1965931018));
                 e.Cancel = true;
-                return;
             } );
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler((object sender, FormClosingEventArgs e) =>
             {
@@ -386,7 +384,6 @@ namespace SOLLELIX
                         return;
                     }
                 }
-                return;
             } );
             this.mygroup1.ResumeLayout(false);
             this.mygroup1.PerformLayout();

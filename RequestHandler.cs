@@ -11,10 +11,6 @@ using Autodesk.Revit.UI;
 using SOLLELIX.SOLLELIX;
 
 using Color = System.Drawing.Color;
-using CommandDialog = FillPatternImportForm;
-using CommandKind = ItemState;
-using CommandSelector = ItemStateHolder;
-using ProgressDialog = ProgressForm;
 using Point = System.Drawing.Point;
 
 namespace SOLLELIX
@@ -50,7 +46,7 @@ namespace SOLLELIX
         internal static List<Material> Materials;
 
         // window event
-        private CommandSelector commandSelector = new CommandSelector();
+        private ItemStateHolder commandSelector = new ItemStateHolder();
 
         // line families of the current fill pattern
         internal static List<PatternSegment> Segments = new List<PatternSegment>();
@@ -442,7 +438,7 @@ namespace SOLLELIX
                     }
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
             }
         }
@@ -454,7 +450,7 @@ namespace SOLLELIX
             DrawCircle(gr, pt_lcl, cr_outline, width);
         }
 
-        // draw a marker at the specified point
+        // draw a circle of diameter width centred on a screen point
         internal static void DrawCircle(Graphics gr, Point pt, Color cr_outline, int width)
         {
             Pen marker_pen_o = new Pen(cr_outline);
@@ -490,7 +486,7 @@ namespace SOLLELIX
             double d_space;
             int order;
             int i1;
-            ProgressDialog form = null;
+            ProgressForm form = null;
             double width_fct = 0.0;
             double gridUnits, gridStep, gridLabel;
 
@@ -589,7 +585,7 @@ namespace SOLLELIX
 
                     centr_pnt = new Point(width / 2, height / 2);
 
-                    form = new ProgressDialog();
+                    form = new ProgressForm();
 
                     form.progressBar.Value = 0;
                     form.messageText.Text = fp.Name;
@@ -735,7 +731,7 @@ namespace SOLLELIX
                     gridLabel = gridStep * gridUnits;
 
                     // create summary text
-                    msg = fp.Name + ((char)(9)).ToString() + fp.Target.ToString() + ((char)(9)).ToString() + fp.GridCount + ((char)(9)).ToString() + gridLabel.ToString("#0.00");
+                    msg = fp.Name + "\t" + fp.Target.ToString() + "\t" + fp.GridCount + "\t" + gridLabel.ToString("#0.00");
 
                     if (displayas)
                     {
@@ -909,9 +905,9 @@ namespace SOLLELIX
             return result;
         }
 
-        internal CommandSelector GetCommandSelector() { return commandSelector; }
+        internal ItemStateHolder GetCommandSelector() { return commandSelector; }
 
-        // determine our command
+        // name of this external event handler
         public string GetName() { return "HatchKITRequester"; }
 
         void createHatch()
@@ -952,82 +948,82 @@ namespace SOLLELIX
             try
             {
                 // determine which request we will handle
-                CommandKind kind = GetCommandSelector().TakeState();
+                ItemState kind = GetCommandSelector().TakeState();
                 switch (kind)
                 {
-                    case CommandKind.none:
+                    case ItemState.None:
                         return;
 
-                    case CommandKind.edit:
+                    case ItemState.EditDLP:
                         createHatch();
                         break;
 
-                    case CommandKind.cre_fl:
+                    case ItemState.New:
                         createHatch();
                         break;
 
-                    case CommandKind.cre_cs:
+                    case ItemState.NewDup:
                         createHatch();
                         break;
 
-                    case CommandKind.sel_doc:
+                    case ItemState.Edit:
                         selectHatches();
                         break;
 
-                    case CommandKind.define:
-                        // display main defines
-                        CommandDialog form_init = new CommandDialog((int)CommandKind.define);
+                    case ItemState.EditModel:
+                        // edit the pattern in Hatch Kit
+                        FillPatternImportForm form_init = new FillPatternImportForm((int)ItemState.EditModel);
                         form_init.ShowDialog();
                         break;
 
-                    case CommandKind.wizrd:
-                        // display main wizard
-                        CommandDialog form_wizd = new CommandDialog((int)CommandKind.wizrd);
+                    case ItemState.Browse:
+                        // open Hatch Kit, import what it leaves
+                        FillPatternImportForm form_wizd = new FillPatternImportForm((int)ItemState.Browse);
                         form_wizd.ShowDialog();
                         break;
 
-                    case CommandKind.del_all:
+                    case ItemState.Dup:
                         DeleteSelectedPatterns();
                         break;
 
-                    case CommandKind.del:
+                    case ItemState.Standard:
                         deleteHatch();
                         break;
 
-                    case CommandKind.del_mlt:
-                        CommandDialog form_mlt = new CommandDialog((int)CommandKind.del_mlt);
+                    case ItemState.Import:
+                        FillPatternImportForm form_mlt = new FillPatternImportForm((int)ItemState.Import);
                         form_mlt.ShowDialog();
                         break;
 
-                    case CommandKind.hlp_how:
-                        // display help window
-                        CommandDialog form_hlp_how = new CommandDialog((int)CommandKind.hlp_how);
+                    case ItemState.Export:
+                        // export the selected patterns to a .pat file
+                        FillPatternImportForm form_hlp_how = new FillPatternImportForm((int)ItemState.Export);
                         form_hlp_how.ShowDialog();
                         break;
 
-                    case CommandKind.hlp_whn:
-                        // display help window
-                        CommandDialog form_hlp_whn = new CommandDialog((int)CommandKind.hlp_whn);
+                    case ItemState.USchemes:
+                        // open Hatch Kit with its schemes, import what it leaves
+                        FillPatternImportForm form_hlp_whn = new FillPatternImportForm((int)ItemState.USchemes);
                         form_hlp_whn.ShowDialog();
                         break;
 
-                    case CommandKind.hlp_abt:
-                        // display help window
-                        CommandDialog form_hlp_abt = new CommandDialog((int)CommandKind.hlp_abt);
+                    case ItemState.Remove:
+                        // make a pattern from the selected lines in Hatch Kit
+                        FillPatternImportForm form_hlp_abt = new FillPatternImportForm((int)ItemState.Remove);
                         form_hlp_abt.ShowDialog();
                         break;
 
-                    case CommandKind.cop_fl:
-                        CommandDialog form_cop = new CommandDialog((int)CommandKind.cop_fl);
+                    case ItemState.RemoveF:
+                        FillPatternImportForm form_cop = new FillPatternImportForm((int)ItemState.RemoveF);
                         form_cop.ShowDialog();
                         break;
 
-                    case CommandKind.que_doc:
-                        CommandDialog form_que = new CommandDialog((int)CommandKind.que_doc);
+                    case ItemState.Download:
+                        FillPatternImportForm form_que = new FillPatternImportForm((int)ItemState.Download);
                         form_que.ShowDialog();
                         break;
 
-                    case CommandKind.fndall:
+                    case ItemState.Reload:
                         // scroll to selected item
                         App.PreviewWindow.patternGrid.Sort(App.PreviewWindow.patternGrid.Columns["Name"], ListSortDirection.Ascending);
                         SelectedRowIndex = 0;
@@ -1045,22 +1041,22 @@ namespace SOLLELIX
                         }
                         break;
 
-                    case CommandKind.selorient:
+                    case ItemState.ChOri:
                         // change the host orientation of the edited item
                         selectionChangeOrientation();
                         break;
 
-                    case CommandKind.seltarget:
+                    case ItemState.ChTyp:
                         // map to another target
                         selectionMapTarget();
                         break;
 
-                    case CommandKind.selname:
+                    case ItemState.RenS:
                         // change the name of the edited item
                         selectionChangeName();
                         break;
 
-                    case CommandKind.size:
+                    case ItemState.Refresh:
                         break;
                 }
 
@@ -1174,7 +1170,7 @@ namespace SOLLELIX
             // assume not in use
             int count = 0;
 
-            foreach (FilledRegionType frt in FilledRegionTypes.Cast<FilledRegionType>())
+            foreach (FilledRegionType frt in FilledRegionTypes)
             {
                 // determine whether our fill pattern has been used by FilledRegions
                 if (id_fil == frt.FillPatternId)
@@ -1317,14 +1313,14 @@ namespace SOLLELIX
 
                 if (semaphore == 1)
                 {
-                    warningMsg = ("an item : ");
+                    warningMsg = "an item : ";
                 }
                 else
                 {
-                    warningMsg = ("items : ");
+                    warningMsg = "items : ";
                 }
 
-                warningMsg = ("Are you sure you want to delete " + warningMsg + System.Environment.NewLine + System.Environment.NewLine);
+                warningMsg = "Are you sure you want to delete " + warningMsg + System.Environment.NewLine + System.Environment.NewLine;
 
                 foreach (DataGridViewRow row in App.PreviewWindow.patternGrid.SelectedRows)
                 {
@@ -1480,7 +1476,6 @@ namespace SOLLELIX
             if (App.HasPattern)
             {
                 sort = new FilteredElementCollector(App.CurrentDocument).OfClass(typeof(FillPatternElement)).OfType<FillPatternElement>()
-                    .Cast<FillPatternElement>()
                     .Where(fpev => fpev.Name.Like(App.PatternDescription))
                     .OrderBy(fpe => fpe.Name).ToList();
 
@@ -1494,7 +1489,7 @@ namespace SOLLELIX
                 // all FillPatternElements sorted by Name
                 sort = new FilteredElementCollector(App.CurrentDocument)
                     .OfClass(typeof(FillPatternElement))
-                    .OfType<FillPatternElement>().OrderBy(fpev => fpev.Name).ToList<FillPatternElement>();
+                    .OfType<FillPatternElement>().OrderBy(fpev => fpev.Name).ToList();
 
                 for (int i1 = 0; i1 < sort.Count; i1++)
                 {

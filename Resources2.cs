@@ -199,7 +199,7 @@ internal static class Resources2
 					key = seedOffset;
 					seedOffset = 0;
 					long assemblyHash = KeyDerivation.ComputeAssemblyHash();
-					key ^= (int)(uint)assemblyHash;
+					key ^= (int)assemblyHash;
 					key ^= 484985595;
 					key ^= 570850165;
 					int accumulator = 0;

@@ -17,13 +17,11 @@ internal sealed class Resources3
 
 	internal static ResourceManager GetResourceManager()
 	{
-		ResourceManager ResourceManager = resourceManager;
-		if (ResourceManager == null)
+		if (resourceManager == null)
 		{
-			ResourceManager ResourceManager2 = (resourceManager = new ResourceManager(Resources2.ResolveString(1965931275), typeof(Resources3).Assembly));
-			ResourceManager = ResourceManager2;
+			resourceManager = new ResourceManager(Resources2.ResolveString(1965931275), typeof(Resources3).Assembly);
 		}
-		return ResourceManager;
+		return resourceManager;
 	}
 
 	internal static CultureInfo GetResourceCulture()
