@@ -616,24 +616,24 @@ internal sealed class FillPatternForm : Form
 
 	private void modifyButton_Click(object sender, EventArgs e)
 	{
-		Finish(ItemState.Modified);
+		Finish(ItemState.ModifyPattern);
 	}
 
 	private void createButton_Click(object sender, EventArgs e)
 	{
 		if (isNewPattern)
 		{
-			Finish(ItemState.Created);
+			Finish(ItemState.CreatePattern);
 		}
 		else
 		{
-			Finish(ItemState.Copied);
+			Finish(ItemState.CopyPattern);
 		}
 	}
 
 	private void alternateButton_Click(object sender, EventArgs e)
 	{
-		Finish(ItemState.Alternate);
+		Finish(ItemState.EditInHatchKit);
 	}
 
 	private void RefreshPreview()
@@ -1028,7 +1028,7 @@ internal sealed class FillPatternForm : Form
 
 	private void applyButton_Click(object sender, EventArgs e)
 	{
-		Finish(ItemState.Applied);
+		Finish(ItemState.DeleteUnused);
 	}
 
 	private void FillPatternForm_HelpButtonClicked(object sender, CancelEventArgs e)

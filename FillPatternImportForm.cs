@@ -181,29 +181,29 @@ internal sealed class FillPatternImportForm : System.Windows.Forms.Form
         this.patterns = new System.Collections.Generic.List<Autodesk.Revit.DB.FillPattern>();
         switch (this.mode)
         {
-            case (int)ItemState.Browse:
+            case (int)ItemState.RunHatchKit:
                 this.RunConverter(MainForm.selectedInstall.GetExecutablePath(), string.Empty, string.Empty, true, true);
                 this.ImportOutput();
                 break;
-            case (int)ItemState.USchemes:
+            case (int)ItemState.OpenSchemes:
                 this.RunConverter(MainForm.selectedInstall.GetExecutablePath(), string.Empty, Resources2.ResolveString(1965917945), true, true);
                 this.ImportOutput();
                 break;
-            case (int)ItemState.RemoveF:
+            case (int)ItemState.EditFromLines:
                 if (this.ExportSelectedCurves(MainForm.workFolder))
                 {
                     this.RunConverter(MainForm.selectedInstall.GetExecutablePath(), MainForm.workFolder, Resources2.ResolveString(1965917936), true, !SOLLELIX.App.IsRibbonReady);
                     this.ImportOutput();
                 }
                 break;
-            case (int)ItemState.Remove:
+            case (int)ItemState.PatternFromLines:
                 if (this.ExportSelectedCurves(MainForm.workFolder))
                 {
                     this.RunConverter(MainForm.selectedInstall.GetExecutablePath(), MainForm.workFolder, Resources2.ResolveString(1965917927), true, !SOLLELIX.App.IsRibbonReady);
                     this.ImportOutput();
                 }
                 break;
-            case (int)ItemState.EditModel:
+            case (int)ItemState.EditInHatchKit:
                 MainForm.workFolder = MainForm.appDataFolder + Resources2.ResolveString(1965917918);
                 if (this.ExportPattern(MainForm.workFolder, MainForm.pattern, SOLLELIX.App.UseCache))
                 {

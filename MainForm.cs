@@ -724,7 +724,7 @@ internal sealed class MainForm : Form
     private void standardButton_Click(object sender, System.EventArgs e)
     {
         SelectNeighbourRow(1);
-        RaiseRequest(ItemState.Standard);
+        RaiseRequest(ItemState.DeleteUnused);
     }
 
     private void ShowPatternDialog()
@@ -737,33 +737,33 @@ internal sealed class MainForm : Form
 
             RequestHandler.SelectedRowIndex = patternGrid.FirstDisplayedScrollingRowIndex;
 
-            if (patternDialog.GetChosenAction().Equals(ItemState.New))
+            if (patternDialog.GetChosenAction().Equals(ItemState.CreatePattern))
             {
-                RaiseRequest(ItemState.New);
+                RaiseRequest(ItemState.CreatePattern);
             }
-            else if (patternDialog.GetChosenAction().Equals(ItemState.NewDup))
+            else if (patternDialog.GetChosenAction().Equals(ItemState.CopyPattern))
             {
-                RaiseRequest(ItemState.NewDup);
+                RaiseRequest(ItemState.CopyPattern);
             }
-            else if (patternDialog.GetChosenAction().Equals(ItemState.EditDLP))
+            else if (patternDialog.GetChosenAction().Equals(ItemState.ModifyPattern))
             {
                 App.PreviewWindow.patternGrid.Rows[selectedRowIndex].Selected = true;
-                RaiseRequest(ItemState.EditDLP);
+                RaiseRequest(ItemState.ModifyPattern);
             }
-            else if (patternDialog.GetChosenAction().Equals(ItemState.EditModel))
+            else if (patternDialog.GetChosenAction().Equals(ItemState.EditInHatchKit))
             {
                 App.PreviewWindow.patternGrid.Rows[selectedRowIndex].Selected = true;
-                RaiseRequest(ItemState.EditModel);
+                RaiseRequest(ItemState.EditInHatchKit);
             }
-            else if (patternDialog.GetChosenAction().Equals(ItemState.Dup))
+            else if (patternDialog.GetChosenAction().Equals(ItemState.DeleteSelected))
             {
                 App.PreviewWindow.patternGrid.Rows[selectedRowIndex].Selected = true;
-                RaiseRequest(ItemState.Dup);
+                RaiseRequest(ItemState.DeleteSelected);
             }
-            else if (patternDialog.GetChosenAction().Equals(ItemState.Standard))
+            else if (patternDialog.GetChosenAction().Equals(ItemState.DeleteUnused))
             {
                 App.PreviewWindow.patternGrid.Rows[selectedRowIndex].Selected = true;
-                RaiseRequest(ItemState.Edit);
+                RaiseRequest(ItemState.AskDeleteSelected);
             }
         }
     }
@@ -814,7 +814,7 @@ internal sealed class MainForm : Form
         if (removeButton.ForeColor == SystemColors.ControlText && !pageState.Equals(PatternState.Standard) && !pageState.Equals(PatternState.Nothing))
         {
             SelectCurrentRow();
-            RaiseRequest(ItemState.Remove);
+            RaiseRequest(ItemState.PatternFromLines);
         }
     }
 
@@ -823,7 +823,7 @@ internal sealed class MainForm : Form
         if (removeFileButton.ForeColor == System.Drawing.SystemColors.ControlText && pageState != PatternState.Standard)
         {
             SelectCurrentRow();
-            RaiseRequest(ItemState.RemoveF);
+            RaiseRequest(ItemState.EditFromLines);
         }
     }
 
@@ -841,7 +841,7 @@ internal sealed class MainForm : Form
         if (pageState.Equals(PatternState.Installed) || pageState.Equals(PatternState.NotFound))
         {
             SelectCurrentRow();
-            RaiseRequest(ItemState.USchemes);
+            RaiseRequest(ItemState.OpenSchemes);
         }
     }
 
@@ -852,7 +852,7 @@ internal sealed class MainForm : Form
             if (pageState.Equals(PatternState.Nothing) || pageState.Equals(PatternState.NotFound))
             {
                 SelectCurrentRow();
-                RaiseRequest(ItemState.Browse);
+                RaiseRequest(ItemState.RunHatchKit);
             }
         }
     }
@@ -1002,7 +1002,7 @@ internal sealed class MainForm : Form
             {
                 // Change value
                 editedValue = patternGrid.CurrentCell.EditedFormattedValue.ToString();
-                RaiseRequest(ItemState.RenS);
+                RaiseRequest(ItemState.Rename);
             }
         }
     }
@@ -1054,12 +1054,12 @@ internal sealed class MainForm : Form
                 if (this.patternGrid.Columns[editingCell.ColumnIndex].Name == Resources2.ResolveString(1965917170))
                 {
                     editedValue = editingCell.EditedFormattedValue.ToString();
-                    RaiseRequest(ItemState.ChTyp);
+                    RaiseRequest(ItemState.ChangeTarget);
                 }
                 else if (this.patternGrid.Columns[editingCell.ColumnIndex].Name == Resources2.ResolveString(1965921038))
                 {
                     editedValue = editingCell.EditedFormattedValue.ToString();
-                    RaiseRequest(ItemState.ChOri);
+                    RaiseRequest(ItemState.ChangeOrientation);
                 }
                 patternGrid.EndEdit();
             }

@@ -954,39 +954,39 @@ namespace SOLLELIX
                     case ItemState.None:
                         return;
 
-                    case ItemState.EditDLP:
+                    case ItemState.ModifyPattern:
                         createHatch();
                         break;
 
-                    case ItemState.New:
+                    case ItemState.CreatePattern:
                         createHatch();
                         break;
 
-                    case ItemState.NewDup:
+                    case ItemState.CopyPattern:
                         createHatch();
                         break;
 
-                    case ItemState.Edit:
+                    case ItemState.AskDeleteSelected:
                         selectHatches();
                         break;
 
-                    case ItemState.EditModel:
+                    case ItemState.EditInHatchKit:
                         // edit the pattern in Hatch Kit
-                        FillPatternImportForm form_init = new FillPatternImportForm((int)ItemState.EditModel);
+                        FillPatternImportForm form_init = new FillPatternImportForm((int)ItemState.EditInHatchKit);
                         form_init.ShowDialog();
                         break;
 
-                    case ItemState.Browse:
+                    case ItemState.RunHatchKit:
                         // open Hatch Kit, import what it leaves
-                        FillPatternImportForm form_wizd = new FillPatternImportForm((int)ItemState.Browse);
+                        FillPatternImportForm form_wizd = new FillPatternImportForm((int)ItemState.RunHatchKit);
                         form_wizd.ShowDialog();
                         break;
 
-                    case ItemState.Dup:
+                    case ItemState.DeleteSelected:
                         DeleteSelectedPatterns();
                         break;
 
-                    case ItemState.Standard:
+                    case ItemState.DeleteUnused:
                         deleteHatch();
                         break;
 
@@ -1001,20 +1001,20 @@ namespace SOLLELIX
                         form_hlp_how.ShowDialog();
                         break;
 
-                    case ItemState.USchemes:
+                    case ItemState.OpenSchemes:
                         // open Hatch Kit with its schemes, import what it leaves
-                        FillPatternImportForm form_hlp_whn = new FillPatternImportForm((int)ItemState.USchemes);
+                        FillPatternImportForm form_hlp_whn = new FillPatternImportForm((int)ItemState.OpenSchemes);
                         form_hlp_whn.ShowDialog();
                         break;
 
-                    case ItemState.Remove:
+                    case ItemState.PatternFromLines:
                         // make a pattern from the selected lines in Hatch Kit
-                        FillPatternImportForm form_hlp_abt = new FillPatternImportForm((int)ItemState.Remove);
+                        FillPatternImportForm form_hlp_abt = new FillPatternImportForm((int)ItemState.PatternFromLines);
                         form_hlp_abt.ShowDialog();
                         break;
 
-                    case ItemState.RemoveF:
-                        FillPatternImportForm form_cop = new FillPatternImportForm((int)ItemState.RemoveF);
+                    case ItemState.EditFromLines:
+                        FillPatternImportForm form_cop = new FillPatternImportForm((int)ItemState.EditFromLines);
                         form_cop.ShowDialog();
                         break;
 
@@ -1041,17 +1041,17 @@ namespace SOLLELIX
                         }
                         break;
 
-                    case ItemState.ChOri:
+                    case ItemState.ChangeOrientation:
                         // change the host orientation of the edited item
                         selectionChangeOrientation();
                         break;
 
-                    case ItemState.ChTyp:
+                    case ItemState.ChangeTarget:
                         // map to another target
                         selectionMapTarget();
                         break;
 
-                    case ItemState.RenS:
+                    case ItemState.Rename:
                         // change the name of the edited item
                         selectionChangeName();
                         break;

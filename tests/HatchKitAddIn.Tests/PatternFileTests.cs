@@ -173,7 +173,7 @@ public class PatternFileTests
         MainForm.pattern = new FillPattern("Diag", FillPatternTarget.Drafting, FillPatternHostOrientation.ToView);
         MainForm.pattern.SetFillGrids(new[] { AddIn.Grid(45, 0.25, 0.5, 0.25) });
 
-        new FillPatternImportForm((int)ItemState.EditModel).ShowDialog();
+        new FillPatternImportForm((int)ItemState.EditInHatchKit).ShowDialog();
 
         Assert.Equal("Pattern Already Exists", asked);
         Assert.Equal("45,0,0,0,3,6,3", Grids(AddIn.Find("Diag").GetFillPattern()));
@@ -192,9 +192,9 @@ public class PatternFileTests
         var dialogs = new List<string>();
         TaskDialog.Answer = d => { dialogs.Add(d.Title); return TaskDialogResult.Close; };
 
-        var browse = new FillPatternImportForm((int)ItemState.Browse);
+        var browse = new FillPatternImportForm((int)ItemState.RunHatchKit);
         browse.ShowDialog();
-        var schemes = new FillPatternImportForm((int)ItemState.USchemes);
+        var schemes = new FillPatternImportForm((int)ItemState.OpenSchemes);
         schemes.ShowDialog();
 
         Assert.Empty(dialogs);
@@ -218,9 +218,9 @@ public class PatternFileTests
             dialog.DialogResult = DialogResult.OK;
         });
 
-        new FillPatternImportForm((int)ItemState.Remove).ShowDialog();
+        new FillPatternImportForm((int)ItemState.PatternFromLines).ShowDialog();
         App.IconName = "View";
-        new FillPatternImportForm((int)ItemState.RemoveF).ShowDialog();
+        new FillPatternImportForm((int)ItemState.EditFromLines).ShowDialog();
 
         string expected = "45,0,0,4.242641,4.242641,4.242641,4.242641 ; 0,0,1.5,0,6 ; 0,0,4.5,0,6";
         Assert.Empty(dialogs);
@@ -313,7 +313,7 @@ public class PatternFileTests
         })
         {
             Select(tiles.Concat(new[] { dash }).ToArray());
-            written.Add(AddIn.Call(new FillPatternImportForm((int)ItemState.Remove), "ExportSelectedCurves", Pat(string.Empty)));
+            written.Add(AddIn.Call(new FillPatternImportForm((int)ItemState.PatternFromLines), "ExportSelectedCurves", Pat(string.Empty)));
         }
 
         Assert.Equal(new object[] { false, false, false }, written);
