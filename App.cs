@@ -58,38 +58,38 @@ using MessageBox = System.Windows.MessageBox;
     internal static MainForm PreviewWindow;
     internal static string AssemblyPath = typeof(App).Assembly.Location;
     internal static string AssemblyDirectory = Path.GetDirectoryName(AssemblyPath);
-    internal static string ResourceRoot = @"https://hatchkit.example";
-    internal static string IconRoot = ResourceRoot + Resources2.ResolveString(1965919834);
-    internal static string LargeIconRoot = IconRoot + Resources2.ResolveString(1965919807);
-    internal static string HelpRoot = ResourceRoot + Resources2.ResolveString(1965919785);
-    internal static bool IsActive = true;
+    internal static string WebsiteUrl = @"https://hatchkit.example";
+    internal static string HelpUrl = WebsiteUrl + Resources2.ResolveString(1965919834);
+    internal static string HelpIndexUrl = HelpUrl + Resources2.ResolveString(1965919807);
+    internal static string SupportUrl = WebsiteUrl + Resources2.ResolveString(1965919785);
+    internal static bool IsFirstImport = true;
     internal static UIDocument ActiveUiDocument;
     internal static Document CurrentDocument = null;
     internal static string RevitVersion;
-    internal static bool UseCache;
+    internal static bool UseMetric;
     internal static FillPatternHostOrientation HostOrientation;
     internal static FillPatternTarget PatternTarget;
-    internal static string PatternName;
-    internal static string PatternFilePath;
-    internal static string PatternDescription;
-    internal static bool HasPattern;
-    internal static string ProjectFolder;
-    internal static string HelpAddress = Resources2.ResolveString(1965919758);
-    internal static int ProjectCount;
+    internal static string VersionString;
+    internal static string FixedPatternName;
+    internal static string NameFilter;
+    internal static bool FilterByName;
+    internal static string Units;
+    internal static string SettingsKeyPath = Resources2.ResolveString(1965919758);
+    internal static int ExportFilterIndex;
     internal static ProjectInfo ProjectInformation;
     internal static string ProjectName;
     internal static string ProjectNumber;
-    internal static bool IsRibbonReady;
+    internal static bool AutoRotate;
     internal static bool IsPreviewOpen;
     internal static bool IsLineStyleReady;
     internal static bool IsCommandEnabled;
     internal static int ButtonIndex;
-    internal static string HelpFolder;
-    internal static string TooltipText;
-    internal static string IconName;
+    internal static string ReselectPatternName;
+    internal static string ReselectPatternTarget;
+    internal static string NamingMode;
     internal static double DefaultScale;
-    internal static bool IsDefaultEnabled;
-    internal static PushButton PreviewButton;
+    internal static bool UseScaleAsDefault;
+    internal static PushButton HatchKitButton;
     internal void OnDocumentClosing(object sender,
 Autodesk.Revit.DB.Events.DocumentClosingEventArgs args)
     {
@@ -125,7 +125,7 @@ Autodesk.Revit.DB.Events.DocumentClosingEventArgs args)
 
       //== Button data and properties
       //=== SplitButton
-      ContextualHelp contextHelp = new ContextualHelp(ContextualHelpType.Url, ResourceRoot);
+      ContextualHelp contextHelp = new ContextualHelp(ContextualHelpType.Url, WebsiteUrl);
 
       SplitButtonData splitButtonHatchFromFile =
         new SplitButtonData("cmdHatchKit", "Hatch From File");
@@ -207,24 +207,24 @@ Autodesk.Revit.DB.Events.DocumentClosingEventArgs args)
         AssemblyPath,
         "SOLLELIX.Command3");
       pbCommand0.SetContextualHelp(contextHelp);
-      PreviewButton = dcPanel.AddItem(pbCommand0)
+      HatchKitButton = dcPanel.AddItem(pbCommand0)
         as PushButton;
-      PreviewButton.ItemText = "Hatch From \nStandards File";
-      PreviewButton.Enabled = true;
-      PreviewButton.LargeImage = new BitmapImage(
+      HatchKitButton.ItemText = "Hatch From \nStandards File";
+      HatchKitButton.Enabled = true;
+      HatchKitButton.LargeImage = new BitmapImage(
         new Uri(SchemaFolder+"/rsc/pb_standards.png", UriKind.Absolute));
-      PreviewButton.Image = new BitmapImage(
+      HatchKitButton.Image = new BitmapImage(
         new Uri(SchemaFolder + @"/rsc/small_standards.png", UriKind.Absolute));
 
 
-      PreviewButton.ToolTip =
+      HatchKitButton.ToolTip =
         "Quickly hatch surfaces from Hatch Kit Patterns Standards File.";
 
-      PreviewButton.ToolTipImage = new BitmapImage(
+      HatchKitButton.ToolTipImage = new BitmapImage(
         new Uri(SchemaFolder + "/rsc/pb_schematics.png", UriKind.Absolute)
       );
-      PreviewButton.SetContextualHelp(contextHelp);
-      PreviewButton.Visible = false;
+      HatchKitButton.SetContextualHelp(contextHelp);
+      HatchKitButton.Visible = false;
 
       a.ControlledApplication.DocumentClosing +=
 new

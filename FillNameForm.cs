@@ -30,7 +30,7 @@ namespace SOLLELIX
             typeCombo = new ComboBox { Location = new Point(90, 40), Width = 200, DropDownStyle = ComboBoxStyle.DropDownList, Name = "typeCombo" };
             typeCombo.Items.AddRange(new object[] { "MODEL", "DRAFTING" });
             typeCombo.SelectedIndex = App.PatternTarget == Autodesk.Revit.DB.FillPatternTarget.Model ? 0 : 1;
-            rotateCheck = new CheckBox { Location = new Point(90, 68), Width = 200, Text = "Rotate with the lines", Checked = App.IsRibbonReady, Name = "rotateCheck" };
+            rotateCheck = new CheckBox { Location = new Point(90, 68), Width = 200, Text = "Rotate with the lines", Checked = App.AutoRotate, Name = "rotateCheck" };
             scaleUpDown = new NumericUpDown { Location = new Point(90, 96), Width = 80, Minimum = 1, Maximum = 50, DecimalPlaces = 2, Name = "scaleUpDown" };
             scaleUpDown.Value = (decimal)Math.Max(1, Math.Min(50, App.DefaultScale));
             Button okButton = new Button { Text = "OK", DialogResult = DialogResult.OK, Location = new Point(134, 130), Name = "okButton" };

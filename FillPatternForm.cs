@@ -417,7 +417,7 @@ internal sealed class FillPatternForm : Form
 		targetCombo.SelectedIndexChanged += targetCombo_TextChanged;
 		nameBox.TextChanged += nameBox_TextChanged;
 		previewOption = styleRadio1.Checked;
-		useMetric = App.UseCache;
+		useMetric = App.UseMetric;
 		metricRadio.Checked = useMetric;
 		if (LoadGridTable(true))
 		{
@@ -1033,7 +1033,7 @@ internal sealed class FillPatternForm : Form
 
 	private void FillPatternForm_HelpButtonClicked(object sender, CancelEventArgs e)
 	{
-		Process.Start(App.IconRoot + Resources2.ResolveString(1965931018));
+		Process.Start(App.HelpUrl + Resources2.ResolveString(1965931018));
 		e.Cancel = true;
 	}
 

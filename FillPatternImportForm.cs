@@ -174,9 +174,9 @@ internal sealed class FillPatternImportForm : System.Windows.Forms.Form
     {
         System.Threading.Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.CreateSpecificCulture(Resources2.ResolveString(1965917725));
         MainForm.workFolder = MainForm.appDataFolder + Resources2.ResolveString(1965917713);
-        if (SOLLELIX.App.IsActive)
+        if (SOLLELIX.App.IsFirstImport)
         {
-            SOLLELIX.App.IsActive = false;
+            SOLLELIX.App.IsFirstImport = false;
         }
         this.patterns = new System.Collections.Generic.List<Autodesk.Revit.DB.FillPattern>();
         switch (this.mode)
@@ -192,20 +192,20 @@ internal sealed class FillPatternImportForm : System.Windows.Forms.Form
             case (int)ItemState.EditFromLines:
                 if (this.ExportSelectedCurves(MainForm.workFolder))
                 {
-                    this.RunConverter(MainForm.selectedInstall.GetExecutablePath(), MainForm.workFolder, Resources2.ResolveString(1965917936), true, !SOLLELIX.App.IsRibbonReady);
+                    this.RunConverter(MainForm.selectedInstall.GetExecutablePath(), MainForm.workFolder, Resources2.ResolveString(1965917936), true, !SOLLELIX.App.AutoRotate);
                     this.ImportOutput();
                 }
                 break;
             case (int)ItemState.PatternFromLines:
                 if (this.ExportSelectedCurves(MainForm.workFolder))
                 {
-                    this.RunConverter(MainForm.selectedInstall.GetExecutablePath(), MainForm.workFolder, Resources2.ResolveString(1965917927), true, !SOLLELIX.App.IsRibbonReady);
+                    this.RunConverter(MainForm.selectedInstall.GetExecutablePath(), MainForm.workFolder, Resources2.ResolveString(1965917927), true, !SOLLELIX.App.AutoRotate);
                     this.ImportOutput();
                 }
                 break;
             case (int)ItemState.EditInHatchKit:
                 MainForm.workFolder = MainForm.appDataFolder + Resources2.ResolveString(1965917918);
-                if (this.ExportPattern(MainForm.workFolder, MainForm.pattern, SOLLELIX.App.UseCache))
+                if (this.ExportPattern(MainForm.workFolder, MainForm.pattern, SOLLELIX.App.UseMetric))
                 {
                     this.RunConverter(MainForm.selectedInstall.GetExecutablePath(), MainForm.workFolder, Resources2.ResolveString(1965917936), true, true);
                     this.ImportOutput();
@@ -231,7 +231,7 @@ internal sealed class FillPatternImportForm : System.Windows.Forms.Form
                 System.Windows.Forms.SaveFileDialog saveDialog = new System.Windows.Forms.SaveFileDialog();
                 saveDialog.Filter = Resources2.ResolveString(1965918075);
                 saveDialog.Title = Resources2.ResolveString(1965918203);
-                saveDialog.FilterIndex = SOLLELIX.App.ProjectCount;
+                saveDialog.FilterIndex = SOLLELIX.App.ExportFilterIndex;
                 if (SOLLELIX.App.PreviewWindow.patternGrid.SelectedRows.Count > 0)
                 {
                     saveDialog.FileName = SOLLELIX.App.PreviewWindow.patternGrid.SelectedRows[0].Cells[Resources2.ResolveString(1965918147)].Value.ToString();
@@ -259,7 +259,7 @@ internal sealed class FillPatternImportForm : System.Windows.Forms.Form
                     {
                         this.ExportSelectedPatterns(saveDialog.FileName, true, true);
                     }
-                    SOLLELIX.App.ProjectCount = saveDialog.FilterIndex;
+                    SOLLELIX.App.ExportFilterIndex = saveDialog.FilterIndex;
                 }
                 saveDialog.Dispose();
                 this.Close();
@@ -478,7 +478,7 @@ internal sealed class FillPatternImportForm : System.Windows.Forms.Form
             }
         }
         string previewError = string.Empty;
-        this.previewImages.Images.Add(SOLLELIX.RequestHandler.RenderPatternImage(pattern, 100, 75, 1d, 5000, false, SOLLELIX.App.UseCache, background, ref previewError, true));
+        this.previewImages.Images.Add(SOLLELIX.RequestHandler.RenderPatternImage(pattern, 100, 75, 1d, 5000, false, SOLLELIX.App.UseMetric, background, ref previewError, true));
         this.progress.progressBar.ForeColor = System.Drawing.Color.Green;
         this.progress.Refresh();
         gridLines.Clear();
@@ -522,7 +522,7 @@ internal sealed class FillPatternImportForm : System.Windows.Forms.Form
         int longestRun = 0;
         int keySign = 0;
         string description = string.Empty;
-        string units = SOLLELIX.App.ProjectFolder;
+        string units = SOLLELIX.App.Units;
         this.warnOnLayout = false;
         Autodesk.Revit.DB.FillPatternTarget target = SOLLELIX.App.PatternTarget;
         System.Collections.Generic.List<string> gridLines = new System.Collections.Generic.List<string>();
@@ -721,8 +721,8 @@ internal sealed class FillPatternImportForm : System.Windows.Forms.Form
                                     Autodesk.Revit.DB.FillPatternElement.Create(SOLLELIX.App.CurrentDocument, pattern);
                                     createTransaction.Commit();
                                 }
-                                SOLLELIX.App.HelpFolder = pattern.Name;
-                                SOLLELIX.App.TooltipText = pattern.Target.ToString();
+                                SOLLELIX.App.ReselectPatternName = pattern.Name;
+                                SOLLELIX.App.ReselectPatternTarget = pattern.Target.ToString();
                             }
                             else
                             {
@@ -737,8 +737,8 @@ internal sealed class FillPatternImportForm : System.Windows.Forms.Form
                                         existing.SetFillPattern(pattern);
                                         replaceTransaction.Commit();
                                     }
-                                    SOLLELIX.App.HelpFolder = pattern.Name;
-                                    SOLLELIX.App.TooltipText = pattern.Target.ToString();
+                                    SOLLELIX.App.ReselectPatternName = pattern.Name;
+                                    SOLLELIX.App.ReselectPatternTarget = pattern.Target.ToString();
                                 }
                                 else
                                 {
@@ -1537,16 +1537,16 @@ internal sealed class FillPatternImportForm : System.Windows.Forms.Form
     private bool AskPatternName()
     {
         bool result = true;
-        if (SOLLELIX.App.IconName == Resources2.ResolveString(1965922922))
+        if (SOLLELIX.App.NamingMode == Resources2.ResolveString(1965922922))
         {
             this.patternName = SOLLELIX.App.CurrentDocument.ActiveView.Name;
             this.patternName = this.RemoveCommas(this.patternName);
         }
         else
         {
-            if (SOLLELIX.App.IconName == Resources2.ResolveString(1965922911))
+            if (SOLLELIX.App.NamingMode == Resources2.ResolveString(1965922911))
             {
-                this.patternName = this.RemoveCommas(SOLLELIX.App.PatternFilePath);
+                this.patternName = this.RemoveCommas(SOLLELIX.App.FixedPatternName);
             }
             else
             {
@@ -1560,7 +1560,7 @@ internal sealed class FillPatternImportForm : System.Windows.Forms.Form
                     {
                         this.patternName = fillNameForm.RV1;
                         this.patternType = fillNameForm.RV2;
-                        SOLLELIX.App.IsRibbonReady = fillNameForm.RV3;
+                        SOLLELIX.App.AutoRotate = fillNameForm.RV3;
                         SOLLELIX.App.DefaultScale = fillNameForm.RV4;
                     }
                     if (dialogResult == System.Windows.Forms.DialogResult.Cancel)
@@ -1592,7 +1592,7 @@ internal sealed class FillPatternImportForm : System.Windows.Forms.Form
         text.Append(System.Environment.NewLine);
         text.Append(Resources2.ResolveString(1965923148));
         text.Append(System.Environment.NewLine);
-        if (SOLLELIX.App.UseCache)
+        if (SOLLELIX.App.UseMetric)
         {
             this.unitFactor = 304.79999999999995;
         }
@@ -1600,7 +1600,7 @@ internal sealed class FillPatternImportForm : System.Windows.Forms.Form
         {
             this.unitFactor = 12d;
         }
-        text.Append(Resources2.ResolveString(1965923136) + SOLLELIX.App.ProjectFolder);
+        text.Append(Resources2.ResolveString(1965923136) + SOLLELIX.App.Units);
         text.Append(System.Environment.NewLine);
         this.maxPoint = new SOLLELIX.RequestHandler.PlanePoint();
         this.minPoint = new SOLLELIX.RequestHandler.PlanePoint();
@@ -2291,7 +2291,7 @@ internal sealed class FillPatternImportForm : System.Windows.Forms.Form
         this.Text = Resources2.ResolveString(1965920792);
         this.HelpButtonClicked += new System.ComponentModel.CancelEventHandler(delegate(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            System.Diagnostics.Process.Start(SOLLELIX.App.LargeIconRoot);
+            System.Diagnostics.Process.Start(SOLLELIX.App.HelpIndexUrl);
             e.Cancel = true;
         });
         this.Load += new System.EventHandler(this.FillPatternImportForm_Load);

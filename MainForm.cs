@@ -183,8 +183,8 @@ internal sealed class MainForm : Form
         InitializeComponent();
 
         System.Threading.Thread.CurrentThread.CurrentCulture = CultureInfo.CreateSpecificCulture(Resources2.ResolveString(1965917725));
-        App.PatternName = GetVersionString();
-        Text = Resources2.ResolveString(1965921019) + App.PatternName;
+        App.VersionString = GetVersionString();
+        Text = Resources2.ResolveString(1965921019) + App.VersionString;
 
         requestHandler = handler;
         externalEvent = ev;
@@ -241,8 +241,8 @@ internal sealed class MainForm : Form
         RequestHandler.SelectedRowIndex = 0;
         selectedRowIndex = 0;
 
-        App.HelpFolder = null;
-        App.TooltipText = null;
+        App.ReselectPatternName = null;
+        App.ReselectPatternTarget = null;
     }
 
     internal static string GetVersionString()
@@ -391,7 +391,7 @@ internal sealed class MainForm : Form
     internal static string ReadSetting(string Name, string Default)
     {
         // Try local machine
-        string st = ReadRegistryValue(App.HelpAddress, Name);
+        string st = ReadRegistryValue(App.SettingsKeyPath, Name);
 
         // TryDefault
         if (st == null) st = Default;
@@ -463,13 +463,13 @@ internal sealed class MainForm : Form
     {
         if (App.PreviewWindow != null)
         {
-            if (App.HasPattern)
+            if (App.FilterByName)
             {
-                App.PreviewWindow.Text = Resources2.ResolveString(1965921019) + App.PatternName + Resources2.ResolveString(1965920560) + App.PatternDescription;
+                App.PreviewWindow.Text = Resources2.ResolveString(1965921019) + App.VersionString + Resources2.ResolveString(1965920560) + App.NameFilter;
             }
             else
             {
-                App.PreviewWindow.Text = Resources2.ResolveString(1965921019) + App.PatternName;
+                App.PreviewWindow.Text = Resources2.ResolveString(1965921019) + App.VersionString;
             }
         }
     }
@@ -538,28 +538,28 @@ internal sealed class MainForm : Form
     internal static void LoadSettings()
     {
         // Try local machine (deployed settings)
-        App.PatternFilePath = ReadSetting(Resources2.ResolveString(1965928128), Resources2.ResolveString(1965928110));
-        App.IconName = ReadSetting(Resources2.ResolveString(1965928091), Resources2.ResolveString(1965928073));
+        App.FixedPatternName = ReadSetting(Resources2.ResolveString(1965928128), Resources2.ResolveString(1965928110));
+        App.NamingMode = ReadSetting(Resources2.ResolveString(1965928091), Resources2.ResolveString(1965928073));
         App.PatternTarget = TextToTarget(ReadSetting(Resources2.ResolveString(1965928313), Resources2.ResolveString(1965918407)));
         App.HostOrientation = TextToOrientation(ReadSetting(Resources2.ResolveString(1965928298), Resources2.ResolveString(1965921126)));
-        App.ProjectFolder = ReadSetting(Resources2.ResolveString(1965928276), Resources2.ResolveString(1965928260)).ToUpper();
-        App.UseCache = App.ProjectFolder == Resources2.ResolveString(1965917204);
+        App.Units = ReadSetting(Resources2.ResolveString(1965928276), Resources2.ResolveString(1965928260)).ToUpper();
+        App.UseMetric = App.Units == Resources2.ResolveString(1965917204);
         if (App.IsPreviewOpen)
         {
-            App.IsRibbonReady = ReadSetting(Resources2.ResolveString(1965928249), Resources2.ResolveString(1965928231)).ToUpper() == Resources2.ResolveString(1965928222);
+            App.AutoRotate = ReadSetting(Resources2.ResolveString(1965928249), Resources2.ResolveString(1965928231)).ToUpper() == Resources2.ResolveString(1965928222);
         }
         else
         {
-            App.IsRibbonReady = ReadSetting(Resources2.ResolveString(1965928249), Resources2.ResolveString(1965928222)).ToUpper() == Resources2.ResolveString(1965928222);
+            App.AutoRotate = ReadSetting(Resources2.ResolveString(1965928249), Resources2.ResolveString(1965928222)).ToUpper() == Resources2.ResolveString(1965928222);
         }
-        App.IsDefaultEnabled = false;
+        App.UseScaleAsDefault = false;
         Double.TryParse(ReadSetting(Resources2.ResolveString(1965928212), Resources2.ResolveString(1965928193)), out App.DefaultScale);
         if (App.DefaultScale > 50 || App.DefaultScale < 1)
         {
             App.DefaultScale = 1;
         }
-        App.HasPattern = ReadSetting(Resources2.ResolveString(1965928441), Resources2.ResolveString(1965928231)) == Resources2.ResolveString(1965928222);
-        App.PatternDescription = ReadSetting(Resources2.ResolveString(1965928422), Resources2.ResolveString(1965916275));
+        App.FilterByName = ReadSetting(Resources2.ResolveString(1965928441), Resources2.ResolveString(1965928231)) == Resources2.ResolveString(1965928222);
+        App.NameFilter = ReadSetting(Resources2.ResolveString(1965928422), Resources2.ResolveString(1965916275));
     }
 
     internal static void Log(string information)
@@ -692,8 +692,8 @@ internal sealed class MainForm : Form
             DataGridViewRow nextrow = patternGrid.Rows[index];
             if (nextrow != null)
             {
-                App.HelpFolder = nextrow.Cells[Resources2.ResolveString(1965918147)].Value.ToString();
-                App.TooltipText = nextrow.Cells[Resources2.ResolveString(1965917170)].Value.ToString();
+                App.ReselectPatternName = nextrow.Cells[Resources2.ResolveString(1965918147)].Value.ToString();
+                App.ReselectPatternTarget = nextrow.Cells[Resources2.ResolveString(1965917170)].Value.ToString();
             }
         }
         else
@@ -704,8 +704,8 @@ internal sealed class MainForm : Form
                 DataGridViewRow prevrow = patternGrid.Rows[index];
                 if (prevrow != null)
                 {
-                    App.HelpFolder = prevrow.Cells[Resources2.ResolveString(1965918147)].Value.ToString();
-                    App.TooltipText = prevrow.Cells[Resources2.ResolveString(1965917170)].Value.ToString();
+                    App.ReselectPatternName = prevrow.Cells[Resources2.ResolveString(1965918147)].Value.ToString();
+                    App.ReselectPatternTarget = prevrow.Cells[Resources2.ResolveString(1965917170)].Value.ToString();
                 }
             }
         }
@@ -716,8 +716,8 @@ internal sealed class MainForm : Form
         DataGridViewRow row = patternGrid.CurrentRow;
         if (row != null)
         {
-            App.HelpFolder = row.Cells[Resources2.ResolveString(1965918147)].Value.ToString();
-            App.TooltipText = row.Cells[Resources2.ResolveString(1965917170)].Value.ToString();
+            App.ReselectPatternName = row.Cells[Resources2.ResolveString(1965918147)].Value.ToString();
+            App.ReselectPatternTarget = row.Cells[Resources2.ResolveString(1965917170)].Value.ToString();
         }
     }
 
@@ -899,7 +899,7 @@ internal sealed class MainForm : Form
     private void helpButton_Click(object sender, EventArgs e)
     {
         SelectCurrentRow();
-        System.Diagnostics.Process.Start(App.LargeIconRoot);
+        System.Diagnostics.Process.Start(App.HelpIndexUrl);
     }
 
     private void abort_Click(object sender, EventArgs e)
@@ -1078,7 +1078,7 @@ internal sealed class MainForm : Form
 
     private void OnHelpButtonClicked(object sender, System.ComponentModel.CancelEventArgs e)
     {
-        System.Diagnostics.Process.Start(App.LargeIconRoot);
+        System.Diagnostics.Process.Start(App.HelpIndexUrl);
         e.Cancel = true;
     }
 
@@ -1110,9 +1110,9 @@ internal sealed class MainForm : Form
         logWriter.Close();
 
         DetectInstalls();
-        if (App.PreviewButton != null)
+        if (App.HatchKitButton != null)
         {
-            App.PreviewButton.Visible = !nothingInstalled;
+            App.HatchKitButton.Visible = !nothingInstalled;
         }
 
         if (!nothingInstalled)

@@ -60,7 +60,7 @@ internal sealed class PatternPreviewForm : System.Windows.Forms.Form
            scale,
            5000,
            true,
-           App.UseCache,
+           App.UseMetric,
            cc,
            ref t,
            false);

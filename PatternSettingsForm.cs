@@ -100,12 +100,12 @@ internal sealed class PatternSettingsForm : Form
 
     private void SaveSetting(string name, string value)
     {
-        WriteRegistryValue(App.HelpAddress, name, value);
+        WriteRegistryValue(App.SettingsKeyPath, name, value);
     }
 
     private string LoadSetting(string name, string defaultValue)
     {
-        string result = ReadRegistryValue(App.HelpAddress, name);
+        string result = ReadRegistryValue(App.SettingsKeyPath, name);
 
         if (result == null)
         {
@@ -117,15 +117,15 @@ internal sealed class PatternSettingsForm : Form
 
     private void SaveSettings()
     {
-        this.SaveSetting(Resources2.ResolveString(1965924464), App.PatternName);
-        this.SaveSetting(Resources2.ResolveString(1965928128), App.PatternFilePath);
-        this.SaveSetting(Resources2.ResolveString(1965928091), App.IconName);
+        this.SaveSetting(Resources2.ResolveString(1965924464), App.VersionString);
+        this.SaveSetting(Resources2.ResolveString(1965928128), App.FixedPatternName);
+        this.SaveSetting(Resources2.ResolveString(1965928091), App.NamingMode);
 
         if (App.IsPreviewOpen)
         {
             this.SaveSetting(Resources2.ResolveString(1965928249), Resources2.ResolveString(1965928231));
         }
-        else if (App.IsRibbonReady)
+        else if (App.AutoRotate)
         {
             this.SaveSetting(Resources2.ResolveString(1965928249), Resources2.ResolveString(1965928222));
         }
@@ -134,7 +134,7 @@ internal sealed class PatternSettingsForm : Form
             this.SaveSetting(Resources2.ResolveString(1965928249), Resources2.ResolveString(1965928231));
         }
 
-        if (App.IsDefaultEnabled)
+        if (App.UseScaleAsDefault)
         {
             this.SaveSetting(Resources2.ResolveString(1965924450), Resources2.ResolveString(1965928222));
         }
@@ -143,12 +143,12 @@ internal sealed class PatternSettingsForm : Form
             this.SaveSetting(Resources2.ResolveString(1965924450), Resources2.ResolveString(1965928231));
         }
 
-        this.SaveSetting(Resources2.ResolveString(1965928276), App.ProjectFolder);
+        this.SaveSetting(Resources2.ResolveString(1965928276), App.Units);
         this.SaveSetting(Resources2.ResolveString(1965928313), App.PatternTarget.ToString());
         this.SaveSetting(Resources2.ResolveString(1965928298), MainForm.OrientationToText(App.HostOrientation));
         this.SaveSetting(Resources2.ResolveString(1965928212), App.DefaultScale.ToString());
 
-        if (App.HasPattern)
+        if (App.FilterByName)
         {
             this.SaveSetting(Resources2.ResolveString(1965928441), Resources2.ResolveString(1965928222));
         }
@@ -157,13 +157,13 @@ internal sealed class PatternSettingsForm : Form
             this.SaveSetting(Resources2.ResolveString(1965928441), Resources2.ResolveString(1965928231));
         }
 
-        this.SaveSetting(Resources2.ResolveString(1965928422), App.PatternDescription);
+        this.SaveSetting(Resources2.ResolveString(1965928422), App.NameFilter);
     }
 
     private void DefaultPatternRadio_Click(object sender, EventArgs e)
     {
-        App.ProjectFolder = Resources2.ResolveString(1965917204);
-        App.UseCache = true;
+        App.Units = Resources2.ResolveString(1965917204);
+        App.UseMetric = true;
     }
 
     private void DrawingTargetRadio_Click(object sender, EventArgs e)
@@ -187,17 +187,17 @@ internal sealed class PatternSettingsForm : Form
     {
         if (this.keepCaseRadio.Checked)
         {
-            App.IconName = Resources2.ResolveString(1965928073);
+            App.NamingMode = Resources2.ResolveString(1965928073);
         }
 
         if (this.upperCaseRadio.Checked)
         {
-            App.IconName = Resources2.ResolveString(1965922911);
+            App.NamingMode = Resources2.ResolveString(1965922911);
         }
 
         if (this.lowerCaseRadio.Checked)
         {
-            App.IconName = Resources2.ResolveString(1965922922);
+            App.NamingMode = Resources2.ResolveString(1965922922);
         }
 
         this.patternComboBox.Enabled = this.upperCaseRadio.Checked;
@@ -215,7 +215,7 @@ internal sealed class PatternSettingsForm : Form
 
     private void Form_HelpButtonClicked(object sender, CancelEventArgs e)
     {
-        Process.Start(App.IconRoot + Resources2.ResolveString(1965919025));
+        Process.Start(App.HelpUrl + Resources2.ResolveString(1965919025));
         e.Cancel = true;
     }
 
@@ -331,7 +331,7 @@ internal sealed class PatternSettingsForm : Form
         this.FixedRotateRadio.Text = Resources2.ResolveString(1965918324);
         this.toolTip.SetToolTip(this.FixedRotateRadio, Resources2.ResolveString(1965924588));
         this.FixedRotateRadio.UseVisualStyleBackColor = true;
-        this.FixedRotateRadio.CheckedChanged += delegate { App.IsRibbonReady = !this.FixedRotateRadio.Checked; };
+        this.FixedRotateRadio.CheckedChanged += delegate { App.AutoRotate = !this.FixedRotateRadio.Checked; };
 
         this.AutoRotateRadio.Checked = true;
         this.AutoRotateRadio.FlatAppearance.MouseDownBackColor = Color.FromArgb(128, 128, 255);
@@ -348,7 +348,7 @@ internal sealed class PatternSettingsForm : Form
         this.AutoRotateRadio.Text = Resources2.ResolveString(1965918251);
         this.toolTip.SetToolTip(this.AutoRotateRadio, Resources2.ResolveString(1965924527));
         this.AutoRotateRadio.UseVisualStyleBackColor = true;
-        this.AutoRotateRadio.CheckedChanged += delegate { App.IsRibbonReady = this.AutoRotateRadio.Checked; };
+        this.AutoRotateRadio.CheckedChanged += delegate { App.AutoRotate = this.AutoRotateRadio.Checked; };
 
         this.rotateLabel.AutoSize = true;
         this.rotateLabel.Font = new Font(Resources2.ResolveString(1965918379), 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
@@ -376,7 +376,7 @@ internal sealed class PatternSettingsForm : Form
         this.defaultEnabledCheckBox.Text = Resources2.ResolveString(1965924716);
         this.defaultEnabledCheckBox.UseVisualStyleBackColor = true;
         this.defaultEnabledCheckBox.Visible = false;
-        this.defaultEnabledCheckBox.CheckedChanged += delegate { App.IsDefaultEnabled = this.defaultEnabledCheckBox.Checked; };
+        this.defaultEnabledCheckBox.CheckedChanged += delegate { App.UseScaleAsDefault = this.defaultEnabledCheckBox.Checked; };
 
         this.scaleUpDown.Location = new Point(96, 11);
         this.scaleUpDown.Maximum = new decimal(new int[]
@@ -621,7 +621,7 @@ internal sealed class PatternSettingsForm : Form
         this.CustomPatternRadio.Text = Resources2.ResolveString(1965932507);
         this.toolTip.SetToolTip(this.CustomPatternRadio, Resources2.ResolveString(1965932494));
         this.CustomPatternRadio.UseVisualStyleBackColor = true;
-        this.CustomPatternRadio.Click += delegate { App.ProjectFolder = Resources2.ResolveString(1965928260); App.UseCache = false; };
+        this.CustomPatternRadio.Click += delegate { App.Units = Resources2.ResolveString(1965928260); App.UseMetric = false; };
 
         this.hasPatternCheckBox.AutoSize = true;
         this.hasPatternCheckBox.Location = new Point(11, 19);
@@ -632,7 +632,7 @@ internal sealed class PatternSettingsForm : Form
         this.hasPatternCheckBox.Text = Resources2.ResolveString(1965932450);
         this.toolTip.SetToolTip(this.hasPatternCheckBox, Resources2.ResolveString(1965932425));
         this.hasPatternCheckBox.UseVisualStyleBackColor = true;
-        this.hasPatternCheckBox.CheckedChanged += delegate { App.HasPattern = this.hasPatternCheckBox.Checked; };
+        this.hasPatternCheckBox.CheckedChanged += delegate { App.FilterByName = this.hasPatternCheckBox.Checked; };
 
         this.descriptionTextBox.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
         this.descriptionTextBox.Font = new Font(Resources2.ResolveString(1965918379), 11f, FontStyle.Regular, GraphicsUnit.Point, 0);
@@ -643,7 +643,7 @@ internal sealed class PatternSettingsForm : Form
         this.descriptionTextBox.TabIndex = 1;
 
         this.toolTip.SetToolTip(this.descriptionTextBox, Resources2.ResolveString(1965931600));
-        this.descriptionTextBox.TextChanged += delegate { App.PatternDescription = descriptionTextBox.Text; };
+        this.descriptionTextBox.TextChanged += delegate { App.NameFilter = descriptionTextBox.Text; };
 
         this.buttonPanel.Controls.Add(this.cancelButton);
         this.buttonPanel.Controls.Add(this.okButton);
@@ -735,23 +735,23 @@ internal sealed class PatternSettingsForm : Form
         {
             MainForm.LoadSettings();
             this.scaleUpDown.Value = (decimal)App.DefaultScale;
-            this.keepCaseRadio.Checked = App.IconName == Resources2.ResolveString(1965928073);
-            this.upperCaseRadio.Checked = App.IconName == Resources2.ResolveString(1965922911);
-            this.lowerCaseRadio.Checked = App.IconName == Resources2.ResolveString(1965922922);
+            this.keepCaseRadio.Checked = App.NamingMode == Resources2.ResolveString(1965928073);
+            this.upperCaseRadio.Checked = App.NamingMode == Resources2.ResolveString(1965922911);
+            this.lowerCaseRadio.Checked = App.NamingMode == Resources2.ResolveString(1965922922);
             this.UpdateTypeCase();
-            this.DefaultPatternRadio.Checked = App.UseCache;
-            this.hasPatternCheckBox.Checked = App.HasPattern;
-            this.descriptionTextBox.Text = App.PatternDescription;
-            this.CustomPatternRadio.Checked = !App.UseCache;
-            this.AutoRotateRadio.Checked = App.IsRibbonReady;
-            this.defaultEnabledCheckBox.Checked = App.IsDefaultEnabled;
-            this.FixedRotateRadio.Checked = !App.IsRibbonReady;
+            this.DefaultPatternRadio.Checked = App.UseMetric;
+            this.hasPatternCheckBox.Checked = App.FilterByName;
+            this.descriptionTextBox.Text = App.NameFilter;
+            this.CustomPatternRadio.Checked = !App.UseMetric;
+            this.AutoRotateRadio.Checked = App.AutoRotate;
+            this.defaultEnabledCheckBox.Checked = App.UseScaleAsDefault;
+            this.FixedRotateRadio.Checked = !App.AutoRotate;
             this.ModelTargetRadio.Checked = App.PatternTarget == FillPatternTarget.Drafting;
             this.DrawingTargetRadio.Checked = App.PatternTarget == FillPatternTarget.Model;
             this.OrientationZeroRadio.Checked = App.HostOrientation == FillPatternHostOrientation.ToView;
             this.OrientationOneRadio.Checked = App.HostOrientation == FillPatternHostOrientation.ToHost;
             this.OrientationTwoRadio.Checked = App.HostOrientation == FillPatternHostOrientation.AsText;
-            this.patternComboBox.Text = App.PatternFilePath;
+            this.patternComboBox.Text = App.FixedPatternName;
             List<string> patternNames = RequestHandler.GetPatternNames();
 
             for (int index = 0; index < patternNames.Count; index++)

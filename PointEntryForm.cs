@@ -317,7 +317,7 @@ namespace SOLLELIX
             this.Text = Resources2.ResolveString(1965931293);
             this.TopMost = true;
             this.HelpButtonClicked += new System.ComponentModel.CancelEventHandler((object sender, CancelEventArgs e) => {
-                Process.Start(App.IconRoot + Resources2.ResolveString(1965931018));
+                Process.Start(App.HelpUrl + Resources2.ResolveString(1965931018));
                 e.Cancel = true;
             } );
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler((object sender, FormClosingEventArgs e) =>

@@ -1031,8 +1031,8 @@ namespace SOLLELIX
                         foreach (DataGridViewRow row in App.PreviewWindow.patternGrid.Rows)
                         {
                             // check whether name and target match
-                            if (row.Cells["Name"].Value.ToString().Equals(App.HelpFolder) &&
-                                row.Cells["Target"].Value.ToString().Equals(App.TooltipText))
+                            if (row.Cells["Name"].Value.ToString().Equals(App.ReselectPatternName) &&
+                                row.Cells["Target"].Value.ToString().Equals(App.ReselectPatternTarget))
                             {
                                 // located our item
                                 SelectedRowIndex = row.Index;
@@ -1400,7 +1400,7 @@ namespace SOLLELIX
             LoadedPatterns.Add(fp);
 
             string summary = string.Empty;
-            App.PreviewWindow.patternImages.Images.Add(RenderPatternImage(fp, 100, 75, 1.0, 5000, false, App.UseCache, Color.White, ref summary, false));
+            App.PreviewWindow.patternImages.Images.Add(RenderPatternImage(fp, 100, 75, 1.0, 5000, false, App.UseMetric, Color.White, ref summary, false));
 
             DataRow row = PatternTable.NewRow();
             row["Index"] = PatternCounter++;
@@ -1473,10 +1473,10 @@ namespace SOLLELIX
             List<FillPatternElement> sort;
 
             // filter FillPatterns by Name
-            if (App.HasPattern)
+            if (App.FilterByName)
             {
                 sort = new FilteredElementCollector(App.CurrentDocument).OfClass(typeof(FillPatternElement)).OfType<FillPatternElement>()
-                    .Where(fpev => fpev.Name.Like(App.PatternDescription))
+                    .Where(fpev => fpev.Name.Like(App.NameFilter))
                     .OrderBy(fpe => fpe.Name).ToList();
 
                 for (int i1 = 0; i1 < sort.Count; i1++)

@@ -219,7 +219,7 @@ public class PatternFileTests
         });
 
         new FillPatternImportForm((int)ItemState.PatternFromLines).ShowDialog();
-        App.IconName = "View";
+        App.NamingMode = "View";
         new FillPatternImportForm((int)ItemState.EditFromLines).ShowDialog();
 
         string expected = "45,0,0,4.242641,4.242641,4.242641,4.242641 ; 0,0,1.5,0,6 ; 0,0,4.5,0,6";
@@ -289,7 +289,7 @@ public class PatternFileTests
             foreach (bool cad in new[] { false, true })
             {
                 string file = Export(metric, cad);
-                App.ProjectFolder = metric ? "MM" : "INCH";
+                App.Units = metric ? "MM" : "INCH";
                 Assert.Equal(expected, Grids(AddIn.Field<List<FillPattern>>(Load(file), "patterns").Single()));
             }
         }
@@ -300,7 +300,7 @@ public class PatternFileTests
     {
         AddIn.NewDocument();
         AddIn.OpenWindow();
-        App.IconName = "View";
+        App.NamingMode = "View";
         var refusals = new List<string>();
         TaskDialog.Answer = d => { refusals.Add(d.Title); return TaskDialogResult.Close; };
         ElementId dash = Line("Black", 0, 0, 0.5, 0.5);

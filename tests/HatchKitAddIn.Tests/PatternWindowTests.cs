@@ -226,7 +226,7 @@ public class PatternWindowTests
         bool fixedRotation = false;
         AddIn.WhenShown<PatternSettingsForm>(settings =>
         {
-            fixedRotation = settings.FixedRotateRadio.Checked && !settings.AutoRotateRadio.Checked && !App.IsRibbonReady;
+            fixedRotation = settings.FixedRotateRadio.Checked && !settings.AutoRotateRadio.Checked && !App.AutoRotate;
             AddIn.Click(settings, "okButton");
         });
         AddIn.Click(window, "settingsButton");
@@ -234,10 +234,10 @@ public class PatternWindowTests
 
         Assert.Equal(2, window.patternGrid.Rows.Count);
         Assert.True(fixedRotation);
-        App.PatternDescription = null;
+        App.NameFilter = null;
         App.PatternTarget = FillPatternTarget.Model;
         MainForm.LoadSettings();
-        Assert.Equal("b*", App.PatternDescription);
+        Assert.Equal("b*", App.NameFilter);
         Assert.Equal(FillPatternTarget.Drafting, App.PatternTarget);
     }
 
