@@ -373,7 +373,7 @@ internal sealed class MainForm : Form
 
     internal void RaiseRequest(ItemState request)
     {
-        requestHandler.GetCommandSelector().SetState(request);
+        requestHandler.GetPendingRequest().SetState(request);
         externalEvent.Raise();
         DisableControls();
     }

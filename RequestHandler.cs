@@ -23,7 +23,7 @@ namespace SOLLELIX
         private static double scale;
 
         // requested display factor
-        private static double requestedWidth;
+        private static double displayZoom;
 
         // model point shown at the image center
         private static PlanePoint originVect;
@@ -46,7 +46,7 @@ namespace SOLLELIX
         internal static List<Material> Materials;
 
         // window event
-        private ItemStateHolder commandSelector = new ItemStateHolder();
+        private ItemStateHolder pendingRequest = new ItemStateHolder();
 
         // line families of the current fill pattern
         internal static List<PatternSegment> Segments = new List<PatternSegment>();
@@ -478,7 +478,7 @@ namespace SOLLELIX
         {
             System.Drawing.Pen pen_O;
             System.Drawing.Graphics gr;
-            double line_width;
+            double periodStep;
             PlanePoint ptO, ptA, ptB, ptA1, ptB1, lclPt1, lclPt2;
             double lw_o, lw_w, xMid, yMid;
             double xDif, yDif;
@@ -487,14 +487,14 @@ namespace SOLLELIX
             int order;
             int i1;
             ProgressForm form = null;
-            double width_fct = 0.0;
+            double extraPeriods = 0.0;
             double gridUnits, gridStep, gridLabel;
 
             System.Drawing.Bitmap result = new System.Drawing.Bitmap(width, height);
 
             try
             {
-                RequestHandler.requestedWidth = dl_fct;
+                RequestHandler.displayZoom = dl_fct;
                 LoadPatternGeometry(fp);
 
                 gr = System.Drawing.Graphics.FromImage(result);
@@ -610,7 +610,7 @@ namespace SOLLELIX
 
                         d_space = CurrentSegment.GetPeriod() * 2;
 
-                        line_width = CurrentSegment.GetPeriod() / d_space;
+                        periodStep = CurrentSegment.GetPeriod() / d_space;
 
                         // move along normal vector until line is outside image bounds
                         ptO = new PlanePoint(CurrentSegment.GetOriginU(), CurrentSegment.GetOriginV());
@@ -625,11 +625,11 @@ namespace SOLLELIX
                             }
                             else
                             {
-                                double lw_s = 0.5 + FloorValue((lw_o - 0.5) / line_width) * line_width - width_fct * line_width;
-                                double lw_e = 0.5 + CeilingValue((lw_w - 0.5) / line_width) * line_width + width_fct * line_width;
+                                double lw_s = 0.5 + FloorValue((lw_o - 0.5) / periodStep) * periodStep - extraPeriods * periodStep;
+                                double lw_e = 0.5 + CeilingValue((lw_w - 0.5) / periodStep) * periodStep + extraPeriods * periodStep;
 
                                 // display dashes
-                                for (double lw_t = lw_s; lw_t <= lw_e; lw_t = lw_t + line_width)
+                                for (double lw_t = lw_s; lw_t <= lw_e; lw_t = lw_t + periodStep)
                                 {
                                     ptB1 = new PlanePoint(lw_t, ptA, ptB);
                                     ptA1 = ptB1.PointAtAngle(CurrentSegment.GetSegmentLength(), CurrentSegment.GetAngle());
@@ -658,11 +658,11 @@ namespace SOLLELIX
                             }
                             else
                             {
-                                double lw_s = 0.5 + FloorValue((lw_o - 0.5) / line_width) * line_width - width_fct * line_width;
-                                double lw_e = 0.5 + CeilingValue((lw_w - 0.5) / line_width) * line_width + width_fct * line_width;
+                                double lw_s = 0.5 + FloorValue((lw_o - 0.5) / periodStep) * periodStep - extraPeriods * periodStep;
+                                double lw_e = 0.5 + CeilingValue((lw_w - 0.5) / periodStep) * periodStep + extraPeriods * periodStep;
 
                                 // display dashes
-                                for (double lw_t = lw_s; lw_t <= lw_e; lw_t = lw_t + line_width)
+                                for (double lw_t = lw_s; lw_t <= lw_e; lw_t = lw_t + periodStep)
                                 {
                                     ptB1 = new PlanePoint(lw_t, ptA, ptB);
                                     ptA1 = ptB1.PointAtAngle(CurrentSegment.GetSegmentLength(), CurrentSegment.GetAngle());
@@ -905,40 +905,40 @@ namespace SOLLELIX
             return result;
         }
 
-        internal ItemStateHolder GetCommandSelector() { return commandSelector; }
+        internal ItemStateHolder GetPendingRequest() { return pendingRequest; }
 
         // name of this external event handler
         public string GetName() { return "HatchKITRequester"; }
 
-        void createHatch()
+        void CreateOrUpdatePattern()
         {
             FillPatternElement FPE = FillPatternElement.GetFillPatternElementByName(App.CurrentDocument, MainForm.pattern.Target, MainForm.pattern.Name);
             if (FPE == null)
             {
                 // create our transaction
-                using (Transaction trans = new Transaction(App.CurrentDocument))
+                using (Transaction transaction = new Transaction(App.CurrentDocument))
                 {
-                    trans.SetName("Create a FillPattern " + MainForm.pattern.Name);
+                    transaction.SetName("Create a FillPattern " + MainForm.pattern.Name);
 
-                    trans.Start();
+                    transaction.Start();
 
                     FPE = FillPatternElement.Create(App.CurrentDocument, MainForm.pattern);
 
-                    trans.Commit();
+                    transaction.Commit();
                 }
                 return;
             }
 
             // create our transaction
-            using (Transaction trans2 = new Transaction(App.CurrentDocument))
+            using (Transaction transaction = new Transaction(App.CurrentDocument))
             {
-                trans2.SetName("Modify fillpattern for duplicate item " + MainForm.pattern.Name);
+                transaction.SetName("Modify fillpattern for duplicate item " + MainForm.pattern.Name);
 
-                trans2.Start();
+                transaction.Start();
 
                 FPE.SetFillPattern(MainForm.pattern);
 
-                trans2.Commit();
+                transaction.Commit();
             }
         }
 
@@ -948,38 +948,38 @@ namespace SOLLELIX
             try
             {
                 // determine which request we will handle
-                ItemState kind = GetCommandSelector().TakeState();
+                ItemState kind = GetPendingRequest().TakeState();
                 switch (kind)
                 {
                     case ItemState.None:
                         return;
 
                     case ItemState.ModifyPattern:
-                        createHatch();
+                        CreateOrUpdatePattern();
                         break;
 
                     case ItemState.CreatePattern:
-                        createHatch();
+                        CreateOrUpdatePattern();
                         break;
 
                     case ItemState.CopyPattern:
-                        createHatch();
+                        CreateOrUpdatePattern();
                         break;
 
                     case ItemState.AskDeleteSelected:
-                        selectHatches();
+                        ConfirmDeleteSelectedPatterns();
                         break;
 
                     case ItemState.EditInHatchKit:
                         // edit the pattern in Hatch Kit
-                        FillPatternImportForm form_init = new FillPatternImportForm((int)ItemState.EditInHatchKit);
-                        form_init.ShowDialog();
+                        FillPatternImportForm editInHatchKitForm = new FillPatternImportForm((int)ItemState.EditInHatchKit);
+                        editInHatchKitForm.ShowDialog();
                         break;
 
                     case ItemState.RunHatchKit:
                         // open Hatch Kit, import what it leaves
-                        FillPatternImportForm form_wizd = new FillPatternImportForm((int)ItemState.RunHatchKit);
-                        form_wizd.ShowDialog();
+                        FillPatternImportForm browseForm = new FillPatternImportForm((int)ItemState.RunHatchKit);
+                        browseForm.ShowDialog();
                         break;
 
                     case ItemState.DeleteSelected:
@@ -987,40 +987,40 @@ namespace SOLLELIX
                         break;
 
                     case ItemState.DeleteUnused:
-                        deleteHatch();
+                        DeleteUnusedPatterns();
                         break;
 
                     case ItemState.Import:
-                        FillPatternImportForm form_mlt = new FillPatternImportForm((int)ItemState.Import);
-                        form_mlt.ShowDialog();
+                        FillPatternImportForm importForm = new FillPatternImportForm((int)ItemState.Import);
+                        importForm.ShowDialog();
                         break;
 
                     case ItemState.Export:
                         // export the selected patterns to a .pat file
-                        FillPatternImportForm form_hlp_how = new FillPatternImportForm((int)ItemState.Export);
-                        form_hlp_how.ShowDialog();
+                        FillPatternImportForm exportForm = new FillPatternImportForm((int)ItemState.Export);
+                        exportForm.ShowDialog();
                         break;
 
                     case ItemState.OpenSchemes:
                         // open Hatch Kit with its schemes, import what it leaves
-                        FillPatternImportForm form_hlp_whn = new FillPatternImportForm((int)ItemState.OpenSchemes);
-                        form_hlp_whn.ShowDialog();
+                        FillPatternImportForm schemesForm = new FillPatternImportForm((int)ItemState.OpenSchemes);
+                        schemesForm.ShowDialog();
                         break;
 
                     case ItemState.PatternFromLines:
                         // make a pattern from the selected lines in Hatch Kit
-                        FillPatternImportForm form_hlp_abt = new FillPatternImportForm((int)ItemState.PatternFromLines);
-                        form_hlp_abt.ShowDialog();
+                        FillPatternImportForm fromLinesForm = new FillPatternImportForm((int)ItemState.PatternFromLines);
+                        fromLinesForm.ShowDialog();
                         break;
 
                     case ItemState.EditFromLines:
-                        FillPatternImportForm form_cop = new FillPatternImportForm((int)ItemState.EditFromLines);
-                        form_cop.ShowDialog();
+                        FillPatternImportForm fromLinesEditForm = new FillPatternImportForm((int)ItemState.EditFromLines);
+                        fromLinesEditForm.ShowDialog();
                         break;
 
                     case ItemState.Download:
-                        FillPatternImportForm form_que = new FillPatternImportForm((int)ItemState.Download);
-                        form_que.ShowDialog();
+                        FillPatternImportForm downloadForm = new FillPatternImportForm((int)ItemState.Download);
+                        downloadForm.ShowDialog();
                         break;
 
                     case ItemState.Reload:
@@ -1043,17 +1043,17 @@ namespace SOLLELIX
 
                     case ItemState.ChangeOrientation:
                         // change the host orientation of the edited item
-                        selectionChangeOrientation();
+                        SetPatternOrientation();
                         break;
 
                     case ItemState.ChangeTarget:
                         // map to another target
-                        selectionMapTarget();
+                        SetPatternTarget();
                         break;
 
                     case ItemState.Rename:
                         // change the name of the edited item
-                        selectionChangeName();
+                        SetPatternName();
                         break;
 
                     case ItemState.Refresh:
@@ -1080,7 +1080,7 @@ namespace SOLLELIX
         }
 
         // change FillPattern's host orientation
-        void selectionChangeOrientation()
+        void SetPatternOrientation()
         {
             FillPatternElement FPE = FillPatternElement.GetFillPatternElementByName(App.CurrentDocument, MainForm.editStartTarget, MainForm.editStartName);
             if (FPE != null)
@@ -1089,20 +1089,20 @@ namespace SOLLELIX
                 FillPattern fp = FPE.GetFillPattern();
 
                 // create our transaction
-                using (Transaction trans1 = new Transaction(App.CurrentDocument, "Set re-orientation for "))
+                using (Transaction transaction = new Transaction(App.CurrentDocument, "Set re-orientation for "))
                 {
-                    trans1.Start();
+                    transaction.Start();
 
                     fp.HostOrientation = MainForm.TextToOrientation(MainForm.editedValue);
                     FPE.SetFillPattern(fp);
 
-                    trans1.Commit();
+                    transaction.Commit();
                 }
             }
         }
 
         // change FillPattern's name
-        void selectionChangeName()
+        void SetPatternName()
         {
             FillPatternElement FPE = FillPatternElement.GetFillPatternElementByName(App.CurrentDocument, MainForm.editStartTarget, MainForm.editStartName);
             if (FPE != null)
@@ -1110,20 +1110,20 @@ namespace SOLLELIX
                 FillPattern fp = FPE.GetFillPattern();
 
                 // create our transaction
-                using (Transaction trans2 = new Transaction(App.CurrentDocument, "Set syn for "))
+                using (Transaction transaction = new Transaction(App.CurrentDocument, "Set syn for "))
                 {
-                    trans2.Start();
+                    transaction.Start();
 
                     fp.Name = MainForm.editedValue;
                     FPE.SetFillPattern(fp);
 
-                    trans2.Commit();
+                    transaction.Commit();
                 }
             }
         }
 
         // change FillPattern's target class
-        void selectionMapTarget()
+        void SetPatternTarget()
         {
             FillPatternElement FPE = FillPatternElement.GetFillPatternElementByName(App.CurrentDocument, MainForm.editStartTarget, MainForm.editStartName);
             if (FPE != null)
@@ -1132,14 +1132,14 @@ namespace SOLLELIX
                 FillPattern fp = FPE.GetFillPattern();
 
                 // create our transaction
-                using (Transaction trans3 = new Transaction(App.CurrentDocument, "Re-map pattern"))
+                using (Transaction transaction = new Transaction(App.CurrentDocument, "Re-map pattern"))
                 {
-                    trans3.Start();
+                    transaction.Start();
 
                     fp.Target = MainForm.TextToTarget(MainForm.editedValue);
                     FPE.SetFillPattern(fp);
 
-                    trans3.Commit();
+                    transaction.Commit();
                 }
             }
         }
@@ -1303,7 +1303,7 @@ namespace SOLLELIX
         }
 
         // confirm and delete highlighted hatches
-        void selectHatches()
+        void ConfirmDeleteSelectedPatterns()
         {
             int semaphore = App.PreviewWindow.patternGrid.SelectedRows.Count;
             if (semaphore > 0)
@@ -1342,44 +1342,44 @@ namespace SOLLELIX
         static internal void DeleteSelectedPatterns()
         {
             // create our transaction
-            using (Transaction tx4 = new Transaction(App.CurrentDocument, "Delete selected fill patterns"))
+            using (Transaction transaction = new Transaction(App.CurrentDocument, "Delete selected fill patterns"))
             {
-                tx4.Start();
+                transaction.Start();
 
                 // process the selected rows
                 foreach (DataGridViewRow row in App.PreviewWindow.patternGrid.SelectedRows)
                 {
-                    string nm = row.Cells["Name"].Value.ToString();
-                    string tg = row.Cells["Target"].Value.ToString();
-                    RemovePattern(nm, MainForm.TextToTarget(tg), true);
+                    string name = row.Cells["Name"].Value.ToString();
+                    string targetText = row.Cells["Target"].Value.ToString();
+                    RemovePattern(name, MainForm.TextToTarget(targetText), true);
                 }
 
-                tx4.Commit();
+                transaction.Commit();
             }
         }
 
         // delete all unused hatches
-        void deleteHatch()
+        void DeleteUnusedPatterns()
         {
             if (App.PreviewWindow.patternGrid.RowCount > 0 &&
                 TaskDialog.Show("Delete Confirm", "Are you sure to delete all fill patterns that are not in use?", TaskDialogCommonButtons.Ok | TaskDialogCommonButtons.Cancel) == TaskDialogResult.Ok)
             {
                 // create our transaction
-                using (Transaction tx1 = new Transaction(App.CurrentDocument, "Delete all unused fill patterns"))
+                using (Transaction transaction = new Transaction(App.CurrentDocument, "Delete all unused fill patterns"))
                 {
-                    tx1.Start();
+                    transaction.Start();
 
                     // process all rows
                     foreach (DataGridViewRow row in App.PreviewWindow.patternGrid.Rows)
                     {
-                        string nm = row.Cells["Name"].Value.ToString();
-                        string tg = row.Cells["Target"].Value.ToString();
+                        string name = row.Cells["Name"].Value.ToString();
+                        string targetText = row.Cells["Target"].Value.ToString();
 
                         // delete without messages
-                        RemovePattern(nm, MainForm.TextToTarget(tg), false);
+                        RemovePattern(name, MainForm.TextToTarget(targetText), false);
                     }
 
-                    tx1.Commit();
+                    transaction.Commit();
                 }
             }
         }
