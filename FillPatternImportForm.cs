@@ -1,10 +1,10 @@
 internal sealed class FillPatternImportForm : System.Windows.Forms.Form
 {
-    private double maxScale;
+    private double maxGridLength;
 
-    private double minScale;
+    private double minGridLength;
 
-    private bool warnOnLayout;
+    private bool isAutoCadFile;
 
     private bool originFromArc;
 
@@ -413,7 +413,7 @@ internal sealed class FillPatternImportForm : System.Windows.Forms.Form
 
     private bool AddPattern(string name, string description, Autodesk.Revit.DB.FillPatternTarget target, string units, System.Collections.Generic.List<string> gridLines, int index, int layoutCheck)
     {
-        if (this.warnOnLayout)
+        if (this.isAutoCadFile)
         {
             if (layoutCheck > 1)
             {
@@ -460,17 +460,17 @@ internal sealed class FillPatternImportForm : System.Windows.Forms.Form
         row[Resources2.ResolveString(1965917108)] = maxLength;
         row[Resources2.ResolveString(1965917091)] = minLength;
         row[Resources2.ResolveString(1965917074)] = index.ToString();
-        this.maxScale = FillPatternImportForm.GetMaxScale(target.ToString());
-        this.minScale = FillPatternImportForm.GetMinScale(target.ToString());
-        if (maxLength > this.maxScale)
+        this.maxGridLength = FillPatternImportForm.GetMaxGridLength(target.ToString());
+        this.minGridLength = FillPatternImportForm.GetMinGridLength(target.ToString());
+        if (maxLength > this.maxGridLength)
         {
-            row[Resources2.ResolveString(1965917058)] = this.maxScale / maxLength;
+            row[Resources2.ResolveString(1965917058)] = this.maxGridLength / maxLength;
         }
         else
         {
-            if (minLength < this.minScale)
+            if (minLength < this.minGridLength)
             {
-                row[Resources2.ResolveString(1965917058)] = this.minScale / minLength;
+                row[Resources2.ResolveString(1965917058)] = this.minGridLength / minLength;
             }
             else
             {
@@ -520,14 +520,14 @@ internal sealed class FillPatternImportForm : System.Windows.Forms.Form
         string name = string.Empty;
         int runLength = 0;
         int longestRun = 0;
-        int keySign = 0;
+        int angleSign = 0;
         string description = string.Empty;
         string units = SOLLELIX.App.Units;
-        this.warnOnLayout = false;
+        this.isAutoCadFile = false;
         Autodesk.Revit.DB.FillPatternTarget target = SOLLELIX.App.PatternTarget;
         System.Collections.Generic.List<string> gridLines = new System.Collections.Generic.List<string>();
-        int typeMarker = 0;
-        string firstKey = string.Empty;
+        int hatchKitMarker = 0;
+        string firstAngle = string.Empty;
         try
         {
             this.previewImages.Images.Clear();
@@ -552,7 +552,7 @@ internal sealed class FillPatternImportForm : System.Windows.Forms.Form
                             line = line.Substring(1);
                             if (name != string.Empty)
                             {
-                                if (this.AddPattern(name, description, target, units, gridLines, patternIndex, typeMarker * longestRun * keySign))
+                                if (this.AddPattern(name, description, target, units, gridLines, patternIndex, hatchKitMarker * longestRun * angleSign))
                                 {
                                     patternIndex++;
                                 }
@@ -563,7 +563,7 @@ internal sealed class FillPatternImportForm : System.Windows.Forms.Form
                             }
                             runLength = 0;
                             longestRun = 0;
-                            keySign = 0;
+                            angleSign = 0;
                             if (line.Contains(Resources2.ResolveString(1965916267)))
                             {
                                 position = line.IndexOf(Resources2.ResolveString(1965916267));
@@ -597,11 +597,11 @@ internal sealed class FillPatternImportForm : System.Windows.Forms.Form
                             }
                             else if (line.Contains(Resources2.ResolveString(1965916211)))
                             {
-                                typeMarker = 1;
+                                hatchKitMarker = 1;
                             }
                             else if (!line.ToLower().Contains(Resources2.ResolveString(1965916200)) && !line.ToLower().Contains(Resources2.ResolveString(1965916184)) && !line.ToLower().Contains(Resources2.ResolveString(1965916170)) && line.ToLower().Contains(Resources2.ResolveString(1965916406)))
                             {
-                                this.warnOnLayout = true;
+                                this.isAutoCadFile = true;
                             }
                             runLength = 0;
                         }
@@ -613,20 +613,20 @@ internal sealed class FillPatternImportForm : System.Windows.Forms.Form
                                 position = line.IndexOf(Resources2.ResolveString(1965916267));
                                 if (position > 0)
                                 {
-                                    firstKey = line.Substring(0, position).Trim();
+                                    firstAngle = line.Substring(0, position).Trim();
                                 }
                                 else
                                 {
-                                    firstKey = string.Empty;
+                                    firstAngle = string.Empty;
                                 }
-                                keySign = 1;
+                                angleSign = 1;
                             }
                             else if (runLength == 2)
                             {
                                 position = line.IndexOf(Resources2.ResolveString(1965916267));
-                                if (position > 0 && firstKey != line.Substring(0, position).Trim())
+                                if (position > 0 && firstAngle != line.Substring(0, position).Trim())
                                 {
-                                    keySign = -1;
+                                    angleSign = -1;
                                 }
                             }
                             gridLines.Add(line);
@@ -636,7 +636,7 @@ internal sealed class FillPatternImportForm : System.Windows.Forms.Form
                 // the last pattern, unless the loop stopped at the header of the next one
                 if (line == null)
                 {
-                    this.AddPattern(name, description, target, units, gridLines, patternIndex, typeMarker * longestRun * keySign);
+                    this.AddPattern(name, description, target, units, gridLines, patternIndex, hatchKitMarker * longestRun * angleSign);
                 }
             }
         }
@@ -688,8 +688,8 @@ internal sealed class FillPatternImportForm : System.Windows.Forms.Form
                         pattern.SetFillGrid(gridIndex, grid);
                     }
                 }
-                this.maxScale = FillPatternImportForm.GetMaxScale(pattern.Target.ToString());
-                this.minScale = FillPatternImportForm.GetMinScale(pattern.Target.ToString());
+                this.maxGridLength = FillPatternImportForm.GetMaxGridLength(pattern.Target.ToString());
+                this.minGridLength = FillPatternImportForm.GetMinGridLength(pattern.Target.ToString());
                 if (pattern.Name.ToUpper() == Resources2.ResolveString(1965916301))
                 {
                     Autodesk.Revit.UI.TaskDialog.Show(Resources2.ResolveString(1965916289), Resources2.ResolveString(1965916511));
@@ -790,7 +790,7 @@ internal sealed class FillPatternImportForm : System.Windows.Forms.Form
         this.FitWidth();
     }
 
-    internal static double GetMinScale(string target)
+    internal static double GetMinGridLength(string target)
     {
         double divisor = System.Convert.ToDouble(Resources2.ResolveString(1965923933));
         if (target.ToUpper() == Resources2.ResolveString(1965923922))
@@ -800,7 +800,7 @@ internal sealed class FillPatternImportForm : System.Windows.Forms.Form
         return System.Convert.ToDouble(Resources2.ResolveString(1965923900)) / divisor;
     }
 
-    internal static double GetMaxScale(string target)
+    internal static double GetMaxGridLength(string target)
     {
         double divisor = System.Convert.ToDouble(Resources2.ResolveString(1965923933));
         if (target.ToUpper() == Resources2.ResolveString(1965923922))
@@ -2176,19 +2176,19 @@ internal sealed class FillPatternImportForm : System.Windows.Forms.Form
         this.patternView.CellEndEdit += new System.Windows.Forms.DataGridViewCellEventHandler(this.PatternView_CellEndEdit);
         this.patternView.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(delegate(object sender, System.Windows.Forms.DataGridViewCellFormattingEventArgs e)
         {
-            this.maxScale = FillPatternImportForm.GetMaxScale(this.patternView.Rows[e.RowIndex].Cells[Resources2.ResolveString(1965917170)].Value.ToString());
-            this.minScale = FillPatternImportForm.GetMinScale(this.patternView.Rows[e.RowIndex].Cells[Resources2.ResolveString(1965917170)].Value.ToString());
+            this.maxGridLength = FillPatternImportForm.GetMaxGridLength(this.patternView.Rows[e.RowIndex].Cells[Resources2.ResolveString(1965917170)].Value.ToString());
+            this.minGridLength = FillPatternImportForm.GetMinGridLength(this.patternView.Rows[e.RowIndex].Cells[Resources2.ResolveString(1965917170)].Value.ToString());
             if ((bool)this.patternView.Rows[e.RowIndex].Cells[Resources2.ResolveString(1965916933)].Value)
             {
                 e.CellStyle.BackColor = this.existingColor;
                 return;
             }
-            if ((double)this.patternView.Rows[e.RowIndex].Cells[Resources2.ResolveString(1965917108)].Value * (double)this.patternView.Rows[e.RowIndex].Cells[Resources2.ResolveString(1965917058)].Value > this.maxScale)
+            if ((double)this.patternView.Rows[e.RowIndex].Cells[Resources2.ResolveString(1965917108)].Value * (double)this.patternView.Rows[e.RowIndex].Cells[Resources2.ResolveString(1965917058)].Value > this.maxGridLength)
             {
                 e.CellStyle.BackColor = this.tooLargeColor;
                 return;
             }
-            if ((double)this.patternView.Rows[e.RowIndex].Cells[Resources2.ResolveString(1965917091)].Value * (double)this.patternView.Rows[e.RowIndex].Cells[Resources2.ResolveString(1965917058)].Value < this.minScale)
+            if ((double)this.patternView.Rows[e.RowIndex].Cells[Resources2.ResolveString(1965917091)].Value * (double)this.patternView.Rows[e.RowIndex].Cells[Resources2.ResolveString(1965917058)].Value < this.minGridLength)
             {
                 e.CellStyle.BackColor = this.tooSmallColor;
                 return;
