@@ -7,17 +7,14 @@ namespace SOLLELIX
     // Asks the name, type, rotation and scale of a pattern made from the selected lines.
     internal sealed class FillNameForm : Form
     {
-        // pattern name
-        internal string RV1;
+        internal string PatternName;
 
         // pattern type: MODEL or DRAFTING
-        internal string RV2;
+        internal string PatternType;
 
-        // rotate with the lines
-        internal bool RV3;
+        internal bool RotateWithLines;
 
-        // scale
-        internal double RV4;
+        internal double PatternScale;
 
         private TextBox nameBox;
         private ComboBox typeCombo;
@@ -49,10 +46,10 @@ namespace SOLLELIX
             ShowInTaskbar = false;
             FormClosing += delegate
             {
-                RV1 = nameBox.Text.Trim();
-                RV2 = typeCombo.Text;
-                RV3 = rotateCheck.Checked;
-                RV4 = (double)scaleUpDown.Value;
+                PatternName = nameBox.Text.Trim();
+                PatternType = typeCombo.Text;
+                RotateWithLines = rotateCheck.Checked;
+                PatternScale = (double)scaleUpDown.Value;
             };
         }
     }

@@ -1558,10 +1558,10 @@ internal sealed class FillPatternImportForm : System.Windows.Forms.Form
                     this.DialogResult = System.Windows.Forms.DialogResult.None;
                     if (dialogResult == System.Windows.Forms.DialogResult.OK)
                     {
-                        this.patternName = fillNameForm.RV1;
-                        this.patternType = fillNameForm.RV2;
-                        SOLLELIX.App.AutoRotate = fillNameForm.RV3;
-                        SOLLELIX.App.DefaultScale = fillNameForm.RV4;
+                        this.patternName = fillNameForm.PatternName;
+                        this.patternType = fillNameForm.PatternType;
+                        SOLLELIX.App.AutoRotate = fillNameForm.RotateWithLines;
+                        SOLLELIX.App.DefaultScale = fillNameForm.PatternScale;
                     }
                     if (dialogResult == System.Windows.Forms.DialogResult.Cancel)
                     {
