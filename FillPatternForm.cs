@@ -318,7 +318,7 @@ internal sealed class FillPatternForm : Form
 		isNewPattern = true;
 		InitializeComponent();
 		MainForm.editStartName = string.Empty;
-		MainForm.hostOrientation = App.HostOrientation;
+		MainForm.editStartOrientation = App.HostOrientation;
 		MainForm.editStartTarget = App.PatternTarget;
 		sourcePattern = new FillPattern(string.Empty, App.PatternTarget, App.HostOrientation);
 	}
@@ -328,7 +328,7 @@ internal sealed class FillPatternForm : Form
 		isNewPattern = false;
 		InitializeComponent();
 		MainForm.editStartName = string.Empty;
-		MainForm.hostOrientation = App.HostOrientation;
+		MainForm.editStartOrientation = App.HostOrientation;
 		MainForm.editStartTarget = App.PatternTarget;
 		sourcePattern = new FillPattern(string.Empty, App.PatternTarget, App.HostOrientation);
 		int rowIndex = 0;
@@ -353,7 +353,7 @@ internal sealed class FillPatternForm : Form
 		isNewPattern = false;
 		InitializeComponent();
 		MainForm.editStartName = row.Cells[Resources2.ResolveString(1965918147)].Value.ToString();
-		MainForm.hostOrientation = MainForm.TextToOrientation(row.Cells[Resources2.ResolveString(1965921038)].Value.ToString());
+		MainForm.editStartOrientation = MainForm.TextToOrientation(row.Cells[Resources2.ResolveString(1965921038)].Value.ToString());
 		MainForm.editStartTarget = MainForm.TextToTarget(row.Cells[Resources2.ResolveString(1965917170)].Value.ToString());
 		sourcePattern = FillPatternElement.GetFillPatternElementByName(App.CurrentDocument, MainForm.editStartTarget, MainForm.editStartName).GetFillPattern();
 	}
@@ -402,7 +402,7 @@ internal sealed class FillPatternForm : Form
 		offsetYBox.Text = Resources2.ResolveString(1965926479);
 		nameBox.Text = MainForm.editStartName;
 		targetCombo.SelectedIndex = targetCombo.Items.IndexOf(MainForm.TargetToText(MainForm.editStartTarget));
-		orientationCombo.SelectedIndex = orientationCombo.Items.IndexOf(MainForm.OrientationToText(MainForm.hostOrientation));
+		orientationCombo.SelectedIndex = orientationCombo.Items.IndexOf(MainForm.OrientationToText(MainForm.editStartOrientation));
 		string usage = RequestHandler.DescribeUsage(MainForm.editStartName, MainForm.editStartTarget, 5, true);
 		notInUse = usage == string.Empty;
 		usageBox.Text = usage;
@@ -486,7 +486,7 @@ internal sealed class FillPatternForm : Form
 		bool nameExists = FillPatternElement.GetFillPatternElementByName(App.CurrentDocument, MainForm.TextToTarget(targetCombo.Text), nameBox.Text) != null;
 		bool nameChanged = MainForm.editStartName != nameBox.Text;
 		bool targetChanged = MainForm.editStartTarget != MainForm.TextToTarget(targetCombo.Text);
-		bool orientationChanged = MainForm.hostOrientation != MainForm.TextToOrientation(orientationCombo.Text);
+		bool orientationChanged = MainForm.editStartOrientation != MainForm.TextToOrientation(orientationCombo.Text);
 		bool identityChanged = nameChanged | targetChanged;
 		bool numeratorValid = double.TryParse(scaleNumeratorBox.Text, out scaleNumerator);
 		bool denominatorValid = double.TryParse(scaleDenominatorBox.Text, out scaleDenominator);

@@ -173,7 +173,7 @@ internal sealed class FillPatternImportForm : System.Windows.Forms.Form
     private void FillPatternImportForm_Load(object sender, System.EventArgs e)
     {
         System.Threading.Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.CreateSpecificCulture(Resources2.ResolveString(1965917725));
-        MainForm.workFolder = MainForm.appDataFolder + Resources2.ResolveString(1965917713);
+        MainForm.workFilePath = MainForm.appDataFolder + Resources2.ResolveString(1965917713);
         if (SOLLELIX.App.IsFirstImport)
         {
             SOLLELIX.App.IsFirstImport = false;
@@ -190,24 +190,24 @@ internal sealed class FillPatternImportForm : System.Windows.Forms.Form
                 this.ImportOutput();
                 break;
             case (int)ItemState.EditFromLines:
-                if (this.ExportSelectedCurves(MainForm.workFolder))
+                if (this.ExportSelectedCurves(MainForm.workFilePath))
                 {
-                    this.RunConverter(MainForm.selectedInstall.GetExecutablePath(), MainForm.workFolder, Resources2.ResolveString(1965917936), true, !SOLLELIX.App.AutoRotate);
+                    this.RunConverter(MainForm.selectedInstall.GetExecutablePath(), MainForm.workFilePath, Resources2.ResolveString(1965917936), true, !SOLLELIX.App.AutoRotate);
                     this.ImportOutput();
                 }
                 break;
             case (int)ItemState.PatternFromLines:
-                if (this.ExportSelectedCurves(MainForm.workFolder))
+                if (this.ExportSelectedCurves(MainForm.workFilePath))
                 {
-                    this.RunConverter(MainForm.selectedInstall.GetExecutablePath(), MainForm.workFolder, Resources2.ResolveString(1965917927), true, !SOLLELIX.App.AutoRotate);
+                    this.RunConverter(MainForm.selectedInstall.GetExecutablePath(), MainForm.workFilePath, Resources2.ResolveString(1965917927), true, !SOLLELIX.App.AutoRotate);
                     this.ImportOutput();
                 }
                 break;
             case (int)ItemState.EditInHatchKit:
-                MainForm.workFolder = MainForm.appDataFolder + Resources2.ResolveString(1965917918);
-                if (this.ExportPattern(MainForm.workFolder, MainForm.pattern, SOLLELIX.App.UseMetric))
+                MainForm.workFilePath = MainForm.appDataFolder + Resources2.ResolveString(1965917918);
+                if (this.ExportPattern(MainForm.workFilePath, MainForm.pattern, SOLLELIX.App.UseMetric))
                 {
-                    this.RunConverter(MainForm.selectedInstall.GetExecutablePath(), MainForm.workFolder, Resources2.ResolveString(1965917936), true, true);
+                    this.RunConverter(MainForm.selectedInstall.GetExecutablePath(), MainForm.workFilePath, Resources2.ResolveString(1965917936), true, true);
                     this.ImportOutput();
                 }
                 break;

@@ -120,9 +120,9 @@ internal sealed class MainForm : Form
     internal static string editedValue;
     internal static string editStartName;
     internal static FillPatternTarget editStartTarget;
-    internal static FillPatternHostOrientation hostOrientation;
+    internal static FillPatternHostOrientation editStartOrientation;
 
-    internal static bool dragSelecting;
+    internal static bool rowWasSelected;
 
     internal static FlagSet flags;
 
@@ -132,7 +132,7 @@ internal sealed class MainForm : Form
 
     internal static StreamWriter logWriter;
     internal static string appDataFolder;
-    internal static string workFolder;
+    internal static string workFilePath;
     internal static string logFilePath;
 
     private System.ComponentModel.IContainer components;
@@ -140,13 +140,13 @@ internal sealed class MainForm : Form
     internal System.Windows.Forms.ImageList patternImages;
     internal System.Windows.Forms.DataGridView patternGrid;
     private System.Windows.Forms.Button reloadButton;
-    private System.Windows.Forms.Button standardButton;
+    private System.Windows.Forms.Button deleteUnusedButton;
     private System.Windows.Forms.PictureBox pictureBox1;
     private System.Windows.Forms.Button importButton;
-    private System.Windows.Forms.Button browseButton;
-    private System.Windows.Forms.Button removeFileButton;
+    private System.Windows.Forms.Button runHatchKitButton;
+    private System.Windows.Forms.Button editFromLinesButton;
     private System.Windows.Forms.Button schemesButton;
-    private System.Windows.Forms.Button removeButton;
+    private System.Windows.Forms.Button patternFromLinesButton;
     private System.Windows.Forms.Button abort;
     private System.Windows.Forms.Button helpButton;
     public System.Windows.Forms.Panel sidePanel;
@@ -482,27 +482,27 @@ internal sealed class MainForm : Form
 
         if (!pageState.Equals(PatternState.Standard))
         {
-            SetButtonEnabled(removeFileButton, enableRows);
+            SetButtonEnabled(editFromLinesButton, enableRows);
             if (enableRows)
             {
-                tooltip.SetToolTip(removeFileButton, Resources2.ResolveString(1965920538));
+                tooltip.SetToolTip(editFromLinesButton, Resources2.ResolveString(1965920538));
             }
             else
             {
-                tooltip.SetToolTip(removeFileButton, Resources2.ResolveString(1965920455));
+                tooltip.SetToolTip(editFromLinesButton, Resources2.ResolveString(1965920455));
             }
         }
 
         if (!pageState.Equals(PatternState.Standard) && !pageState.Equals(PatternState.Nothing))
         {
-            SetButtonEnabled(removeButton, enableRows);
+            SetButtonEnabled(patternFromLinesButton, enableRows);
             if (enableRows)
             {
-                tooltip.SetToolTip(removeButton, Resources2.ResolveString(1965920723));
+                tooltip.SetToolTip(patternFromLinesButton, Resources2.ResolveString(1965920723));
             }
             else
             {
-                tooltip.SetToolTip(removeButton, Resources2.ResolveString(1965920455));
+                tooltip.SetToolTip(patternFromLinesButton, Resources2.ResolveString(1965920455));
             }
         }
 
@@ -523,14 +523,14 @@ internal sealed class MainForm : Form
 
         if (pageState.Equals(PatternState.NotFound))
         {
-            SetButtonEnabled(browseButton, enableRows);
+            SetButtonEnabled(runHatchKitButton, enableRows);
             if (enableRows)
             {
-                tooltip.SetToolTip(browseButton, Resources2.ResolveString(1965927967));
+                tooltip.SetToolTip(runHatchKitButton, Resources2.ResolveString(1965927967));
             }
             else
             {
-                tooltip.SetToolTip(browseButton, Resources2.ResolveString(1965928170));
+                tooltip.SetToolTip(runHatchKitButton, Resources2.ResolveString(1965928170));
             }
         }
     }
@@ -684,7 +684,7 @@ internal sealed class MainForm : Form
         App.IsLineStyleReady = installed0;
     }
 
-    private void SelectNeighbourRow(int row)
+    private void RememberNeighbourRow(int row)
     {
         int index = patternGrid.CurrentRow.Index + 1;
         if (index < patternGrid.RowCount)
@@ -711,7 +711,7 @@ internal sealed class MainForm : Form
         }
     }
 
-    private void SelectCurrentRow()
+    private void RememberCurrentRow()
     {
         DataGridViewRow row = patternGrid.CurrentRow;
         if (row != null)
@@ -721,9 +721,9 @@ internal sealed class MainForm : Form
         }
     }
 
-    private void standardButton_Click(object sender, System.EventArgs e)
+    private void deleteUnusedButton_Click(object sender, System.EventArgs e)
     {
-        SelectNeighbourRow(1);
+        RememberNeighbourRow(1);
         RaiseRequest(ItemState.DeleteUnused);
     }
 
@@ -772,7 +772,7 @@ internal sealed class MainForm : Form
     {
         using (patternDialog = new FillPatternForm())
         {
-            SelectCurrentRow();
+            RememberCurrentRow();
             ShowPatternDialog();
         }
     }
@@ -794,7 +794,7 @@ internal sealed class MainForm : Form
         {
             using (patternDialog = new FillPatternForm(patternGrid.SelectedRows))
             {
-                SelectCurrentRow();
+                RememberCurrentRow();
                 ShowPatternDialog();
             }
         }
@@ -802,27 +802,27 @@ internal sealed class MainForm : Form
 
     private void patternGrid_DoubleClick(object sender, System.EventArgs e)
     {
-        SelectCurrentRow();
+        RememberCurrentRow();
         if (patternGrid.CurrentCell.RowIndex >= 0)
         {
             EditSelectedRow();
         }
     }
 
-    private void removeButton_Click(object sender, System.EventArgs e)
+    private void patternFromLinesButton_Click(object sender, System.EventArgs e)
     {
-        if (removeButton.ForeColor == SystemColors.ControlText && !pageState.Equals(PatternState.Standard) && !pageState.Equals(PatternState.Nothing))
+        if (patternFromLinesButton.ForeColor == SystemColors.ControlText && !pageState.Equals(PatternState.Standard) && !pageState.Equals(PatternState.Nothing))
         {
-            SelectCurrentRow();
+            RememberCurrentRow();
             RaiseRequest(ItemState.PatternFromLines);
         }
     }
 
-    private void removeFileButton_Click(object sender, EventArgs e)
+    private void editFromLinesButton_Click(object sender, EventArgs e)
     {
-        if (removeFileButton.ForeColor == System.Drawing.SystemColors.ControlText && pageState != PatternState.Standard)
+        if (editFromLinesButton.ForeColor == System.Drawing.SystemColors.ControlText && pageState != PatternState.Standard)
         {
-            SelectCurrentRow();
+            RememberCurrentRow();
             RaiseRequest(ItemState.EditFromLines);
         }
     }
@@ -831,7 +831,7 @@ internal sealed class MainForm : Form
     {
         if (!pageState.Equals(PatternState.Standard))
         {
-            SelectCurrentRow();
+            RememberCurrentRow();
             RaiseRequest(ItemState.Download);
         }
     }
@@ -840,18 +840,18 @@ internal sealed class MainForm : Form
     {
         if (pageState.Equals(PatternState.Installed) || pageState.Equals(PatternState.NotFound))
         {
-            SelectCurrentRow();
+            RememberCurrentRow();
             RaiseRequest(ItemState.OpenSchemes);
         }
     }
 
-    private void browseButton_Click(object sender, EventArgs e)
+    private void runHatchKitButton_Click(object sender, EventArgs e)
     {
-        if (browseButton.ForeColor == SystemColors.ControlText)
+        if (runHatchKitButton.ForeColor == SystemColors.ControlText)
         {
             if (pageState.Equals(PatternState.Nothing) || pageState.Equals(PatternState.NotFound))
             {
-                SelectCurrentRow();
+                RememberCurrentRow();
                 RaiseRequest(ItemState.RunHatchKit);
             }
         }
@@ -861,26 +861,26 @@ internal sealed class MainForm : Form
     {
         if (pageState.Equals(PatternState.Installed) || pageState.Equals(PatternState.NotFound))
         {
-            SelectCurrentRow();
+            RememberCurrentRow();
             RaiseRequest(ItemState.Import);
         }
     }
 
     private void reloadButton_Click(object sender, EventArgs e)
     {
-        SelectCurrentRow();
+        RememberCurrentRow();
         RaiseRequest(ItemState.Reload);
     }
 
     private void exportButton_Click(object sender, EventArgs e)
     {
-        SelectCurrentRow();
+        RememberCurrentRow();
         RaiseRequest(ItemState.Export);
     }
 
     private void editButton_Click(object sender, EventArgs e)
     {
-        SelectCurrentRow();
+        RememberCurrentRow();
         if (patternGrid.CurrentCell.RowIndex >= 0)
         {
             EditSelectedRow();
@@ -889,7 +889,7 @@ internal sealed class MainForm : Form
 
     private void settingsButton_Click(object sender, EventArgs e)
     {
-        SelectCurrentRow();
+        RememberCurrentRow();
         using (PatternSettingsForm settings = new PatternSettingsForm())
         {
             settings.ShowDialog(this);
@@ -898,7 +898,7 @@ internal sealed class MainForm : Form
 
     private void helpButton_Click(object sender, EventArgs e)
     {
-        SelectCurrentRow();
+        RememberCurrentRow();
         System.Diagnostics.Process.Start(App.HelpIndexUrl);
     }
 
@@ -917,7 +917,7 @@ internal sealed class MainForm : Form
         int row = e.RowIndex;
         if (row >= 0 && patternGrid.Rows[row].Cells[Resources2.ResolveString(1965926494)].Value.ToString().Trim() != Resources2.ResolveString(1965926479))
         {
-            if (dragSelecting)
+            if (rowWasSelected)
             {
                 patternGrid.Rows[e.RowIndex].Selected = false;
             }
@@ -925,7 +925,7 @@ internal sealed class MainForm : Form
             {
                 patternGrid.Rows[e.RowIndex].Selected = true;
             }
-            dragSelecting = patternGrid.Rows[e.RowIndex].Selected;
+            rowWasSelected = patternGrid.Rows[e.RowIndex].Selected;
         }
     }
 
@@ -939,7 +939,7 @@ internal sealed class MainForm : Form
 
     private void patternGrid_CellMouseClick(object sender, DataGridViewCellMouseEventArgs e)
     {
-        SelectCurrentRow();
+        RememberCurrentRow();
         selectedRowIndex = e.RowIndex;
         if (e.Button == MouseButtons.Right && e.RowIndex != -1)
         {
@@ -951,11 +951,11 @@ internal sealed class MainForm : Form
     {
         if (e.RowIndex >= 0)
         {
-            dragSelecting = patternGrid.Rows[e.RowIndex].Selected;
+            rowWasSelected = patternGrid.Rows[e.RowIndex].Selected;
         }
         else
         {
-            dragSelecting = false;
+            rowWasSelected = false;
         }
     }
 
@@ -1076,13 +1076,13 @@ internal sealed class MainForm : Form
         UpdateButtons();
     }
 
-    private void OnHelpButtonClicked(object sender, System.ComponentModel.CancelEventArgs e)
+    private void MainForm_HelpButtonClicked(object sender, System.ComponentModel.CancelEventArgs e)
     {
         System.Diagnostics.Process.Start(App.HelpIndexUrl);
         e.Cancel = true;
     }
 
-    private void OnResize(object sender, EventArgs e)
+    private void MainForm_Resize(object sender, EventArgs e)
     {
         if (WindowState != FormWindowState.Minimized)
         {
@@ -1104,7 +1104,7 @@ internal sealed class MainForm : Form
             file.Delete();
         }
         appDataFolder = logFolder.FullName;
-        workFolder = appDataFolder + Resources2.ResolveString(1965917713);
+        workFilePath = appDataFolder + Resources2.ResolveString(1965917713);
         logFilePath = appDataFolder + Resources2.ResolveString(1965927373);
         logWriter = File.CreateText(logFilePath);
         logWriter.Close();
@@ -1122,15 +1122,15 @@ internal sealed class MainForm : Form
             if (state == PatternState.Installed)
             {
                 pageState = PatternState.Installed;
-                StyleButton(browseButton);
+                StyleButton(runHatchKitButton);
             }
             else if (state == PatternState.Nothing)
             {
                 pageState = PatternState.Nothing;
-                StyleButton(removeButton);
+                StyleButton(patternFromLinesButton);
                 StyleButton(schemesButton);
                 StyleButton(importButton);
-                StyleButton(browseButton);
+                StyleButton(runHatchKitButton);
                 StyleButton(duplicateButton);
             }
             else
@@ -1141,13 +1141,13 @@ internal sealed class MainForm : Form
         else
         {
             pageState = PatternState.Standard;
-            StyleButton(removeFileButton);
-            StyleButton(removeButton);
+            StyleButton(editFromLinesButton);
+            StyleButton(patternFromLinesButton);
             StyleButton(downloadButton);
             StyleButton(schemesButton);
             StyleButton(importButton);
-            StyleButton(browseButton);
-            tooltip.SetToolTip(browseButton, Resources2.ResolveString(1965920409));
+            StyleButton(runHatchKitButton);
+            tooltip.SetToolTip(runHatchKitButton, Resources2.ResolveString(1965920409));
         }
 
         Log(string.Empty);
@@ -1191,12 +1191,12 @@ internal sealed class MainForm : Form
         this.sidePanel = new System.Windows.Forms.Panel();
         this.downloadButton = new System.Windows.Forms.Button();
         this.schemesButton = new System.Windows.Forms.Button();
-        this.removeButton = new System.Windows.Forms.Button();
-        this.removeFileButton = new System.Windows.Forms.Button();
-        this.browseButton = new System.Windows.Forms.Button();
+        this.patternFromLinesButton = new System.Windows.Forms.Button();
+        this.editFromLinesButton = new System.Windows.Forms.Button();
+        this.runHatchKitButton = new System.Windows.Forms.Button();
         this.importButton = new System.Windows.Forms.Button();
         this.reloadButton = new System.Windows.Forms.Button();
-        this.standardButton = new System.Windows.Forms.Button();
+        this.deleteUnusedButton = new System.Windows.Forms.Button();
         this.exportButton = new System.Windows.Forms.Button();
         this.duplicateButton = new System.Windows.Forms.Button();
         this.editButton = new System.Windows.Forms.Button();
@@ -1390,12 +1390,12 @@ internal sealed class MainForm : Form
         this.sidePanel.BackColor = System.Drawing.Color.Gold;
         this.sidePanel.Controls.Add(this.downloadButton);
         this.sidePanel.Controls.Add(this.schemesButton);
-        this.sidePanel.Controls.Add(this.removeButton);
-        this.sidePanel.Controls.Add(this.removeFileButton);
-        this.sidePanel.Controls.Add(this.browseButton);
+        this.sidePanel.Controls.Add(this.patternFromLinesButton);
+        this.sidePanel.Controls.Add(this.editFromLinesButton);
+        this.sidePanel.Controls.Add(this.runHatchKitButton);
         this.sidePanel.Controls.Add(this.importButton);
         this.sidePanel.Controls.Add(this.reloadButton);
-        this.sidePanel.Controls.Add(this.standardButton);
+        this.sidePanel.Controls.Add(this.deleteUnusedButton);
         this.sidePanel.Controls.Add(this.exportButton);
         this.sidePanel.Controls.Add(this.duplicateButton);
         this.sidePanel.Controls.Add(this.editButton);
@@ -1450,61 +1450,61 @@ internal sealed class MainForm : Form
         this.schemesButton.UseVisualStyleBackColor = true;
         this.schemesButton.Click += new System.EventHandler(this.schemesButton_Click);
         // 
-        // removeButton
+        // patternFromLinesButton
         // 
-        this.removeButton.Dock = System.Windows.Forms.DockStyle.Bottom;
-        this.removeButton.FlatAppearance.BorderSize = 0;
-        this.removeButton.FlatAppearance.MouseDownBackColor = System.Drawing.Color.FromArgb(128, 128, 255);
-        this.removeButton.FlatAppearance.MouseOverBackColor = System.Drawing.Color.FromArgb(192, 192, 255);
-        this.removeButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-        this.removeButton.ForeColor = System.Drawing.SystemColors.ControlText;
-        this.removeButton.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
-        this.removeButton.Location = new System.Drawing.Point(0, 448);
-        this.removeButton.Name = Resources2.ResolveString(1965926233);
-        this.removeButton.Size = new System.Drawing.Size(110, 30);
-        this.removeButton.TabIndex = 12;
-        this.removeButton.Text = Resources2.ResolveString(1965926214);
-        this.removeButton.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
-        this.tooltip.SetToolTip(this.removeButton, Resources2.ResolveString(1965926187));
-        this.removeButton.UseVisualStyleBackColor = true;
-        this.removeButton.Click += new System.EventHandler(this.removeButton_Click);
+        this.patternFromLinesButton.Dock = System.Windows.Forms.DockStyle.Bottom;
+        this.patternFromLinesButton.FlatAppearance.BorderSize = 0;
+        this.patternFromLinesButton.FlatAppearance.MouseDownBackColor = System.Drawing.Color.FromArgb(128, 128, 255);
+        this.patternFromLinesButton.FlatAppearance.MouseOverBackColor = System.Drawing.Color.FromArgb(192, 192, 255);
+        this.patternFromLinesButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+        this.patternFromLinesButton.ForeColor = System.Drawing.SystemColors.ControlText;
+        this.patternFromLinesButton.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
+        this.patternFromLinesButton.Location = new System.Drawing.Point(0, 448);
+        this.patternFromLinesButton.Name = Resources2.ResolveString(1965926233);
+        this.patternFromLinesButton.Size = new System.Drawing.Size(110, 30);
+        this.patternFromLinesButton.TabIndex = 12;
+        this.patternFromLinesButton.Text = Resources2.ResolveString(1965926214);
+        this.patternFromLinesButton.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
+        this.tooltip.SetToolTip(this.patternFromLinesButton, Resources2.ResolveString(1965926187));
+        this.patternFromLinesButton.UseVisualStyleBackColor = true;
+        this.patternFromLinesButton.Click += new System.EventHandler(this.patternFromLinesButton_Click);
         // 
-        // removeFileButton
+        // editFromLinesButton
         // 
-        this.removeFileButton.Dock = System.Windows.Forms.DockStyle.Bottom;
-        this.removeFileButton.FlatAppearance.BorderSize = 0;
-        this.removeFileButton.FlatAppearance.MouseDownBackColor = System.Drawing.Color.FromArgb(128, 128, 255);
-        this.removeFileButton.FlatAppearance.MouseOverBackColor = System.Drawing.Color.FromArgb(192, 192, 255);
-        this.removeFileButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-        this.removeFileButton.ForeColor = System.Drawing.SystemColors.ControlText;
-        this.removeFileButton.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
-        this.removeFileButton.Location = new System.Drawing.Point(0, 478);
-        this.removeFileButton.Name = Resources2.ResolveString(1965926365);
-        this.removeFileButton.Size = new System.Drawing.Size(110, 30);
-        this.removeFileButton.TabIndex = 13;
-        this.removeFileButton.Text = Resources2.ResolveString(1965926349);
-        this.removeFileButton.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
-        this.tooltip.SetToolTip(this.removeFileButton, Resources2.ResolveString(1965926328));
-        this.removeFileButton.UseVisualStyleBackColor = true;
-        this.removeFileButton.Click += new System.EventHandler(this.removeFileButton_Click);
+        this.editFromLinesButton.Dock = System.Windows.Forms.DockStyle.Bottom;
+        this.editFromLinesButton.FlatAppearance.BorderSize = 0;
+        this.editFromLinesButton.FlatAppearance.MouseDownBackColor = System.Drawing.Color.FromArgb(128, 128, 255);
+        this.editFromLinesButton.FlatAppearance.MouseOverBackColor = System.Drawing.Color.FromArgb(192, 192, 255);
+        this.editFromLinesButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+        this.editFromLinesButton.ForeColor = System.Drawing.SystemColors.ControlText;
+        this.editFromLinesButton.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
+        this.editFromLinesButton.Location = new System.Drawing.Point(0, 478);
+        this.editFromLinesButton.Name = Resources2.ResolveString(1965926365);
+        this.editFromLinesButton.Size = new System.Drawing.Size(110, 30);
+        this.editFromLinesButton.TabIndex = 13;
+        this.editFromLinesButton.Text = Resources2.ResolveString(1965926349);
+        this.editFromLinesButton.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
+        this.tooltip.SetToolTip(this.editFromLinesButton, Resources2.ResolveString(1965926328));
+        this.editFromLinesButton.UseVisualStyleBackColor = true;
+        this.editFromLinesButton.Click += new System.EventHandler(this.editFromLinesButton_Click);
         // 
-        // browseButton
+        // runHatchKitButton
         // 
-        this.browseButton.Dock = System.Windows.Forms.DockStyle.Top;
-        this.browseButton.FlatAppearance.BorderSize = 0;
-        this.browseButton.FlatAppearance.MouseDownBackColor = System.Drawing.Color.FromArgb(128, 128, 255);
-        this.browseButton.FlatAppearance.MouseOverBackColor = System.Drawing.Color.FromArgb(192, 192, 255);
-        this.browseButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-        this.browseButton.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
-        this.browseButton.Location = new System.Drawing.Point(0, 335);
-        this.browseButton.Name = Resources2.ResolveString(1965925487);
-        this.browseButton.Size = new System.Drawing.Size(110, 30);
-        this.browseButton.TabIndex = 9;
-        this.browseButton.Text = Resources2.ResolveString(1965925471);
-        this.browseButton.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
-        this.tooltip.SetToolTip(this.browseButton, Resources2.ResolveString(1965925457));
-        this.browseButton.UseVisualStyleBackColor = true;
-        this.browseButton.Click += new System.EventHandler(this.browseButton_Click);
+        this.runHatchKitButton.Dock = System.Windows.Forms.DockStyle.Top;
+        this.runHatchKitButton.FlatAppearance.BorderSize = 0;
+        this.runHatchKitButton.FlatAppearance.MouseDownBackColor = System.Drawing.Color.FromArgb(128, 128, 255);
+        this.runHatchKitButton.FlatAppearance.MouseOverBackColor = System.Drawing.Color.FromArgb(192, 192, 255);
+        this.runHatchKitButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+        this.runHatchKitButton.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
+        this.runHatchKitButton.Location = new System.Drawing.Point(0, 335);
+        this.runHatchKitButton.Name = Resources2.ResolveString(1965925487);
+        this.runHatchKitButton.Size = new System.Drawing.Size(110, 30);
+        this.runHatchKitButton.TabIndex = 9;
+        this.runHatchKitButton.Text = Resources2.ResolveString(1965925471);
+        this.runHatchKitButton.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
+        this.tooltip.SetToolTip(this.runHatchKitButton, Resources2.ResolveString(1965925457));
+        this.runHatchKitButton.UseVisualStyleBackColor = true;
+        this.runHatchKitButton.Click += new System.EventHandler(this.runHatchKitButton_Click);
         // 
         // importButton
         // 
@@ -1541,21 +1541,21 @@ internal sealed class MainForm : Form
         this.reloadButton.UseVisualStyleBackColor = true;
         this.reloadButton.Click += new System.EventHandler(this.reloadButton_Click);
         // 
-        // standardButton
+        // deleteUnusedButton
         // 
-        this.standardButton.Dock = System.Windows.Forms.DockStyle.Top;
-        this.standardButton.FlatAppearance.BorderSize = 0;
-        this.standardButton.FlatAppearance.MouseDownBackColor = System.Drawing.Color.FromArgb(128, 128, 255);
-        this.standardButton.FlatAppearance.MouseOverBackColor = System.Drawing.Color.FromArgb(192, 192, 255);
-        this.standardButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-        this.standardButton.Location = new System.Drawing.Point(0, 245);
-        this.standardButton.Name = Resources2.ResolveString(1965925539);
-        this.standardButton.Size = new System.Drawing.Size(110, 30);
-        this.standardButton.TabIndex = 6;
-        this.standardButton.Text = Resources2.ResolveString(1965925523);
-        this.tooltip.SetToolTip(this.standardButton, Resources2.ResolveString(1965925510));
-        this.standardButton.UseVisualStyleBackColor = true;
-        this.standardButton.Click += new System.EventHandler(this.standardButton_Click);
+        this.deleteUnusedButton.Dock = System.Windows.Forms.DockStyle.Top;
+        this.deleteUnusedButton.FlatAppearance.BorderSize = 0;
+        this.deleteUnusedButton.FlatAppearance.MouseDownBackColor = System.Drawing.Color.FromArgb(128, 128, 255);
+        this.deleteUnusedButton.FlatAppearance.MouseOverBackColor = System.Drawing.Color.FromArgb(192, 192, 255);
+        this.deleteUnusedButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+        this.deleteUnusedButton.Location = new System.Drawing.Point(0, 245);
+        this.deleteUnusedButton.Name = Resources2.ResolveString(1965925539);
+        this.deleteUnusedButton.Size = new System.Drawing.Size(110, 30);
+        this.deleteUnusedButton.TabIndex = 6;
+        this.deleteUnusedButton.Text = Resources2.ResolveString(1965925523);
+        this.tooltip.SetToolTip(this.deleteUnusedButton, Resources2.ResolveString(1965925510));
+        this.deleteUnusedButton.UseVisualStyleBackColor = true;
+        this.deleteUnusedButton.Click += new System.EventHandler(this.deleteUnusedButton_Click);
         // 
         // exportButton
         // 
@@ -1798,9 +1798,9 @@ internal sealed class MainForm : Form
         this.Name = Resources2.ResolveString(1965925155);
         this.SizeGripStyle = System.Windows.Forms.SizeGripStyle.Show;
         this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-        this.HelpButtonClicked += new System.ComponentModel.CancelEventHandler(this.OnHelpButtonClicked);
+        this.HelpButtonClicked += new System.ComponentModel.CancelEventHandler(this.MainForm_HelpButtonClicked);
         this.Load += new System.EventHandler(this.MainForm_Load);
-        this.Resize += new System.EventHandler(this.OnResize);
+        this.Resize += new System.EventHandler(this.MainForm_Resize);
         ((System.ComponentModel.ISupportInitialize)(this.patternGrid)).EndInit();
         this.sidePanel.ResumeLayout(false);
         this.legendPanel.ResumeLayout(false);

@@ -197,7 +197,7 @@ public class PatternWindowTests
         MainForm window = AddIn.OpenWindow();
         TaskDialog.Answer = d => TaskDialogResult.Ok;
 
-        AddIn.Click(window, "standardButton");
+        AddIn.Click(window, "deleteUnusedButton");
         AddIn.Run();
 
         Assert.Equal(new[] { "<Solid fill>", "Used" }, AddIn.PatternNames());
