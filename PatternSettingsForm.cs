@@ -15,10 +15,10 @@ internal sealed class PatternSettingsForm : Form
 
     public int ResultIndex;
     private IContainer components;
-    internal RadioButton DefaultPatternRadio;
-    internal RadioButton CustomPatternRadio;
-    internal RadioButton DrawingTargetRadio;
+    internal RadioButton MetricUnitsRadio;
+    internal RadioButton InchUnitsRadio;
     internal RadioButton ModelTargetRadio;
+    internal RadioButton DraftingTargetRadio;
     private GroupBox typeCaseGroup;
     internal RadioButton OrientationOneRadio;
     internal RadioButton OrientationTwoRadio;
@@ -26,9 +26,9 @@ internal sealed class PatternSettingsForm : Form
     private Button cancelButton;
     private Button okButton;
     private ToolTip toolTip;
-    private RadioButton lowerCaseRadio;
-    private RadioButton keepCaseRadio;
-    private RadioButton upperCaseRadio;
+    private RadioButton viewNameRadio;
+    private RadioButton askNameRadio;
+    private RadioButton fixedNameRadio;
     private Panel buttonPanel;
     private Label caseLabel;
     private Label rotateLabel;
@@ -160,13 +160,13 @@ internal sealed class PatternSettingsForm : Form
         this.SaveSetting(Resources2.ResolveString(1965928422), App.NameFilter);
     }
 
-    private void DefaultPatternRadio_Click(object sender, EventArgs e)
+    private void MetricUnitsRadio_Click(object sender, EventArgs e)
     {
         App.Units = Resources2.ResolveString(1965917204);
         App.UseMetric = true;
     }
 
-    private void DrawingTargetRadio_Click(object sender, EventArgs e)
+    private void ModelTargetRadio_Click(object sender, EventArgs e)
     {
         App.PatternTarget = FillPatternTarget.Model;
     }
@@ -183,34 +183,34 @@ internal sealed class PatternSettingsForm : Form
         Close();
     }
 
-    private void UpdateTypeCase()
+    private void UpdateNamingMode()
     {
-        if (this.keepCaseRadio.Checked)
+        if (this.askNameRadio.Checked)
         {
             App.NamingMode = Resources2.ResolveString(1965928073);
         }
 
-        if (this.upperCaseRadio.Checked)
+        if (this.fixedNameRadio.Checked)
         {
             App.NamingMode = Resources2.ResolveString(1965922911);
         }
 
-        if (this.lowerCaseRadio.Checked)
+        if (this.viewNameRadio.Checked)
         {
             App.NamingMode = Resources2.ResolveString(1965922922);
         }
 
-        this.patternComboBox.Enabled = this.upperCaseRadio.Checked;
+        this.patternComboBox.Enabled = this.fixedNameRadio.Checked;
     }
 
-    private void KeepCaseRadio_Click(object sender, EventArgs e)
+    private void AskNameRadio_Click(object sender, EventArgs e)
     {
-        this.UpdateTypeCase();
+        this.UpdateNamingMode();
     }
 
-    private void LowerCaseRadio_Click(object sender, EventArgs e)
+    private void ViewNameRadio_Click(object sender, EventArgs e)
     {
-        this.UpdateTypeCase();
+        this.UpdateNamingMode();
     }
 
     private void Form_HelpButtonClicked(object sender, CancelEventArgs e)
@@ -250,19 +250,19 @@ internal sealed class PatternSettingsForm : Form
         this.scaleUpDown = new NumericUpDown();
         this.scaleLabel = new Label();
         this.caseLabel = new Label();
-        this.lowerCaseRadio = new RadioButton();
-        this.keepCaseRadio = new RadioButton();
-        this.upperCaseRadio = new RadioButton();
+        this.viewNameRadio = new RadioButton();
+        this.askNameRadio = new RadioButton();
+        this.fixedNameRadio = new RadioButton();
         this.cancelButton = new Button();
         this.okButton = new Button();
         this.toolTip = new ToolTip(this.components);
         this.OrientationOneRadio = new RadioButton();
         this.OrientationTwoRadio = new RadioButton();
         this.OrientationZeroRadio = new RadioButton();
-        this.DrawingTargetRadio = new RadioButton();
         this.ModelTargetRadio = new RadioButton();
-        this.DefaultPatternRadio = new RadioButton();
-        this.CustomPatternRadio = new RadioButton();
+        this.DraftingTargetRadio = new RadioButton();
+        this.MetricUnitsRadio = new RadioButton();
+        this.InchUnitsRadio = new RadioButton();
         this.hasPatternCheckBox = new CheckBox();
         this.descriptionTextBox = new TextBox();
         this.buttonPanel = new Panel();
@@ -286,9 +286,9 @@ internal sealed class PatternSettingsForm : Form
         this.typeCaseGroup.Controls.Add(this.rotatePanel);
         this.typeCaseGroup.Controls.Add(this.scalePanel);
         this.typeCaseGroup.Controls.Add(this.caseLabel);
-        this.typeCaseGroup.Controls.Add(this.lowerCaseRadio);
-        this.typeCaseGroup.Controls.Add(this.keepCaseRadio);
-        this.typeCaseGroup.Controls.Add(this.upperCaseRadio);
+        this.typeCaseGroup.Controls.Add(this.viewNameRadio);
+        this.typeCaseGroup.Controls.Add(this.askNameRadio);
+        this.typeCaseGroup.Controls.Add(this.fixedNameRadio);
         this.typeCaseGroup.Dock = DockStyle.Top;
         this.typeCaseGroup.Font = new Font(Resources2.ResolveString(1965918379), 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
         this.typeCaseGroup.Location = new Point(0, 199);
@@ -426,49 +426,49 @@ internal sealed class PatternSettingsForm : Form
         this.caseLabel.TabIndex = 27;
         this.caseLabel.Text = Resources2.ResolveString(1965918339);
 
-        this.lowerCaseRadio.AutoSize = true;
-        this.lowerCaseRadio.FlatAppearance.MouseDownBackColor = Color.FromArgb(128, 128, 255);
-        this.lowerCaseRadio.FlatAppearance.MouseOverBackColor = Color.FromArgb(192, 192, 255);
-        this.lowerCaseRadio.FlatStyle = FlatStyle.Flat;
+        this.viewNameRadio.AutoSize = true;
+        this.viewNameRadio.FlatAppearance.MouseDownBackColor = Color.FromArgb(128, 128, 255);
+        this.viewNameRadio.FlatAppearance.MouseOverBackColor = Color.FromArgb(192, 192, 255);
+        this.viewNameRadio.FlatStyle = FlatStyle.Flat;
 
-        this.lowerCaseRadio.Location = new Point(53, 17);
-        this.lowerCaseRadio.Name = Resources2.ResolveString(1965924651);
-        this.lowerCaseRadio.Size = new Size(142, 17);
-        this.lowerCaseRadio.TabIndex = 19;
+        this.viewNameRadio.Location = new Point(53, 17);
+        this.viewNameRadio.Name = Resources2.ResolveString(1965924651);
+        this.viewNameRadio.Size = new Size(142, 17);
+        this.viewNameRadio.TabIndex = 19;
 
-        this.lowerCaseRadio.Text = Resources2.ResolveString(1965924630);
-        this.lowerCaseRadio.UseVisualStyleBackColor = true;
-        this.lowerCaseRadio.Click += this.LowerCaseRadio_Click;
+        this.viewNameRadio.Text = Resources2.ResolveString(1965924630);
+        this.viewNameRadio.UseVisualStyleBackColor = true;
+        this.viewNameRadio.Click += this.ViewNameRadio_Click;
 
-        this.keepCaseRadio.AutoSize = true;
-        this.keepCaseRadio.Checked = true;
-        this.keepCaseRadio.FlatAppearance.MouseDownBackColor = Color.FromArgb(128, 128, 255);
-        this.keepCaseRadio.FlatAppearance.MouseOverBackColor = Color.FromArgb(192, 192, 255);
-        this.keepCaseRadio.FlatStyle = FlatStyle.Flat;
+        this.askNameRadio.AutoSize = true;
+        this.askNameRadio.Checked = true;
+        this.askNameRadio.FlatAppearance.MouseDownBackColor = Color.FromArgb(128, 128, 255);
+        this.askNameRadio.FlatAppearance.MouseOverBackColor = Color.FromArgb(192, 192, 255);
+        this.askNameRadio.FlatStyle = FlatStyle.Flat;
 
-        this.keepCaseRadio.Location = new Point(53, 37);
-        this.keepCaseRadio.Name = Resources2.ResolveString(1965924855);
-        this.keepCaseRadio.Size = new Size(114, 17);
-        this.keepCaseRadio.TabIndex = 18;
+        this.askNameRadio.Location = new Point(53, 37);
+        this.askNameRadio.Name = Resources2.ResolveString(1965924855);
+        this.askNameRadio.Size = new Size(114, 17);
+        this.askNameRadio.TabIndex = 18;
 
-        this.keepCaseRadio.TabStop = true;
-        this.keepCaseRadio.Text = Resources2.ResolveString(1965924833);
-        this.keepCaseRadio.UseVisualStyleBackColor = true;
-        this.keepCaseRadio.Click += this.KeepCaseRadio_Click;
+        this.askNameRadio.TabStop = true;
+        this.askNameRadio.Text = Resources2.ResolveString(1965924833);
+        this.askNameRadio.UseVisualStyleBackColor = true;
+        this.askNameRadio.Click += this.AskNameRadio_Click;
 
-        this.upperCaseRadio.AutoSize = true;
-        this.upperCaseRadio.FlatAppearance.MouseDownBackColor = Color.FromArgb(128, 128, 255);
-        this.upperCaseRadio.FlatAppearance.MouseOverBackColor = Color.FromArgb(192, 192, 255);
-        this.upperCaseRadio.FlatStyle = FlatStyle.Flat;
+        this.fixedNameRadio.AutoSize = true;
+        this.fixedNameRadio.FlatAppearance.MouseDownBackColor = Color.FromArgb(128, 128, 255);
+        this.fixedNameRadio.FlatAppearance.MouseOverBackColor = Color.FromArgb(192, 192, 255);
+        this.fixedNameRadio.FlatStyle = FlatStyle.Flat;
 
-        this.upperCaseRadio.Location = new Point(53, 61);
-        this.upperCaseRadio.Name = Resources2.ResolveString(1965924807);
-        this.upperCaseRadio.Size = new Size(84, 17);
-        this.upperCaseRadio.TabIndex = 17;
+        this.fixedNameRadio.Location = new Point(53, 61);
+        this.fixedNameRadio.Name = Resources2.ResolveString(1965924807);
+        this.fixedNameRadio.Size = new Size(84, 17);
+        this.fixedNameRadio.TabIndex = 17;
 
-        this.upperCaseRadio.Text = Resources2.ResolveString(1965924783);
-        this.upperCaseRadio.UseVisualStyleBackColor = true;
-        this.upperCaseRadio.Click += delegate { this.UpdateTypeCase(); };
+        this.fixedNameRadio.Text = Resources2.ResolveString(1965924783);
+        this.fixedNameRadio.UseVisualStyleBackColor = true;
+        this.fixedNameRadio.Click += delegate { this.UpdateNamingMode(); };
 
         this.cancelButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
         this.cancelButton.FlatAppearance.BorderSize = 0;
@@ -557,71 +557,71 @@ internal sealed class PatternSettingsForm : Form
         this.OrientationZeroRadio.UseVisualStyleBackColor = true;
         this.OrientationZeroRadio.Click += delegate { App.HostOrientation = FillPatternHostOrientation.ToView; };
 
-        this.DrawingTargetRadio.FlatAppearance.MouseDownBackColor = Color.FromArgb(128, 128, 255);
-        this.DrawingTargetRadio.FlatAppearance.MouseOverBackColor = Color.FromArgb(192, 192, 255);
-        this.DrawingTargetRadio.FlatStyle = FlatStyle.Flat;
-
-        this.DrawingTargetRadio.Location = new Point(110, 16);
-        this.DrawingTargetRadio.Margin = new Padding(0);
-        this.DrawingTargetRadio.Name = Resources2.ResolveString(1965918229);
-        this.DrawingTargetRadio.Size = new Size(83, 25);
-        this.DrawingTargetRadio.TabIndex = 6;
-
-        this.DrawingTargetRadio.TabStop = true;
-        this.DrawingTargetRadio.Text = Resources2.ResolveString(1965918214);
-        this.toolTip.SetToolTip(this.DrawingTargetRadio, Resources2.ResolveString(1965932371));
-        this.DrawingTargetRadio.UseVisualStyleBackColor = true;
-        this.DrawingTargetRadio.Click += this.DrawingTargetRadio_Click;
-
-        this.ModelTargetRadio.Checked = true;
         this.ModelTargetRadio.FlatAppearance.MouseDownBackColor = Color.FromArgb(128, 128, 255);
         this.ModelTargetRadio.FlatAppearance.MouseOverBackColor = Color.FromArgb(192, 192, 255);
         this.ModelTargetRadio.FlatStyle = FlatStyle.Flat;
 
-        this.ModelTargetRadio.Location = new Point(11, 16);
-        this.ModelTargetRadio.Margin = new Padding(4);
-        this.ModelTargetRadio.Name = Resources2.ResolveString(1965918425);
-        this.ModelTargetRadio.Size = new Size(86, 25);
-        this.ModelTargetRadio.TabIndex = 5;
+        this.ModelTargetRadio.Location = new Point(110, 16);
+        this.ModelTargetRadio.Margin = new Padding(0);
+        this.ModelTargetRadio.Name = Resources2.ResolveString(1965918229);
+        this.ModelTargetRadio.Size = new Size(83, 25);
+        this.ModelTargetRadio.TabIndex = 6;
 
         this.ModelTargetRadio.TabStop = true;
-        this.ModelTargetRadio.Text = Resources2.ResolveString(1965918407);
-        this.toolTip.SetToolTip(this.ModelTargetRadio, Resources2.ResolveString(1965932342));
+        this.ModelTargetRadio.Text = Resources2.ResolveString(1965918214);
+        this.toolTip.SetToolTip(this.ModelTargetRadio, Resources2.ResolveString(1965932371));
         this.ModelTargetRadio.UseVisualStyleBackColor = true;
-        this.ModelTargetRadio.Click += delegate { App.PatternTarget = FillPatternTarget.Drafting; };
+        this.ModelTargetRadio.Click += this.ModelTargetRadio_Click;
 
-        this.DefaultPatternRadio.FlatAppearance.MouseDownBackColor = Color.FromArgb(128, 128, 255);
-        this.DefaultPatternRadio.FlatAppearance.MouseOverBackColor = Color.FromArgb(192, 192, 255);
-        this.DefaultPatternRadio.FlatStyle = FlatStyle.Flat;
+        this.DraftingTargetRadio.Checked = true;
+        this.DraftingTargetRadio.FlatAppearance.MouseDownBackColor = Color.FromArgb(128, 128, 255);
+        this.DraftingTargetRadio.FlatAppearance.MouseOverBackColor = Color.FromArgb(192, 192, 255);
+        this.DraftingTargetRadio.FlatStyle = FlatStyle.Flat;
 
-        this.DefaultPatternRadio.Location = new Point(110, 20);
-        this.DefaultPatternRadio.Margin = new Padding(0);
-        this.DefaultPatternRadio.Name = Resources2.ResolveString(1965932310);
-        this.DefaultPatternRadio.Size = new Size(83, 25);
-        this.DefaultPatternRadio.TabIndex = 6;
+        this.DraftingTargetRadio.Location = new Point(11, 16);
+        this.DraftingTargetRadio.Margin = new Padding(4);
+        this.DraftingTargetRadio.Name = Resources2.ResolveString(1965918425);
+        this.DraftingTargetRadio.Size = new Size(86, 25);
+        this.DraftingTargetRadio.TabIndex = 5;
 
-        this.DefaultPatternRadio.TabStop = true;
-        this.DefaultPatternRadio.Text = Resources2.ResolveString(1965917204);
-        this.toolTip.SetToolTip(this.DefaultPatternRadio, Resources2.ResolveString(1965932298));
-        this.DefaultPatternRadio.UseVisualStyleBackColor = true;
-        this.DefaultPatternRadio.Click += this.DefaultPatternRadio_Click;
+        this.DraftingTargetRadio.TabStop = true;
+        this.DraftingTargetRadio.Text = Resources2.ResolveString(1965918407);
+        this.toolTip.SetToolTip(this.DraftingTargetRadio, Resources2.ResolveString(1965932342));
+        this.DraftingTargetRadio.UseVisualStyleBackColor = true;
+        this.DraftingTargetRadio.Click += delegate { App.PatternTarget = FillPatternTarget.Drafting; };
 
-        this.CustomPatternRadio.Checked = true;
-        this.CustomPatternRadio.FlatAppearance.MouseDownBackColor = Color.FromArgb(128, 128, 255);
-        this.CustomPatternRadio.FlatAppearance.MouseOverBackColor = Color.FromArgb(192, 192, 255);
-        this.CustomPatternRadio.FlatStyle = FlatStyle.Flat;
+        this.MetricUnitsRadio.FlatAppearance.MouseDownBackColor = Color.FromArgb(128, 128, 255);
+        this.MetricUnitsRadio.FlatAppearance.MouseOverBackColor = Color.FromArgb(192, 192, 255);
+        this.MetricUnitsRadio.FlatStyle = FlatStyle.Flat;
 
-        this.CustomPatternRadio.Location = new Point(11, 20);
-        this.CustomPatternRadio.Margin = new Padding(4);
-        this.CustomPatternRadio.Name = Resources2.ResolveString(1965932523);
-        this.CustomPatternRadio.Size = new Size(86, 25);
-        this.CustomPatternRadio.TabIndex = 5;
+        this.MetricUnitsRadio.Location = new Point(110, 20);
+        this.MetricUnitsRadio.Margin = new Padding(0);
+        this.MetricUnitsRadio.Name = Resources2.ResolveString(1965932310);
+        this.MetricUnitsRadio.Size = new Size(83, 25);
+        this.MetricUnitsRadio.TabIndex = 6;
 
-        this.CustomPatternRadio.TabStop = true;
-        this.CustomPatternRadio.Text = Resources2.ResolveString(1965932507);
-        this.toolTip.SetToolTip(this.CustomPatternRadio, Resources2.ResolveString(1965932494));
-        this.CustomPatternRadio.UseVisualStyleBackColor = true;
-        this.CustomPatternRadio.Click += delegate { App.Units = Resources2.ResolveString(1965928260); App.UseMetric = false; };
+        this.MetricUnitsRadio.TabStop = true;
+        this.MetricUnitsRadio.Text = Resources2.ResolveString(1965917204);
+        this.toolTip.SetToolTip(this.MetricUnitsRadio, Resources2.ResolveString(1965932298));
+        this.MetricUnitsRadio.UseVisualStyleBackColor = true;
+        this.MetricUnitsRadio.Click += this.MetricUnitsRadio_Click;
+
+        this.InchUnitsRadio.Checked = true;
+        this.InchUnitsRadio.FlatAppearance.MouseDownBackColor = Color.FromArgb(128, 128, 255);
+        this.InchUnitsRadio.FlatAppearance.MouseOverBackColor = Color.FromArgb(192, 192, 255);
+        this.InchUnitsRadio.FlatStyle = FlatStyle.Flat;
+
+        this.InchUnitsRadio.Location = new Point(11, 20);
+        this.InchUnitsRadio.Margin = new Padding(4);
+        this.InchUnitsRadio.Name = Resources2.ResolveString(1965932523);
+        this.InchUnitsRadio.Size = new Size(86, 25);
+        this.InchUnitsRadio.TabIndex = 5;
+
+        this.InchUnitsRadio.TabStop = true;
+        this.InchUnitsRadio.Text = Resources2.ResolveString(1965932507);
+        this.toolTip.SetToolTip(this.InchUnitsRadio, Resources2.ResolveString(1965932494));
+        this.InchUnitsRadio.UseVisualStyleBackColor = true;
+        this.InchUnitsRadio.Click += delegate { App.Units = Resources2.ResolveString(1965928260); App.UseMetric = false; };
 
         this.hasPatternCheckBox.AutoSize = true;
         this.hasPatternCheckBox.Location = new Point(11, 19);
@@ -680,8 +680,8 @@ internal sealed class PatternSettingsForm : Form
         this.orientationGroup.TabStop = false;
         this.orientationGroup.Text = Resources2.ResolveString(1965931736);
 
+        this.targetGroup.Controls.Add(this.DraftingTargetRadio);
         this.targetGroup.Controls.Add(this.ModelTargetRadio);
-        this.targetGroup.Controls.Add(this.DrawingTargetRadio);
         this.targetGroup.Dock = DockStyle.Top;
         this.targetGroup.Font = new Font(Resources2.ResolveString(1965918379), 8f, FontStyle.Regular, GraphicsUnit.Point, 0);
 
@@ -693,8 +693,8 @@ internal sealed class PatternSettingsForm : Form
         this.targetGroup.TabStop = false;
         this.targetGroup.Text = Resources2.ResolveString(1965931696);
 
-        this.patternGroup.Controls.Add(this.CustomPatternRadio);
-        this.patternGroup.Controls.Add(this.DefaultPatternRadio);
+        this.patternGroup.Controls.Add(this.InchUnitsRadio);
+        this.patternGroup.Controls.Add(this.MetricUnitsRadio);
         this.patternGroup.Dock = DockStyle.Top;
         this.patternGroup.Font = new Font(Resources2.ResolveString(1965918379), 8f, FontStyle.Regular, GraphicsUnit.Point, 0);
 
@@ -735,19 +735,19 @@ internal sealed class PatternSettingsForm : Form
         {
             MainForm.LoadSettings();
             this.scaleUpDown.Value = (decimal)App.DefaultScale;
-            this.keepCaseRadio.Checked = App.NamingMode == Resources2.ResolveString(1965928073);
-            this.upperCaseRadio.Checked = App.NamingMode == Resources2.ResolveString(1965922911);
-            this.lowerCaseRadio.Checked = App.NamingMode == Resources2.ResolveString(1965922922);
-            this.UpdateTypeCase();
-            this.DefaultPatternRadio.Checked = App.UseMetric;
+            this.askNameRadio.Checked = App.NamingMode == Resources2.ResolveString(1965928073);
+            this.fixedNameRadio.Checked = App.NamingMode == Resources2.ResolveString(1965922911);
+            this.viewNameRadio.Checked = App.NamingMode == Resources2.ResolveString(1965922922);
+            this.UpdateNamingMode();
+            this.MetricUnitsRadio.Checked = App.UseMetric;
             this.hasPatternCheckBox.Checked = App.FilterByName;
             this.descriptionTextBox.Text = App.NameFilter;
-            this.CustomPatternRadio.Checked = !App.UseMetric;
+            this.InchUnitsRadio.Checked = !App.UseMetric;
             this.AutoRotateRadio.Checked = App.AutoRotate;
             this.defaultEnabledCheckBox.Checked = App.UseScaleAsDefault;
             this.FixedRotateRadio.Checked = !App.AutoRotate;
-            this.ModelTargetRadio.Checked = App.PatternTarget == FillPatternTarget.Drafting;
-            this.DrawingTargetRadio.Checked = App.PatternTarget == FillPatternTarget.Model;
+            this.DraftingTargetRadio.Checked = App.PatternTarget == FillPatternTarget.Drafting;
+            this.ModelTargetRadio.Checked = App.PatternTarget == FillPatternTarget.Model;
             this.OrientationZeroRadio.Checked = App.HostOrientation == FillPatternHostOrientation.ToView;
             this.OrientationOneRadio.Checked = App.HostOrientation == FillPatternHostOrientation.ToHost;
             this.OrientationTwoRadio.Checked = App.HostOrientation == FillPatternHostOrientation.AsText;

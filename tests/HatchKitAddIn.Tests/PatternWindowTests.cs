@@ -216,7 +216,7 @@ public class PatternWindowTests
         {
             AddIn.Field<CheckBox>(settings, "hasPatternCheckBox").Checked = true;
             AddIn.Field<TextBox>(settings, "descriptionTextBox").Text = "b*";
-            settings.ModelTargetRadio.PerformClick();
+            settings.DraftingTargetRadio.PerformClick();
             settings.FixedRotateRadio.Checked = true;
             AddIn.Click(settings, "okButton");
         });
