@@ -131,7 +131,7 @@ internal sealed class FillPatternForm : Form
 
 	private Button cancelButton;
 
-	private Button applyButton;
+	private Button deleteButton;
 
 	private Button modifyButton;
 
@@ -141,7 +141,7 @@ internal sealed class FillPatternForm : Form
 
 	private Label modifyPlaceholder;
 
-	private Label applyPlaceholder;
+	private Label deletePlaceholder;
 
 	private Button alternateButton;
 
@@ -225,15 +225,15 @@ internal sealed class FillPatternForm : Form
 
 	private bool LoadGridTable(bool resetOriginal)
 	{
-		bool result;
+		bool editable;
 		if (sourcePattern.GridCount == 0)
 		{
 			isSolidFill = !isNewPattern;
-			result = isNewPattern;
+			editable = isNewPattern;
 		}
 		else
 		{
-			result = true;
+			editable = true;
 		}
 		if (useMetric)
 		{
@@ -251,8 +251,8 @@ internal sealed class FillPatternForm : Form
 		for (int i = 0; i < sourcePattern.GridCount; i++)
 		{
 			FillGrid fillGrid = sourcePattern.GetFillGrid(i);
-			result = (result && fillGrid.GetSegments().Count == 0);
-			if (!result)
+			editable = (editable && fillGrid.GetSegments().Count == 0);
+			if (!editable)
 			{
 				continue;
 			}
@@ -274,7 +274,7 @@ internal sealed class FillPatternForm : Form
 				originalGridTable.AcceptChanges();
 			}
 		}
-		return result;
+		return editable;
 	}
 
 	private FillPattern TransformPattern(FillPattern oldFillPattern, string name, FillPatternTarget target, FillPatternHostOrientation hostOrientation, double angle, double shiftU, double shiftV, double scale)
@@ -463,22 +463,22 @@ internal sealed class FillPatternForm : Form
 
 	private bool GridsChanged()
 	{
-		bool result = gridTable.Rows.Count == originalGridTable.Rows.Count;
-		if (result)
+		bool unchanged = gridTable.Rows.Count == originalGridTable.Rows.Count;
+		if (unchanged)
 		{
 			int index = 0;
-			while (result && index < gridTable.Rows.Count)
+			while (unchanged && index < gridTable.Rows.Count)
 			{
 				DataRow dataRow = gridTable.Rows[index];
 				DataRow dataRow2 = originalGridTable.Rows[index];
-				result = (result && (double)dataRow[Resources2.ResolveString(1965931326)] == (double)dataRow2[Resources2.ResolveString(1965931326)]);
-				result = (result && (double)dataRow[Resources2.ResolveString(1965930101)] == (double)dataRow2[Resources2.ResolveString(1965930101)]);
-				result = (result && (double)dataRow[Resources2.ResolveString(1965930087)] == (double)dataRow2[Resources2.ResolveString(1965930087)]);
-				result = (result && (double)dataRow[Resources2.ResolveString(1965930073)] == (double)dataRow2[Resources2.ResolveString(1965930073)]);
+				unchanged = (unchanged && (double)dataRow[Resources2.ResolveString(1965931326)] == (double)dataRow2[Resources2.ResolveString(1965931326)]);
+				unchanged = (unchanged && (double)dataRow[Resources2.ResolveString(1965930101)] == (double)dataRow2[Resources2.ResolveString(1965930101)]);
+				unchanged = (unchanged && (double)dataRow[Resources2.ResolveString(1965930087)] == (double)dataRow2[Resources2.ResolveString(1965930087)]);
+				unchanged = (unchanged && (double)dataRow[Resources2.ResolveString(1965930073)] == (double)dataRow2[Resources2.ResolveString(1965930073)]);
 				index++;
 			}
 		}
-		return !result;
+		return !unchanged;
 	}
 
 	private void UpdateState()
@@ -519,16 +519,16 @@ internal sealed class FillPatternForm : Form
 		bool canModify = GridsChanged() || (identityChanged && nameExists) || (!identityChanged && scaleNumerator != scaleDenominator) || (!identityChanged && rotation != 0.0) || (!identityChanged && offsetX != 0.0) || (!identityChanged && offsetY != 0.0) || (!identityChanged && orientationChanged) || (!nameChanged && targetChanged);
 		canModify = (canModify && !canCreate);
 		modifyButton.Visible = (inputValid && canModify);
-		bool canApply = !identityChanged && !canModify && notInUse;
-		applyButton.Visible = (inputValid && canApply);
+		bool canDelete = !identityChanged && !canModify && notInUse;
+		deleteButton.Visible = (inputValid && canDelete);
 		bool alternateAvailable = MainForm.pageState != 0;
 		alternateButton.Visible = (inputValid && alternateAvailable);
 		createPlaceholder.Visible = !createButton.Visible;
 		createButton.Location = createPlaceholder.Location;
 		createButton.Size = createPlaceholder.Size;
-		applyPlaceholder.Visible = !applyButton.Visible;
-		applyButton.Location = applyPlaceholder.Location;
-		applyButton.Size = applyPlaceholder.Size;
+		deletePlaceholder.Visible = !deleteButton.Visible;
+		deleteButton.Location = deletePlaceholder.Location;
+		deleteButton.Size = deletePlaceholder.Size;
 		alternatePlaceholder.Visible = !alternateButton.Visible;
 		alternateButton.Location = alternatePlaceholder.Location;
 		alternateButton.Size = alternatePlaceholder.Size;
@@ -1026,7 +1026,7 @@ internal sealed class FillPatternForm : Form
 		helpPicture.SendToBack();
 	}
 
-	private void applyButton_Click(object sender, EventArgs e)
+	private void deleteButton_Click(object sender, EventArgs e)
 	{
 		Finish(ItemState.DeleteUnused);
 	}
@@ -1089,12 +1089,12 @@ internal sealed class FillPatternForm : Form
 		targetCombo = new ComboBox();
 		orientationCombo = new ComboBox();
 		cancelButton = new Button();
-		applyButton = new Button();
+		deleteButton = new Button();
 		modifyButton = new Button();
 		createButton = new Button();
 		createPlaceholder = new Label();
 		modifyPlaceholder = new Label();
-		applyPlaceholder = new Label();
+		deletePlaceholder = new Label();
 		alternateButton = new Button();
 		alternatePlaceholder = new Label();
 		helpPicture = new PictureBox();
@@ -1515,21 +1515,21 @@ internal sealed class FillPatternForm : Form
 		cancelButton.Click += cancelButton_Click;
 		cancelButton.MouseEnter += cancelButton_MouseEnter;
 		cancelButton.MouseLeave += cancelButton_MouseLeave;
-		applyButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-		applyButton.BackColor = Color.Gold;
-		applyButton.FlatAppearance.BorderSize = 0;
-		applyButton.FlatAppearance.MouseDownBackColor = Color.FromArgb(128, 128, 255);
-		applyButton.FlatAppearance.MouseOverBackColor = Color.FromArgb(192, 192, 255);
-		applyButton.FlatStyle = FlatStyle.Flat;
-		applyButton.ForeColor = SystemColors.ControlText;
-		applyButton.Location = new Point(0, 108);
-		applyButton.Name = Resources2.ResolveString(1965925539);
-		applyButton.Size = new Size(71, 23);
-		applyButton.TabIndex = 16;
-		applyButton.Text = Resources2.ResolveString(1965925523);
-		toolTip.SetToolTip(applyButton, Resources2.ResolveString(1965928678));
-		applyButton.UseVisualStyleBackColor = false;
-		applyButton.Click += applyButton_Click;
+		deleteButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+		deleteButton.BackColor = Color.Gold;
+		deleteButton.FlatAppearance.BorderSize = 0;
+		deleteButton.FlatAppearance.MouseDownBackColor = Color.FromArgb(128, 128, 255);
+		deleteButton.FlatAppearance.MouseOverBackColor = Color.FromArgb(192, 192, 255);
+		deleteButton.FlatStyle = FlatStyle.Flat;
+		deleteButton.ForeColor = SystemColors.ControlText;
+		deleteButton.Location = new Point(0, 108);
+		deleteButton.Name = Resources2.ResolveString(1965925539);
+		deleteButton.Size = new Size(71, 23);
+		deleteButton.TabIndex = 16;
+		deleteButton.Text = Resources2.ResolveString(1965925523);
+		toolTip.SetToolTip(deleteButton, Resources2.ResolveString(1965928678));
+		deleteButton.UseVisualStyleBackColor = false;
+		deleteButton.Click += deleteButton_Click;
 		modifyButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
 		modifyButton.BackColor = Color.Gold;
 		modifyButton.FlatAppearance.BorderSize = 0;
@@ -1583,17 +1583,17 @@ internal sealed class FillPatternForm : Form
 		modifyPlaceholder.TextAlign = ContentAlignment.MiddleCenter;
 		toolTip.SetToolTip(modifyPlaceholder, Resources2.ResolveString(1965928716));
 		modifyPlaceholder.Visible = false;
-		applyPlaceholder.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-		applyPlaceholder.FlatStyle = FlatStyle.Flat;
-		applyPlaceholder.ForeColor = Color.Gray;
-		applyPlaceholder.Location = new Point(0, 108);
-		applyPlaceholder.Name = Resources2.ResolveString(1965928946);
-		applyPlaceholder.Size = new Size(71, 23);
-		applyPlaceholder.TabIndex = 502;
-		applyPlaceholder.Text = Resources2.ResolveString(1965925523);
-		applyPlaceholder.TextAlign = ContentAlignment.MiddleCenter;
-		toolTip.SetToolTip(applyPlaceholder, Resources2.ResolveString(1965928930));
-		applyPlaceholder.Visible = false;
+		deletePlaceholder.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+		deletePlaceholder.FlatStyle = FlatStyle.Flat;
+		deletePlaceholder.ForeColor = Color.Gray;
+		deletePlaceholder.Location = new Point(0, 108);
+		deletePlaceholder.Name = Resources2.ResolveString(1965928946);
+		deletePlaceholder.Size = new Size(71, 23);
+		deletePlaceholder.TabIndex = 502;
+		deletePlaceholder.Text = Resources2.ResolveString(1965925523);
+		deletePlaceholder.TextAlign = ContentAlignment.MiddleCenter;
+		toolTip.SetToolTip(deletePlaceholder, Resources2.ResolveString(1965928930));
+		deletePlaceholder.Visible = false;
 		alternateButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
 		alternateButton.AutoSizeMode = AutoSizeMode.GrowAndShrink;
 		alternateButton.FlatAppearance.BorderSize = 0;
@@ -1726,11 +1726,11 @@ internal sealed class FillPatternForm : Form
 		buttonPanel.Controls.Add(helpPicture);
 		buttonPanel.Controls.Add(createPlaceholder);
 		buttonPanel.Controls.Add(modifyPlaceholder);
-		buttonPanel.Controls.Add(applyPlaceholder);
+		buttonPanel.Controls.Add(deletePlaceholder);
 		buttonPanel.Controls.Add(alternatePlaceholder);
 		buttonPanel.Controls.Add(createButton);
 		buttonPanel.Controls.Add(modifyButton);
-		buttonPanel.Controls.Add(applyButton);
+		buttonPanel.Controls.Add(deleteButton);
 		buttonPanel.Controls.Add(alternateButton);
 		buttonPanel.Controls.Add(cancelButton);
 		buttonPanel.CausesValidation = false;

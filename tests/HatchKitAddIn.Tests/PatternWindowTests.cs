@@ -178,7 +178,7 @@ public class PatternWindowTests
         MainForm.selectedRowIndex = AddIn.Row("Unused").Index;
         string question = null;
         TaskDialog.Answer = d => { question = d.MainInstruction; return TaskDialogResult.Ok; };
-        AddIn.WhenShown<FillPatternForm>(dialog => AddIn.Click(dialog, "applyButton"));
+        AddIn.WhenShown<FillPatternForm>(dialog => AddIn.Click(dialog, "deleteButton"));
 
         AddIn.Click(window, "editButton");
         AddIn.Run();
