@@ -50,11 +50,11 @@ using MessageBox = System.Windows.MessageBox;
     UIApplication uiapp;
     UIDocument uidoc;
     Document doc;
-    void addHLS(Document doc, int wch, Autodesk.Revit.DB.Color col)
+    void AddLineStyle(Document doc, int nameIndex, Autodesk.Revit.DB.Color color)
     {
       string[] names =
 new string[] { "Magenta", "Gold", "Red", "Black", "Green" };
-      string name = names[wch];
+      string name = names[nameIndex];
       Boolean bExists;
       bExists = false;
       foreach (Category cat in doc.Settings.Categories
@@ -74,7 +74,7 @@ new string[] { "Magenta", "Gold", "Red", "Black", "Green" };
           [BuiltInCategory.OST_Lines];
         Category newCategory = doc.Settings.Categories
           .NewSubcategory(cc, name);
-        newCategory.LineColor = col;
+        newCategory.LineColor = color;
         trans.Commit();
       }
     }
@@ -105,10 +105,10 @@ new string[] { "Magenta", "Gold", "Red", "Black", "Green" };
             Autodesk.Revit.DB.Color black = new Autodesk.Revit.DB.Color(0, 0, 0);
             Autodesk.Revit.DB.Color green = new Autodesk.Revit.DB.Color(0, 127, 0);
             Autodesk.Revit.DB.Color yellow = new Autodesk.Revit.DB.Color(255, 215, 0);
-            addHLS(doc, 1, yellow);
-            addHLS(doc, 2, Red);
-            addHLS(doc, 3, black);
-            addHLS(doc, 4, green);
+            AddLineStyle(doc, 1, yellow);
+            AddLineStyle(doc, 2, Red);
+            AddLineStyle(doc, 3, black);
+            AddLineStyle(doc, 4, green);
             break;
         }
 

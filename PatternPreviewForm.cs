@@ -23,28 +23,28 @@ internal sealed class PatternPreviewForm : System.Windows.Forms.Form
 {
   #region members
   double scale;
-  System.Drawing.Color cc;
-  FillPattern fp;
+  System.Drawing.Color backgroundColor;
+  FillPattern pattern;
   #endregion
   internal PatternPreviewForm()
   {
     InitializeComponent();
   }
-  internal PatternPreviewForm(int area, System.Drawing.Color pColor, FillPattern patt)
+  internal PatternPreviewForm(int patternIndex, System.Drawing.Color color, FillPattern sourcePattern)
   {
     try
     {
       InitializeComponent();
-      fp = new FillPattern(patt);
+      pattern = new FillPattern(sourcePattern);
       scale = 1;
-      cc = pColor;
+      backgroundColor = color;
       RefreshForm();
     }
     catch { }
   }
   void RefreshForm()
   {
-    if (pnl.Width > 0 && pnl.Height > 0)
+    if (patternPicture.Width > 0 && patternPicture.Height > 0)
     {
       try
       {
@@ -54,26 +54,26 @@ internal sealed class PatternPreviewForm : System.Windows.Forms.Form
 
         b = RequestHandler.
           RenderPatternImage(
-           fp,
-           pnl.Width,
-           pnl.Height,
+           pattern,
+           patternPicture.Width,
+           patternPicture.Height,
            scale,
            5000,
            true,
            App.UseMetric,
-           cc,
+           backgroundColor,
            ref t,
            false);
 
         this.Text = t;
 
-        pnl.Image?.Dispose();
-        pnl.Image = b;
+        patternPicture.Image?.Dispose();
+        patternPicture.Image = b;
       }
       catch { }
     }
   }
-  void fHK_Resize(object sender, EventArgs e)
+  void PatternPreviewForm_Resize(object sender, EventArgs e)
   {
     RefreshForm();
   }
@@ -89,7 +89,7 @@ internal sealed class PatternPreviewForm : System.Windows.Forms.Form
   private System.ComponentModel.IContainer components;
   private System.Windows.Forms.ToolTip toolTip1;
   private System.Windows.Forms.Panel panel1;
-  private System.Windows.Forms.PictureBox pnl;
+  private System.Windows.Forms.PictureBox patternPicture;
   private System.Windows.Forms.TrackBar scaleBar1;
   /// <summary>
   /// Clean up any resources being used.
@@ -113,10 +113,10 @@ internal sealed class PatternPreviewForm : System.Windows.Forms.Form
     this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
     this.scaleBar1 = new System.Windows.Forms.TrackBar();
     this.panel1 = new System.Windows.Forms.Panel();
-    this.pnl = new System.Windows.Forms.PictureBox();
+    this.patternPicture = new System.Windows.Forms.PictureBox();
     ((System.ComponentModel.ISupportInitialize)(this.scaleBar1)).BeginInit();
     this.panel1.SuspendLayout();
-    ((System.ComponentModel.ISupportInitialize)(this.pnl)).BeginInit();
+    ((System.ComponentModel.ISupportInitialize)(this.patternPicture)).BeginInit();
     this.SuspendLayout();
     // 
     // toolTip1
@@ -140,7 +140,7 @@ internal sealed class PatternPreviewForm : System.Windows.Forms.Form
     // 
     // panel1
     // 
-    this.panel1.Controls.Add(this.pnl);
+    this.panel1.Controls.Add(this.patternPicture);
     this.panel1.Controls.Add(this.scaleBar1);
     this.panel1.Dock = System.Windows.Forms.DockStyle.Fill;
     this.panel1.Location = new System.Drawing.Point(0, 0);
@@ -148,15 +148,15 @@ internal sealed class PatternPreviewForm : System.Windows.Forms.Form
     this.panel1.Size = new System.Drawing.Size(594, 424);
     this.panel1.TabIndex = 6;
     // 
-    // pnl
+    // patternPicture
     // 
-    this.pnl.Dock = System.Windows.Forms.DockStyle.Fill;
-    this.pnl.Location = new System.Drawing.Point(0, 0);
-    this.pnl.Name = "pnl";
-    this.pnl.Size = new System.Drawing.Size(594, 390);
-    this.pnl.TabIndex = 5;
-    this.pnl.TabStop = false;
-    this.pnl.DoubleClick += delegate(object sender, EventArgs e)
+    this.patternPicture.Dock = System.Windows.Forms.DockStyle.Fill;
+    this.patternPicture.Location = new System.Drawing.Point(0, 0);
+    this.patternPicture.Name = "pnl";
+    this.patternPicture.Size = new System.Drawing.Size(594, 390);
+    this.patternPicture.TabIndex = 5;
+    this.patternPicture.TabStop = false;
+    this.patternPicture.DoubleClick += delegate(object sender, EventArgs e)
     {
       this.Close();
     };
@@ -178,10 +178,10 @@ internal sealed class PatternPreviewForm : System.Windows.Forms.Form
     {
       RefreshForm();
     };
-    this.Resize += new System.EventHandler(this.fHK_Resize);
+    this.Resize += new System.EventHandler(this.PatternPreviewForm_Resize);
     ((System.ComponentModel.ISupportInitialize)(this.scaleBar1)).EndInit();
     this.panel1.ResumeLayout(false);
-    ((System.ComponentModel.ISupportInitialize)(this.pnl)).EndInit();
+    ((System.ComponentModel.ISupportInitialize)(this.patternPicture)).EndInit();
     this.ResumeLayout(false);
   }
   #endregion

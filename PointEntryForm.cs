@@ -28,26 +28,26 @@ namespace SOLLELIX
         private TextBox tbxA;
         private ToolTip toolTip1;
 
-        public PointEntryForm(int kase, bool bIsMetric, string sP1, string sP2)
+        public PointEntryForm(int entryMode, bool useMetric, string firstValue, string secondValue)
         {
             this.InitializeComponent();
-            this.isMetric = bIsMetric;
-            this.mode = kase;
+            this.isMetric = useMetric;
+            this.mode = entryMode;
             if (((this.mode == 0) || (this.mode == 1)))
             {
-                this.tbxX.Text = sP1;
-                this.tbxY.Text = sP2;
+                this.tbxX.Text = firstValue;
+                this.tbxY.Text = secondValue;
             }
             else if ((this.mode == 2))
             {
-                this.tbxA.Text = sP1;
-                this.tbxR.Text = sP2;
+                this.tbxA.Text = firstValue;
+                this.tbxR.Text = secondValue;
             }
             else if ((this.mode == 3))
             {
-                Double.TryParse(sP1, out this.baseAngle);
+                Double.TryParse(firstValue, out this.baseAngle);
                 this.tbxA.Text = (this.baseAngle + 90d).ToString();
-                this.tbxR.Text = sP2;
+                this.tbxR.Text = secondValue;
             }
             else
             {

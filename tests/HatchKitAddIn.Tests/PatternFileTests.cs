@@ -153,10 +153,10 @@ public class PatternFileTests
 
         Assert.True(preview.Visible);
         Assert.StartsWith("Dots\tDrafting\t1", before);
-        Assert.NotNull(AddIn.Field<PictureBox>(preview, "pnl").Image);
+        Assert.NotNull(AddIn.Field<PictureBox>(preview, "patternPicture").Image);
         Assert.EndsWith("0.25\"", before);
         Assert.EndsWith("0.06\"", preview.Text);
-        DoubleClick(AddIn.Field<PictureBox>(preview, "pnl"));
+        DoubleClick(AddIn.Field<PictureBox>(preview, "patternPicture"));
         Assert.True(preview.IsDisposed);
         form.Dispose();
     }
