@@ -26,30 +26,6 @@ using MessageBox = System.Windows.MessageBox;
 
 namespace SOLLELIX
 {
-  using System;
-using System.IO;
-using System.Reflection;
-using System.Linq;
-
-using Autodesk.Revit;
-using Autodesk.Revit.UI;
-using Autodesk.Revit.UI.Selection;
-using Autodesk.Revit.Attributes;
-using Autodesk.Revit.DB;
-
-using System.Windows;
-using System.Windows.Media.Imaging;
-using System.Windows.Resources;
-
-using System.Windows.Forms;
-using System.Drawing;
-using System.Drawing.Imaging;
-using System.Management;
-using System.Net.Sockets;
-
-using View = Autodesk.Revit.DB.View;
-using Parameter = Autodesk.Revit.DB.Parameter;
-using MessageBox = System.Windows.MessageBox;
   [TransactionAttribute(TransactionMode.Manual)]
   [RegenerationAttribute(RegenerationOption.Manual)]
   [JournalingAttribute(JournalingMode.UsingCommandData)]

@@ -22,28 +22,7 @@ using MessageBox = System.Windows.MessageBox;
 
 namespace SOLLELIX
 {
-  using System;
-using System.IO;
-
-using Autodesk.Revit;
-using Autodesk.Revit.UI;
-using Autodesk.Revit.UI.Selection;
-using Autodesk.Revit.Attributes;
-using Autodesk.Revit.DB;
-
-using System.Windows;
-using System.Diagnostics;
-using System.Windows.Resources;
-
-using System.Windows.Forms;
-using System.Drawing.Imaging;
-using System.Management;
-using System.Net.Sockets;
-
-using View = Autodesk.Revit.DB.View;
-using Parameter = Autodesk.Revit.DB.Parameter;
-using MessageBox = System.Windows.MessageBox;
-/// <summary>
+  /// <summary>
   /// Add-in provides a command to run UI application
   /// </summary>
   [TransactionAttribute(TransactionMode.Manual)]
