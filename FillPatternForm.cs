@@ -582,7 +582,7 @@ internal sealed class FillPatternForm : Form
 		bool rotationValid = double.TryParse(rotationBox.Text, out rotation);
 		bool offsetXValid = double.TryParse(offsetXBox.Text, out offsetX);
 		bool offsetYValid = double.TryParse(offsetYBox.Text, out offsetY);
-		bool valid = rotationValid && offsetXValid && offsetYValid;
+		bool valid = scaleNumerator != 0.0 && scaleDenominator != 0.0 && rotationValid && offsetXValid && offsetYValid;
 		if (valid)
 		{
 			if (useMetric)

@@ -803,7 +803,7 @@ internal sealed class MainForm : Form
     private void patternGrid_DoubleClick(object sender, System.EventArgs e)
     {
         RememberCurrentRow();
-        if (patternGrid.CurrentCell.RowIndex >= 0)
+        if (patternGrid.CurrentCell?.RowIndex >= 0)
         {
             EditSelectedRow();
         }
@@ -881,7 +881,7 @@ internal sealed class MainForm : Form
     private void editButton_Click(object sender, EventArgs e)
     {
         RememberCurrentRow();
-        if (patternGrid.CurrentCell.RowIndex >= 0)
+        if (patternGrid.CurrentCell?.RowIndex >= 0)
         {
             EditSelectedRow();
         }

@@ -98,6 +98,10 @@ public class PatternWindowTests
             grid.CurrentCell = grid.Rows[0].Cells["Angle"];
             AddIn.Call(dialog, "deleteRowLabel_Click", null, EventArgs.Empty);
             AddIn.Field<TextBox>(dialog, "rotationBox").Text = "90";
+            // the scale's first number cleared to type a new one: the preview keeps the last good pattern
+            AddIn.Field<RadioButton>(dialog, "transformRadio").Checked = true;
+            AddIn.Field<TextBox>(dialog, "scaleNumeratorBox").Text = string.Empty;
+            AddIn.Field<TextBox>(dialog, "scaleNumeratorBox").Text = "2";
             AddIn.Click(dialog, "modifyButton");
         });
 
@@ -107,6 +111,24 @@ public class PatternWindowTests
         Assert.True(writesOtherTarget);
         Assert.Equal(1, AddIn.Find("Lines").GetFillPattern().GridCount);
         Assert.Equal(Math.PI / 2, AddIn.Find("Lines").GetFillPattern().GetFillGrid(0).Angle, 6);
+        Assert.Equal(0.2, AddIn.Find("Lines").GetFillPattern().GetFillGrid(0).Offset, 6);
+    }
+
+    [Fact]
+    public void EditWithNothingListedOpensNoDialog()
+    {
+        AddIn.NewDocument();
+        MainForm window = AddIn.OpenWindow();
+        App.FilterByName = true;
+        App.NameFilter = "Q*";
+        AddIn.Click(window, "reloadButton");
+        AddIn.Run();
+
+        AddIn.Click(window, "editButton");
+        AddIn.Call(window, "patternGrid_DoubleClick", null, EventArgs.Empty);
+
+        Assert.Equal(0, window.patternGrid.Rows.Count);
+        Assert.Empty(Application.OpenForms.OfType<FillPatternForm>());
     }
 
     [Fact]
