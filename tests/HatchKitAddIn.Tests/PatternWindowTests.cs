@@ -98,7 +98,7 @@ public class PatternWindowTests
             grid.CurrentCell = grid.Rows[0].Cells["Angle"];
             AddIn.Call(dialog, "deleteRowLabel_Click", null, EventArgs.Empty);
             AddIn.Field<TextBox>(dialog, "rotationBox").Text = "90";
-            // the scale's first number cleared to type a new one: the preview keeps the last good pattern
+            // the scale's first number cleared to type a new one builds no pattern (the preview does not hang)
             AddIn.Field<RadioButton>(dialog, "transformRadio").Checked = true;
             AddIn.Field<TextBox>(dialog, "scaleNumeratorBox").Text = string.Empty;
             AddIn.Field<TextBox>(dialog, "scaleNumeratorBox").Text = "2";
